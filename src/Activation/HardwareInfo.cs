@@ -1,0 +1,58 @@
+using System.Globalization;
+using System.Management;
+
+namespace Activation
+{
+	public class HardwareInfo
+	{
+		/// <summary>
+		/// Builds a digit-only ID from the processor's hex ProcessorId. Results of 4 to 14 digits
+		/// are padded to 20 characters by appending each position's last digit. For example,
+		/// "123456" becomes "12345667890123456789". Results of 3 or fewer digits, or 15 or more,
+		/// are returned unpadded.
+		/// </summary>
+		public string GetHardwareID()
+		{
+			string Key = this.HardwareList("Win32_processor", "ProcessorId");
+			// Throws if no processor reports a ProcessorId or the value is not hex that fits in 64
+			// bits.
+			string str = ulong.Parse(Key, NumberStyles.HexNumber).ToString();
+			if (str.Length > 3 && str.Length < 15)
+			{
+				int index = str.Length;
+				while (index < 20)
+				{
+					str += (index % 10).ToString();
+					++index;
+				}
+			}
+			return str;
+		}
+
+		public string GetComputerName()
+		{
+			return this.HardwareList("Win32_processor", "Name");
+		}
+
+		/// <summary>
+		/// Returns the named property of the last matching WMI instance. If no instance has that
+		/// property, the class name passed in comes back unchanged.
+		/// </summary>
+		private string HardwareList(string Key, string PropertyName)
+		{
+			ManagementObjectCollection managementObjectCollection = new ManagementObjectSearcher("select * From " + Key).Get();
+			foreach (ManagementBaseObject managementBaseObject in managementObjectCollection)
+			{
+				foreach (PropertyData propertyData in managementBaseObject.Properties)
+				{
+					if (propertyData.Name == PropertyName)
+					{
+						Key = (string)propertyData.Value;
+						break;
+					}
+				}
+			}
+			return Key;
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RenteRo.Parts
+{
+    public partial class CaptureButton : UserControl
+    {
+        public CaptureButton()
+        {
+            InitializeComponent();
+            SetImage();
+        }
+
+        /// <summary>
+        /// Keeps the picture in step with Enabled however it is changed.
+        /// </summary>
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            SetImage();
+        }
+
+        private void SetImage()
+        {
+            int index = 0;
+            // When enabled the control shows image 1 and when disabled image 0.
+            if (this.Enabled == true)
+            {
+                index = 1;
+            }
+            bPicCapture.Image = imgCap.Images[index];
+        }
+
+        /// <summary>
+        /// A click is forwarded as the control's own Click, then the button disables itself until
+        /// the caller enables it again.
+        /// </summary>
+        private void bPicCapture_Click(object sender, EventArgs e)
+        {
+            base.OnClick(e);
+            if (this.Enabled == true)
+            {
+                this.Enabled = false;
+            }
+        }
+    }
+}
