@@ -85,11 +85,11 @@ namespace MelriNix
             int size = 0;
             switch (str)
             {
-                case "Thin": size = 1;
+                case "One": size = 1;
                     break;
-                case "Normal": size = 2;
+                case "Two": size = 2;
                     break;
-                case "Thick": size = 3;
+                case "Three": size = 3;
                     break;
             }
             return size;
@@ -225,7 +225,7 @@ namespace MelriNix
                 case "Dot": DrawDot(g, img, gridLine);
                     break;
 
-                case "Solid_Single": DrawCenterRow(g, gridLine, img, 0, "Solid");
+                case "Solid": DrawCenterRow(g, gridLine, img, 0, "Solid");
                     DrawCenterColumn(g, gridLine, img, 0, "Solid");
                     DrawTopRowLine(g, img, gridLine, 0, "Solid");
                     DrawBottomRowLine(g, img, gridLine, 0, "Solid");
@@ -233,7 +233,7 @@ namespace MelriNix
                     DrawBottomColumnLine(g, img, gridLine, 0, "Solid");
                     break;
 
-                case "Dash_Single": DrawCenterRow(g, gridLine, img, 0, "Dash");
+                case "Dash": DrawCenterRow(g, gridLine, img, 0, "Dash");
                     DrawCenterColumn(g, gridLine, img, 0, "Dash");
                     DrawTopRowLine(g, img, gridLine, 0, "Dash");
                     DrawBottomRowLine(g, img, gridLine, 0, "Dash");
@@ -241,7 +241,7 @@ namespace MelriNix
                     DrawBottomColumnLine(g, img, gridLine, 0, "Dash");
                     break;
 
-                case "Double": DrawCenterRow(g, gridLine, img, 0, "Solid");
+                case "DoubleDash": DrawCenterRow(g, gridLine, img, 0, "Solid");
                     DrawCenterColumn(g, gridLine, img, 0, "Solid");
                     DrawTopRowLine(g, img, gridLine, 0, "Solid");
                     DrawBottomRowLine(g, img, gridLine, 0, "Solid");

@@ -405,9 +405,8 @@ namespace MelriNix
 				{
 					recSetForCrop.X = (int)(((double)recNew.X) / (double)((double)recImage.Width / (double)Image.Width));
 				}
-				// Y is never offset by recImage.Y, so in FitPage with vertical letterboxing the
-				// crop Y is still measured from the top of the control.
-				recSetForCrop.Y = (int)(((double)recNew.Y) / (double)((double)recImage.Height / (double)Image.Height));
+				// Y is measured from the image's top; recImage.Y is 0 outside FitPage.
+				recSetForCrop.Y = (int)(((double)recNew.Y - (double)recImage.Y) / (double)((double)recImage.Height / (double)Image.Height));
 				recSetForCrop.Width = (int)(((double)recNew.Width) / (double)((double)recImage.Width / (double)Image.Width));
 				recSetForCrop.Height = (int)(((double)recNew.Height) / (double)((double)recImage.Height / (double)Image.Height));
 			}
