@@ -103,8 +103,8 @@ namespace MelriNix
         {
 
             SolidBrush BackBrush = new SolidBrush(Color.FromArgb(128, 0, 0, 0));
-            // The width setting is turned into its text form so it can be matched against "Thin",
-            // "Normal" or "Thick".
+            // The width setting is turned into its text form so it can be matched against "One",
+            // "Two" or "Three".
             Pen pen = new Pen(MelriNixBox.rectangleColor, CombuilWidth("" + MelriNixBox.rectangleWidth));
             pen.DashStyle = MelriNixBox.rectangleDashStyle;
 
