@@ -9,8 +9,6 @@ using System.IO;
 
 using PictureControl.Properties;
 
-using EclipseLibrary.Common;
-
 namespace PictureControl
 {
 	/// <summary>
@@ -918,11 +916,8 @@ namespace PictureControl
 					int boundingWidth = (int)( newWidth * ratioZoom );
 					int boundingHeight =(int)( newHeight * ratioZoom );
 
-					// The centre is taken from the previous srcStart before srcStart is
-					// recomputed, so a zoom change keeps the same image point in the middle of the
-					// view.
-					centerPoint.X = srcStart.X + ( boundingWidth >> 1 );
-					centerPoint.Y = srcStart.Y + ( boundingHeight >> 1 );
+					// The centre is the one kept from the previous view (set below and in Pan),
+					// so a zoom change keeps the same image point in the middle of the view.
 
 					// srcStart is clamped so the source window never runs past the right or bottom
 					// edge of the image, then never below zero. The zero clamp comes last, so an
@@ -946,6 +941,8 @@ namespace PictureControl
 					startPoint.Y = (int)( srcStart.Y * ratio );
 
 					Rectangle srcRect = new Rectangle( srcStart.X, srcStart.Y, boundingWidth, boundingHeight );
+					centerPoint.X = srcStart.X + ( boundingWidth >> 1 );
+					centerPoint.Y = srcStart.Y + ( boundingHeight >> 1 );
 
 					// Overlay order matters: image first, then grid, counter label, crop frame,
 					// and then thumbnail or magnifier, so later layers are drawn on top of earlier
@@ -3370,8 +3367,8 @@ namespace PictureControl
 		private void lblLive_Click(object sender, EventArgs e)
 		{
 			isLiveView = !isLiveView;
-			// The new live state is passed as the sender. This throws when nothing is subscribed.
-			ch(isLiveView, null);
+			// The new live state is passed as the sender, to the listener if there is one.
+			ch?.Invoke(isLiveView, null);
 			if (isLiveView)
 				lblLive.ImageIndex = 1;
 			else
