@@ -50,7 +50,7 @@ namespace Process.Imaging.Filters
             if (skewRef != 0)
             {
                 float stemp = skew - skewRef;
-                if (Math.Abs(stemp) > 10) skew = skewRef;
+                if (System.Math.Abs(stemp) > 10) skew = skewRef;
             }
 
             // A zero skew returns the input bitmap instance unrotated.

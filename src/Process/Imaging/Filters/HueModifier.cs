@@ -1,7 +1,6 @@
 using System ;
 using System.Drawing ;
 using System.Drawing.Imaging ;
-using ThumbPagesControl ;
 
 namespace Process.Imaging.Filters {
 	public class HueModifier : IFilter, IInPlaceFilter {

@@ -443,11 +443,11 @@ namespace Process.Imaging.Filters
                     breakLine = true;
                     for (int k = 0; k < 7 && breakLine != false; k++)
                     {
-                        if (!binImageBuf[i + area.X - k, area.Y + area.Height - (top + 2)]) { breakLine = false; if (right < 0) { right = Math.Max(-i - area.X, right); } }
+                        if (!binImageBuf[i + area.X - k, area.Y + area.Height - (top + 2)]) { breakLine = false; if (right < 0) { right = System.Math.Max(-i - area.X, right); } }
                     }
                     if (breakLine)
                     {
-                        right = Math.Min(i + area.X, right);
+                        right = System.Math.Min(i + area.X, right);
                     }
                 }
                 oldTop = top;
@@ -513,11 +513,11 @@ namespace Process.Imaging.Filters
                     breakLine = true;
                     for (int k = 0; k < 7 && breakLine != false; k++)
                     {
-                        if (!binImageBuf[i + k, area.Y + area.Height - (top + 2)]) { breakLine = false; if (left < 0) { left = Math.Min(-i, left); } }
+                        if (!binImageBuf[i + k, area.Y + area.Height - (top + 2)]) { breakLine = false; if (left < 0) { left = System.Math.Min(-i, left); } }
                     }
                     if (breakLine)
                     {
-                        left = Math.Max(i, left);
+                        left = System.Math.Max(i, left);
                     }
                 }
                 oldTop = top;
@@ -525,8 +525,8 @@ namespace Process.Imaging.Filters
 
             // Negative flags are dropped with Abs, and the width never grows beyond the incoming
             // area.
-            area.X = Math.Abs(left);
-            area.Width = Math.Min(Math.Abs(right) + 1 - Math.Abs(left), area.Width);
+            area.X = System.Math.Abs(left);
+            area.Width = System.Math.Min(System.Math.Abs(right) + 1 - System.Math.Abs(left), area.Width);
         }
 
         public PageSide getPageType()
@@ -738,12 +738,12 @@ namespace Process.Imaging.Filters
 
         private Rectangle merge(Rectangle A, Rectangle B)
         {
-            int left = Math.Min(A.X, B.X);
-            int top = Math.Min(A.Y, B.Y);
+            int left = System.Math.Min(A.X, B.X);
+            int top = System.Math.Min(A.Y, B.Y);
 
             // Widths come from inclusive right edges: boxes x 0-4 and 3-9 give left 0, width 10.
-            int right = Math.Max(A.X + A.Width - 1, B.X + B.Width - 1) + 1 - left;
-            int bottom = Math.Max(A.Y + A.Height - 1, B.Y + B.Height - 1) + 1 - top;
+            int right = System.Math.Max(A.X + A.Width - 1, B.X + B.Width - 1) + 1 - left;
+            int bottom = System.Math.Max(A.Y + A.Height - 1, B.Y + B.Height - 1) + 1 - top;
             return new Rectangle(left, top, right, bottom);
 
         }

@@ -73,10 +73,10 @@ textPointer=-1;
             subLayer=new List<segData>();
             text=new List<Rectangle>();
             picture=new List<Rectangle>();
-            x = Math.Min(a.X, b.X);
-            y = Math.Min(a.Y, b.Y);
-            w = Math.Max(a.X + a.Width - 1, b.X + b.Width - 1) + 1 - x;
-            h = Math.Max(a.Y + a.Height - 1, b.Y + b.Height - 1) + 1 - y;
+            x = System.Math.Min(a.X, b.X);
+            y = System.Math.Min(a.Y, b.Y);
+            w = System.Math.Max(a.X + a.Width - 1, b.X + b.Width - 1) + 1 - x;
+            h = System.Math.Max(a.Y + a.Height - 1, b.Y + b.Height - 1) + 1 - y;
             undefineObj.Push(a);
             undefineObj.Push(b);
         }
@@ -92,10 +92,10 @@ textPointer=-1;
         /// </summary>
         public void addObj(Rectangle a)
         {
-            w = Math.Max(x + w - 1, a.X + a.Width - 1) + 1;
-            h = Math.Max(y + h - 1, a.Y + a.Height - 1) + 1;
-            x = Math.Min(x, a.X);
-            y = Math.Min(y, a.Y);
+            w = System.Math.Max(x + w - 1, a.X + a.Width - 1) + 1;
+            h = System.Math.Max(y + h - 1, a.Y + a.Height - 1) + 1;
+            x = System.Math.Min(x, a.X);
+            y = System.Math.Min(y, a.Y);
             w -= x;
             h -= y;
             undefineObj.Push(a);
@@ -178,10 +178,10 @@ textPointer=-1;
         }
         public Rectangle merge(Rectangle a, Rectangle b)
         {
-            int xM = Math.Min(a.X, b.X);
-            int yM = Math.Min(a.Y, b.Y);
-            int wM = Math.Max(a.X + a.Width - 1, b.X + b.Width - 1) + 1 - xM;
-            int hM = Math.Max(a.Y + a.Height - 1, b.Y + b.Height - 1) + 1 - yM;
+            int xM = System.Math.Min(a.X, b.X);
+            int yM = System.Math.Min(a.Y, b.Y);
+            int wM = System.Math.Max(a.X + a.Width - 1, b.X + b.Width - 1) + 1 - xM;
+            int hM = System.Math.Max(a.Y + a.Height - 1, b.Y + b.Height - 1) + 1 - yM;
             Rectangle c = new Rectangle(xM, yM, wM, hM);
             return c;
         }
@@ -227,8 +227,8 @@ textPointer=-1;
                     if (!isOverlap(expandWidth(temp, widthMean), text[i]))
                     {
                         if (!isOverlap(expandHeight(temp, heightMean), text[i])) continue;
-                        if (Math.Abs(temp.X - text[i].X) >= 10) continue;
-                        if (Math.Abs((temp.X + temp.Width) - (text[i].X + text[i].Width)) >= 10) continue;
+                        if (System.Math.Abs(temp.X - text[i].X) >= 10) continue;
+                        if (System.Math.Abs((temp.X + temp.Width) - (text[i].X + text[i].Width)) >= 10) continue;
                     }
                     bool nopass=true;
                     for (int j = 0; j < subLayer.Count && nopass!=false; j++)
@@ -280,7 +280,7 @@ textPointer=-1;
         /// </summary>
         public Rectangle expandWidth(Rectangle a, int wEx)
         {
-            wEx = Math.Min(wEx * 3, a.Width * 3);
+            wEx = System.Math.Min(wEx * 3, a.Width * 3);
             return new Rectangle(a.X - wEx, a.Y, a.Width + 2 * wEx, a.Height);
         }
         /// <summary>
@@ -289,7 +289,7 @@ textPointer=-1;
         /// </summary>
         public Rectangle expandHeight(Rectangle a, int hEx)
         {
-            hEx = Math.Min(hEx, a.Height);
+            hEx = System.Math.Min(hEx, a.Height);
             return new Rectangle(a.X, a.Y - hEx, a.Width, a.Height + 2 * hEx);
         }
         //=========================================================================
@@ -556,31 +556,31 @@ textPointer=-1;
             // This enumeration casts the unsorted entries to Rectangle.
             foreach (Rectangle re in undefineObj)
             {
-                newX = Math.Min(re.X, newX);
-                newEX = Math.Max(re.X + re.Width - 1, newEX);
-                newY = Math.Min(re.Y, newY);
-                newEY = Math.Max(re.Y + re.Height - 1, newEY);
+                newX = System.Math.Min(re.X, newX);
+                newEX = System.Math.Max(re.X + re.Width - 1, newEX);
+                newY = System.Math.Min(re.Y, newY);
+                newEY = System.Math.Max(re.Y + re.Height - 1, newEY);
             }
             foreach (Rectangle re in text)
             {
-                newX = Math.Min(re.X, newX);
-                newEX = Math.Max(re.X + re.Width - 1, newEX);
-                newY = Math.Min(re.Y, newY);
-                newEY = Math.Max(re.Y + re.Height - 1, newEY);
+                newX = System.Math.Min(re.X, newX);
+                newEX = System.Math.Max(re.X + re.Width - 1, newEX);
+                newY = System.Math.Min(re.Y, newY);
+                newEY = System.Math.Max(re.Y + re.Height - 1, newEY);
             }
             foreach (segData re in subLayer)
             {
-                newX = Math.Min(re.x, newX);
-                newEX = Math.Max(re.x + re.w - 1, newEX);
-                newY = Math.Min(re.y, newY);
-                newEY = Math.Max(re.y + re.h - 1, newEY);
+                newX = System.Math.Min(re.x, newX);
+                newEX = System.Math.Max(re.x + re.w - 1, newEX);
+                newY = System.Math.Min(re.y, newY);
+                newEY = System.Math.Max(re.y + re.h - 1, newEY);
             }
             foreach (Rectangle re in picture)
             {
-                newX = Math.Min(re.X, newX);
-                newEX = Math.Max(re.X + re.Width - 1, newEX);
-                newY = Math.Min(re.Y, newY);
-                newEY = Math.Max(re.Y + re.Height - 1, newEY);
+                newX = System.Math.Min(re.X, newX);
+                newEX = System.Math.Max(re.X + re.Width - 1, newEX);
+                newY = System.Math.Min(re.Y, newY);
+                newEY = System.Math.Max(re.Y + re.Height - 1, newEY);
             }
             x = newX;
             y = newY;
