@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using CanonSDK.Property;
 using CanonSDK.Camera;
 using CanonSDK.Command;
-using CanonSDK.CameraProperties;
+using static CanonSDK.CameraProperties;
 using CanonSDK;
 
 namespace CanonSDK

@@ -10,14 +10,8 @@ using CanonSDK;
 using CanonSDK.Camera;
 using CanonSDK.Command;
 using CanonSDK.Command.EVF;
-using CanonSDK.Command.SaveImageLocation;
-using CanonSDK.Command.SetCapacity;
-using CanonSDK.Command.SetCommand;
-using CanonSDK.Command.SetImageQuality;
-using CanonSDK.Command.SetPropertyValue;
-using CanonSDK.Command.TakePicture;
 using CanonSDK.Property;
-using CameraProperties;
+using static CanonSDK.CameraProperties;
 
 namespace CanonSDK
 {

@@ -85,11 +85,14 @@ namespace CanonSDK.Command.EVF
             System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(100, 100);
 
 
-            Byte[] arr = new Byte[Marshal.SizeOf(stream) + 1];
-            System.IO.Stream evfStream = new System.IO.MemoryStream(Marshal.SizeOf(stream));
+            IntPtr data = new IntPtr();
+            EDSDK.EdsGetLength(stream, out length);
+            EDSDK.EdsGetPointer(stream, out data);
+            Byte[] arr = new Byte[length];
+            System.IO.Stream evfStream = new System.IO.MemoryStream((int)length);
 
-            Marshal.Copy(stream, arr, 0, Marshal.SizeOf(stream));
-            evfStream.Write(arr, 0, Marshal.SizeOf(stream));
+            Marshal.Copy(data, arr, 0, (int)length);
+            evfStream.Write(arr, 0, (int)length);
 
             // Decoding failures are shown to the user but do not change err.
             try
