@@ -23,7 +23,6 @@ namespace Process.Imaging
             Bitmap dst = new Bitmap(width, height, fmt);
             if ((fmt & PixelFormat.Indexed) != 0)
                 dst.Palette = src.Palette;
-            dst.SetResolution(src.HorizontalResolution, src.VerticalResolution);
 
             BitmapData srcData = src.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, fmt);
             BitmapData dstData = dst.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, fmt);

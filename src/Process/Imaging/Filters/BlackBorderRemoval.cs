@@ -132,7 +132,7 @@ namespace Process.Imaging.Filters
                                                 // with eight pixels per byte and x1/8 truncated. A
                                                 // clear bit at po counts as unfilled and is set.
                                                 ulong p = (ulong)(x1 * .125 + y2 * stride);
-                                                byte po = (byte)((x1 + y2 * stride) & 0x7);
+                                                byte po = (byte)(x1 & 0x7);
                                                 bool bit = Bits.GetBit(*(src + p), po);
                                                 if (!bit)
                                                 {

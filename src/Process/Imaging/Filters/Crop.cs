@@ -54,7 +54,6 @@ namespace Process.Imaging.Filters
             Bitmap dstImg = new Bitmap(dstWidth, dstHeight, fmt);
             if ((fmt & PixelFormat.Indexed) != 0)
                 dstImg.Palette = srcImg.Palette;
-            dstImg.SetResolution(srcImg.HorizontalResolution, srcImg.VerticalResolution);
 
             BitmapData srcData = srcImg.LockBits(new Rectangle(0, 0, srcImg.Width, srcImg.Height), ImageLockMode.ReadOnly, fmt);
             BitmapData dstData = dstImg.LockBits(new Rectangle(0, 0, dstWidth, dstHeight), ImageLockMode.ReadWrite, fmt);

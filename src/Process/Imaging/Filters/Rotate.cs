@@ -6,7 +6,8 @@ namespace Process.Imaging.Filters
 {
     /// <summary>
     /// Rotates an image by an angle in degrees about its centre; a positive angle turns it
-    /// counter-clockwise as seen on screen. Uncovered corners are white. With keepSize the result
+    /// clockwise as seen on screen, so Rotate(skew) straightens a page that HoughMaxRadiusVote
+    /// measured. Uncovered corners are white. With keepSize the result
     /// has the source's size and the corners of the page are cut off; otherwise it grows to hold
     /// the whole rotated page. An 8bpp source gives an 8bpp grey result; any other format is read
     /// and written as 24bpp. The source is not changed.
@@ -69,10 +70,10 @@ namespace Process.Imaging.Filters
                 for (int x = 0; x < newWidth; x++)
                 {
                     // Each destination pixel is taken from the source point that the rotation
-                    // brings onto it (y grows downwards, so counter-clockwise uses -sin here).
+                    // brings onto it, that is the point turned back counter-clockwise.
                     double dx = x - ncx;
-                    double sx = cx + dx * cos - dy * sin;
-                    double sy = cy + dx * sin + dy * cos;
+                    double sx = cx + dx * cos + dy * sin;
+                    double sy = cy - dx * sin + dy * cos;
 
                     if (sx < -0.5 || sy < -0.5 || sx > xLimit + 0.5 || sy > yLimit + 0.5)
                     {

@@ -108,7 +108,7 @@ namespace Process.Imaging.Filters
                                         // Eight pixels per byte: x*0.125 truncates to x/8, so x=13
                                         // lands in byte 1 of the row.
                                         ulong RGB = (ulong)(xTmp * 0.125 + yTmp * lineGab);
-                                        byte add = (byte)((xTmp + yTmp * lineGab) % 8);
+                                        byte add = (byte)(xTmp % 8);
                                         bool val = Process.Math.Bits.GetBit(*(scan0 + RGB), add);
 
                                         // Setting the bit both changes the pixel and keeps it from

@@ -47,10 +47,6 @@ namespace Process.Imaging.Filters {
             return this.binImageInvert;
         }
 
-        /// <summary>
-        /// Disposes picGet before returning, so the caller must not use the passed bitmap
-        /// afterwards.
-        /// </summary>
         public unsafe void loadPictureSpeed(Bitmap picGet) {
             Grayscale gs = new GrayscaleBT709();
             Bitmap img = gs.Apply(picGet);
@@ -80,7 +76,6 @@ namespace Process.Imaging.Filters {
             }
             img.UnlockBits(data);
             img.Dispose();
-            picGet.Dispose();
         }
 
         private int GetGlobalThreshold(ImageStatistics imgStat) {
