@@ -75,7 +75,7 @@ namespace CanonSDK
         public enum EdsFileCreateDisposition : uint { CreateNew = 0, CreateAlways, OpenExisting, OpenAlways, TruncateExsisting }
         public enum EdsProgressOption : uint { NoReport = 0, Done, Periodically }
         public enum EdsImageSource : uint { FullView = 0, Thumbnail, Preview, RAWThumbnail, RAWFullView }
-        public enum EdsTargetImageType : uint { Unknown = 0, Jpeg = 1, RGB = 9 }
+        public enum EdsTargetImageType : uint { RGB = 9 }
         public enum EdsSaveTo : uint { Camera = 1, Host = 2, Both = 3 }
         public enum ImageQuality : uint
         {
@@ -163,6 +163,7 @@ namespace CanonSDK
         static readonly List<IntPtr> cameras = new List<IntPtr>();
         static readonly BlockingCollection<Action> events = new BlockingCollection<Action>();
         static Thread eventThread;
+        static readonly string[] pictures = { ".jpg", ".jpeg", ".png", ".bmp", ".gif", ".tif", ".tiff" };
         static string sceneFolder;
         static int shotCount;
 
@@ -235,7 +236,7 @@ namespace CanonSDK
                 }
                 if (!string.IsNullOrEmpty(scene) && Directory.Exists(scene))
                 {
-                    files = Directory.GetFiles(scene);
+                    files = Array.FindAll(Directory.GetFiles(scene), f => Array.IndexOf(pictures, Path.GetExtension(f).ToLowerInvariant()) >= 0);
                     Array.Sort(files, StringComparer.Ordinal);
                 }
                 if (files.Length > 0)
@@ -282,7 +283,8 @@ namespace CanonSDK
             IntPtr item = NewHandle(new SimItem { Name = string.Format("IMG_{0:0000}.JPG", shot % 9999 + 1), Data = data });
             EdsObjectEventHandler h = cam.ObjectHandler;
             IntPtr ctx = cam.ObjectContext;
-            bool host = (cam.Props[PropID_SaveTo] & (uint)EdsSaveTo.Host) != 0;
+            bool host;
+            lock (sync) host = (cam.Props[PropID_SaveTo] & (uint)EdsSaveTo.Host) != 0;
             Post(() =>
             {
                 Thread.Sleep(50);
