@@ -1,13 +1,14 @@
 // Stand-in for RenteRo's keyboard-LED driver. On Windows it presses ScrollLock or CapsLock so the
 // keyboard LEDs pulse the semi-automatic V-shape book cradle (lift up / lift down). There is no such
 // device here: each pulse is written to the trace log instead.
+// BravoLio calls the same helper `Keyboard` (an alias in BravoLio.csproj) and presses Control.
 using System.Diagnostics;
 
 namespace RenteRo
 {
     public class KeyboardSemi
     {
-        public enum Keybs { SCROLL, CAPITAL }
+        public enum Keybs { SCROLL, CAPITAL, CONTROL }
 
         public void SendKeyboard(Keybs key)
         {

@@ -6,7 +6,7 @@ using System.Drawing.Imaging;
 using System.Threading;
 
 using CanonSDK.RAW;
-using CanonSDK.EDSDK;
+using static CanonSDK.EDSDK;
 using System.Management;
 using Process.Imaging.Filters;
 using Process.Imaging;
@@ -196,7 +196,7 @@ namespace BravoLio
 
         private void backgroundRemovalToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ApplyFilter(new Process.Imaging.Filters.BlackgroundRemove());
+            ApplyFilter(new Process.Imaging.Filters.BackgroundRemoval());
         }
 
         private void resizeToolStripMenuItem_Click(object sender, EventArgs e)
