@@ -344,9 +344,9 @@ namespace BravoLio
 
                         myEncoderParameters = new EncoderParameters(1);
 
-                        // This is the only encoder parameter passed to the JPEG encoder on this
-                        // path; quality is not set.
-                        myEncoderParameter = new EncoderParameter(System.Drawing.Imaging.Encoder.Transformation, 15L);
+                        // quality is the only encoder parameter passed to the JPEG encoder on this
+                        // path.
+                        myEncoderParameter = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, quality);
                         myEncoderParameters.Param[0] = myEncoderParameter;
                         image.Save(path, myImageCodecInfo, myEncoderParameters);
                     }
