@@ -313,6 +313,10 @@ namespace Tests
 			Assert.Equal(100f, View.ZoomPercent);
 			Click("fitWindowsToolStripMenuItem");
 			Assert.Equal(PicViewControl.ViewType.FitPage, View.ViewMode);
+			Click("fitWidthToolStripMenuItem");
+			Assert.Equal(PicViewControl.ViewType.FitWidth, View.ViewMode);
+			Click("fitHeightToolStripMenuItem");
+			Assert.Equal(PicViewControl.ViewType.FitHeight, View.ViewMode);
 
 			Click("toolStripBtGrid");
 			Assert.True(View.ShowGrid);

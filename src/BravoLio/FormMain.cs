@@ -43,7 +43,7 @@ namespace BravoLio
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            openFileDlg.Filter = "Open image (*.jpg,*.jpeg,*.png, *.bmp, *.tiff, *.tif)|*.jpg;*.jpeg;*.png; *.bmp; *.tiff, *.tif|All files (*.*)|*.*";
+            openFileDlg.Filter = "Open image (*.jpg,*.jpeg,*.png, *.bmp, *.tiff, *.tif)|*.jpg;*.jpeg;*.png; *.bmp; *.tiff; *.tif|All files (*.*)|*.*";
             openFileDlg.FilterIndex = 1;
 
             if (openFileDlg.ShowDialog() == DialogResult.OK)
@@ -506,13 +506,12 @@ namespace BravoLio
 
         private void fitWidthToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Fit width and fit height both use the FitPage view, the same as fit window.
-            picView.ViewDisplay(PictureControl.PicViewControl.ViewType.FitPage);
+            picView.ViewDisplay(PictureControl.PicViewControl.ViewType.FitWidth);
         }
 
         private void fitHeightToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            picView.ViewDisplay(PictureControl.PicViewControl.ViewType.FitPage);
+            picView.ViewDisplay(PictureControl.PicViewControl.ViewType.FitHeight);
         }
 
         private void grayscaleToolStripMenuItem_Click(object sender, EventArgs e)
