@@ -52,6 +52,7 @@ namespace Tests
             public void Dispose()
             {
                 Form.Dispose();
+                Environment.SetEnvironmentVariable("EDSDK_SIM_CAMERAS", null);
                 Environment.SetEnvironmentVariable("EDSDK_SIM_SCENE", null);
                 Directory.Delete(Dir, true);
             }
@@ -95,6 +96,7 @@ namespace Tests
             Assert.Equal(0u, canon.StartSDK());
             Assert.True(canon.isLoadSDK);
             Assert.Equal(3, canon.CameraCount());
+            Environment.SetEnvironmentVariable("EDSDK_SIM_CAMERAS", null);
         }
 
         [Fact]
