@@ -1006,6 +1006,9 @@ namespace ThumbPagesControl
                             AddThumb(0);
 
                             haveNewThumb = true;
+                            // Stored before dx, so a handler that sets CapMode back to New (as
+                            // FormCapture's radio buttons do) finds nothing to change.
+                            capMode = mode;
                             dx(CaptureMode.New, null);
                             break;
                         case CaptureMode.Insert:

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.IO;
+using Images = Process.Imaging.Image;
 
 namespace ThumbPagesControl {
     /// <summary>

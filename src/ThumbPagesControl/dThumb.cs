@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.Management;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
+using Images = Process.Imaging.Image;
 
 
 namespace ThumbPagesControl
