@@ -1,4 +1,6 @@
+using System;
 using System.Globalization;
+using System.IO;
 using System.Management;
 
 namespace Activation
@@ -40,7 +42,24 @@ namespace Activation
 		/// </summary>
 		private string HardwareList(string Key, string PropertyName)
 		{
-			ManagementObjectCollection managementObjectCollection = new ManagementObjectSearcher("select * From " + Key).Get();
+			ManagementObjectCollection managementObjectCollection;
+			try
+			{
+				managementObjectCollection = new ManagementObjectSearcher("select * From " + Key).Get();
+			}
+			catch (NotImplementedException)
+			{
+				// No WMI (Mono): the processor id is the first 16 hex digits of /etc/machine-id and
+				// the name is the "model name" line of /proc/cpuinfo.
+				if (PropertyName == "ProcessorId")
+					return File.ReadAllText("/etc/machine-id").Trim().Substring(0, 16);
+				foreach (string line in File.ReadAllLines("/proc/cpuinfo"))
+				{
+					if (line.StartsWith("model name"))
+						return line.Substring(line.IndexOf(':') + 1).Trim();
+				}
+				return Key;
+			}
 			foreach (ManagementBaseObject managementBaseObject in managementObjectCollection)
 			{
 				foreach (PropertyData propertyData in managementBaseObject.Properties)

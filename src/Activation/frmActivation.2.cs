@@ -17,14 +17,15 @@ namespace Activation
 
         private void SetStabilityLogoImage()
         {
-            pictStability.Image = Properties.Resources.Stability_Logo_2014;
+            Image logo = Properties.Resources.Stability_Logo_2014, logoBack = Properties.Resources.Stability_Logo_Back_2014;
+            pictStability.Image = logo;
             timer1.Interval = 700;
             timer1.Tick += delegate(object sender, EventArgs e)
             {
-                if (pictStability.Image == Properties.Resources.Stability_Logo_2014)
-                    pictStability.Image = Properties.Resources.Stability_Logo_Back_2014;
+                if (pictStability.Image == logo)
+                    pictStability.Image = logoBack;
                 else
-                    pictStability.Image = Properties.Resources.Stability_Logo_2014;
+                    pictStability.Image = logo;
             };
             timer1.Start();
         }

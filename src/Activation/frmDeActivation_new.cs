@@ -102,10 +102,10 @@ namespace Activation
 			int index = 0;
 			switch (Activation.Data.Product.Type)
 			{
-				case ProductType.Capture:
+				case Activation.ProductType.Capture:
 					index = 0;
 					break;
-				case ProductType.EditorPro:
+				case Activation.ProductType.EditorPro:
 					index = 1;
 					break;
 			}
