@@ -339,7 +339,7 @@ namespace Activation
 			// 
 			// timer2
 			// 
-			this.timer2.Interval = 20;
+			this.timer2.Interval = 100;
 			this.timer2.Tick += new System.EventHandler(this.timer2_Tick);
 			// 
 			// imgLogo

@@ -202,12 +202,13 @@ namespace Activation
 						}
 					}
 					Application.DoEvents();
-					// The tab is selected again after the branch, so the page passed in stays the
-					// one shown.
+					// A timer tick in the DoEvents above may already have shown the next tab, so
+					// the process tab, selected above, is not selected again below.
 					this.SetProgressBar();
 				}
 			}
-			this.tabControl1.SelectedTab = objTab;
+			if (name != "tbProcess")
+				this.tabControl1.SelectedTab = objTab;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
