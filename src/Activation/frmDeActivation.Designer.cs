@@ -349,8 +349,7 @@ namespace Activation
 			// 
 			// frmDeActivation
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.CancelButton = this.btnCancel;
 			this.ClientSize = new System.Drawing.Size(510, 500);
 			this.Controls.Add(this.tabControl1);
