@@ -140,7 +140,7 @@ namespace Tests
             result.DaysLeft = Act.DataSysFile.NumToExpire;
             result.Installed = Act.DataSysFile.DateInstalled;
             result.HardwareId = Act.Data.HardwareID;
-            result.Stored = Act.DataSysFile.ActivationCode;
+            result.Stored = Act.DataSysFile.ActivationCode + Act.Data.ActivationCode;
             result.After = Act.ans.ToString();
             AppDomain.CurrentDomain.SetData("result", result);
         }

@@ -1320,10 +1320,10 @@ namespace Activation
                 {
                     string ckGenAct = GetActivationCode(Data.HardwareID, regCode, Data.Product.ID, DataSysFile.RefCode, "dateToday");
                     string ckGenAct_Old = GetActivationCode(Data.HardwareID, regCode, Data.Product.ID, DataSysFile.RefCode, "lasDateStart");
-                    Data.ActivationCode = GetActivationCode(Data.HardwareID, regCode, Data.Product.ID, DataSysFile.RefCode, "lasDateSys");
-                    if (ckGenAct_Old == actCode || ckGenAct == actCode || Data.ActivationCode == actCode)
+                    string ckGenAct_Sys = GetActivationCode(Data.HardwareID, regCode, Data.Product.ID, DataSysFile.RefCode, "lasDateSys");
+                    if (ckGenAct_Old == actCode || ckGenAct == actCode || ckGenAct_Sys == actCode)
                     {
-                        if (Data.ActivationCode != actCode)
+                        if (ckGenAct_Sys != actCode)
                         {
                             Data.RefCode = GetRefCodeFromActCode(actCode);
                             DataStartFile.RefCode = Data.RefCode;
