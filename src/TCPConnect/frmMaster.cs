@@ -1,12 +1,11 @@
 using System;
 using System.Windows.Forms;
 using TCPConnect.Master;
-using CanonSDK.CameraProperties;
-using CanonSDK.Image;
+using static CanonSDK.CameraProperties;
 using CanonSDK;
 using System.ComponentModel;
 using CanonSDK.Camera;
-using Command;
+using TCPConnect.Command;
 
 namespace TCPConnect
 {

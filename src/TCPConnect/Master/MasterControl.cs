@@ -10,7 +10,7 @@ using System.IO;
 using System.Threading;
 using System.Xml.Serialization;
 using CanonSDK;
-using Command;
+using TCPConnect.Command;
 namespace TCPConnect.Master
 {
     public class MasterControl : Control
@@ -360,12 +360,11 @@ namespace TCPConnect.Master
                                                                 string[] path = cmd[1].Split('\\');
                                                                 // The local frame path copies the remote parent
                                                                 // folder name and file name under the startup
-                                                                // folder. Only one separator is added. For example,
-                                                                // a remote "D:\x\evf\f.jpg" becomes StartupPath +
-                                                                // "\evf\f.jpg". The path needs at least two
-                                                                // segments, or the index lookup throws and the catch
-                                                                // logs it.
-                                                                evf_prop.Directory =  Application.StartupPath.Substring(Application.StartupPath.Length - 1, 1) == "\\" ? (Application.StartupPath + path[path.Length - 2] + "\\") : (Application.StartupPath +"\\"+ path[path.Length - 2] + "\\");
+                                                                // folder. For example, a remote "D:\x\evf\f.jpg"
+                                                                // becomes StartupPath + "\evf\f.jpg". The path needs
+                                                                // at least two segments, or the index lookup throws
+                                                                // and the catch logs it.
+                                                                evf_prop.Directory = Path.Combine(Application.StartupPath, path[path.Length - 2]) + Path.DirectorySeparatorChar;
                                                                 evf_prop.Name = path[path.Length - 1];
                                                                 evf_prop.Size = Int64.Parse(cmd[2]);
                                                                 EvfGetted = false;
@@ -660,6 +659,7 @@ namespace TCPConnect.Master
                     local_dir = local_dir + "\\";
                 }
                 string evfPath = ResolveInsideFolder(Application.StartupPath, evf_prop.Directory + evf_prop.Name);
+                Directory.CreateDirectory(evf_prop.Directory);
                 FileStream fileReceive = new FileStream(evfPath, FileMode.Create, FileAccess.ReadWrite);
                 NetworkStream network = new NetworkStream(sock);
 

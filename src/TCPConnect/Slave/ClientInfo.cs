@@ -1,4 +1,4 @@
-using Command;
+using TCPConnect.Command;
 
 
 namespace TCPConnect.Slave

@@ -12,8 +12,8 @@ using TCPConnect.Command;
 namespace TCPConnect.Slave
 {
 	/// <summary>
-	/// Listens on the first resolved address of this host. Each accepted connection gets its own
-	/// receive thread, but clientsock keeps only the most recent one.
+	/// Listens on all local addresses. Each accepted connection gets its own receive thread, but
+	/// clientsock keeps only the most recent one.
 	/// </summary>
 	public class SlaveControl
 	{
@@ -84,6 +84,7 @@ namespace TCPConnect.Slave
             // The listener runs on its own thread, so TCP_* and Client_Command handlers are not
             // called on the UI thread.
             thStartSlave = new Thread(new ThreadStart(this.ListenForPeers));
+            thStartSlave.IsBackground = true;
             thStartSlave.Start();
         }
         /// <summary>
@@ -108,13 +109,14 @@ namespace TCPConnect.Slave
                 Slavesocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 Slavesocket.Blocking = true;
 
-                // SlaveIP stays empty until this line runs on the listener thread.
+                // SlaveIP stays empty until this line runs on the listener thread. It only shows
+                // this host's address; the listener takes every local address.
                 IPHostEntry hostinfo = Dns.Resolve(this.Slave); // Get MAchine IP
                 string[] aliases = hostinfo.Aliases;
                 IPAddress[] hostadd = hostinfo.AddressList;
                 this.ipHostEntry = hostadd[0].ToString();
                 
-                IPEndPoint slaveEndpoint = new IPEndPoint(hostadd[0], port);
+                IPEndPoint slaveEndpoint = new IPEndPoint(IPAddress.Any, port);
                 Slavesocket.Bind(slaveEndpoint);
                 Slavesocket.Listen(-1);
                 TCP_Connection(this, null);
@@ -130,6 +132,7 @@ namespace TCPConnect.Slave
                         total_clients_connected++;
                         
                         thComunicate = new Thread(new ThreadStart(this.comunicate));
+                        thComunicate.IsBackground = true;
                         thComunicate.Start();
                     }
                 }
@@ -179,6 +182,7 @@ namespace TCPConnect.Slave
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
+            TCP_DisConnected(this, null);
         }
         /// <summary>
         /// Sends the enum name as ASCII to the most recently accepted client, with no terminator or
@@ -191,6 +195,23 @@ namespace TCPConnect.Slave
             string msgstr = command.ToString();
             Byte[] buff = System.Text.Encoding.ASCII.GetBytes(msgstr);
             sock.Send(buff, buff.Length, 0);
+        }
+        /// <summary>
+        /// Sends the enum name followed by its values, e.g. ",Canon EOS 5D" (see Command).
+        /// </summary>
+        public void SendCommand(SlaveCommand command, string param)
+        {
+            sock = clientsock;
+            Byte[] buff = System.Text.Encoding.ASCII.GetBytes(command.ToString() + param);
+            sock.Send(buff, buff.Length, 0);
+        }
+        /// <summary>
+        /// Sends raw bytes, such as an image file, on the same socket as the commands.
+        /// </summary>
+        public void SendBytes(Byte[] data)
+        {
+            sock = clientsock;
+            sock.Send(data, data.Length, 0);
         }
         // Slave Disconnect
         public void ClientDisconnect()
