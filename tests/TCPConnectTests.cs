@@ -53,6 +53,8 @@ namespace Tests
         {
             Form.Invoke(new MethodInvoker(Form.Close));
             thread.Join(10000);
+            if (Directory.Exists(Folder))
+                Directory.Delete(Folder, true);
         }
     }
 
@@ -119,6 +121,7 @@ namespace Tests
                 Control.Disconnect();
                 WaitFor("SlaveDisconnected");
             }
+            Directory.Delete(Folder, true);
         }
     }
 
@@ -164,16 +167,27 @@ namespace Tests
         [Fact]
         public void LiveView_FrameReachesMaster()
         {
-            using (var master = new TCPConnectMaster())
+            // Both sides keep frames in an "image" folder beside the program.
+            string frames = Path.Combine(Application.StartupPath, "image");
+            bool had = Directory.Exists(frames);
+            try
             {
-                master.ConnectAll();
-                master.Control.StartEvf();
-                string frame = master.WaitFor("Evf:").Substring(4);
-                master.Control.EndEvf();
-                using (var img = Image.FromFile(frame))
+                using (var master = new TCPConnectMaster())
                 {
-                    Assert.True(img.Width > 0);
+                    master.ConnectAll();
+                    master.Control.StartEvf();
+                    string frame = master.WaitFor("Evf:").Substring(4);
+                    master.Control.EndEvf();
+                    using (var img = Image.FromFile(frame))
+                    {
+                        Assert.True(img.Width > 0);
+                    }
                 }
+            }
+            finally
+            {
+                if (!had && Directory.Exists(frames))
+                    Directory.Delete(frames, true);
             }
         }
 

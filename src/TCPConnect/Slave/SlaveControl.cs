@@ -88,8 +88,8 @@ namespace TCPConnect.Slave
             thStartSlave.Start();
         }
         /// <summary>
-        /// Only acts while a client is connected. The peer is told first, then the listener is
-        /// closed, which ends the accept loop.
+        /// A connected peer is told first, then the listener is closed, which ends the accept
+        /// loop.
         /// </summary>
         public void DisConnect()
         {
@@ -97,6 +97,9 @@ namespace TCPConnect.Slave
             {
                 SendCommand(SlaveCommand.SlaveDisconnected);
                 clientsock = null;
+            }
+            if (Slavesocket != null)
+            {
                 Slavesocket.Close();
             }
         }
