@@ -159,7 +159,9 @@ namespace TCPConnect
 
         /// <summary>
         /// Sends the command, then the file's bytes. The master reads the bytes straight from the
-        /// socket after a pause of its own, so they must not come in the same read as the text.
+        /// socket after a pause of its own, so they must not come in the same read as the text:
+        /// bytes read with the text are lost and the link stalls. The wait leaves room for a
+        /// master that is slow to read.
         /// </summary>
         private void SendFile(SlaveCommand command, string file)
         {
@@ -171,7 +173,7 @@ namespace TCPConnect
                     if (!linked)
                         return;
                     slaveControl.SendCommand(command);
-                    Thread.Sleep(500);
+                    Thread.Sleep(1000);
                     slaveControl.SendBytes(data);
                 }
             });
