@@ -13,7 +13,7 @@ using System.Reflection;
 using TCPConnect;
 using TCPConnect.Command;
 using CanonSDK;
-using CanonSDK.EDSDK;
+using static CanonSDK.EDSDK;
 using RenteRo.Parts;
 
 
@@ -234,7 +234,8 @@ namespace RenteRo
         {
             switch (answer)
             {
-                case Activation.Activation.ActivateAnswer.Complete:
+                case Activation.Activation.ActivateAnswer.Full:
+                case Activation.Activation.ActivateAnswer.Lite:
                     activationToolStripMenuItem.Enabled = false;
                     deactivateToolStripMenuItem.Enabled = true;
                     break;

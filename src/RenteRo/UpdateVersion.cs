@@ -30,7 +30,7 @@ namespace RenteRo
             {
                 // Process.Start opens the link with the system's default browser. Any failure to
                 // start it is caught and reported in a message box.
-                Process.Start("http://download.example/bookdrive");
+                System.Diagnostics.Process.Start("http://download.example/bookdrive");
             }
             catch
             {
