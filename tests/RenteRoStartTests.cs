@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests
+{
+    public class RenteRoStartTests
+    {
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Runs body in a fresh empty working folder (the licence and XML files are relative to it)
+        /// with two simulated cameras.
+        /// </summary>
+        static void InEmptyFolder(Action body)
+        {
+            string old = Environment.CurrentDirectory;
+            string dir = Path.Combine(Path.GetTempPath(), "rentero-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("EDSDK_SIM_CAMERAS", "2");
+            try
+            {
+                Environment.CurrentDirectory = dir;
+                body();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = old;
+                try { Directory.Delete(dir, true); } catch (IOException) { }
+            }
+        }
+
+        [Fact]
+        public void StartShowsTrialDialogThenMainWindowWithBothCamerasAndNewBookDialog()
+        {
+            InEmptyFolder(delegate
+            {
+                var seen = new List<string>();
+                RenteRo.FormMain main = null;
+                bool startupSeen = false;
+                Timer driver = new Timer { Interval = 100 };
+                driver.Tick += delegate
+                {
+                    foreach (Form f in EnumerateOpenForms())
+                    {
+                        string name = f.GetType().Name;
+                        if (!seen.Contains(name)) seen.Add(name);
+                        // The trial dialog offers Register and Exit; the trial goes on when the
+                        // user closes the dialog with its close box.
+                        if (name == "frmActivation" && f.Visible) f.Close();
+                        // The new-book dialog: seen, then cancelled (Esc).
+                        if (name == "FormStartup" && f.Visible)
+                        {
+                            startupSeen = true;
+                            f.DialogResult = DialogResult.Cancel;
+                        }
+                    }
+                };
+                driver.Start();
+                try
+                {
+                    main = new RenteRo.FormMain();
+                    // The splash is shown and closed inside Load, before any timer tick.
+                    Field<Form>(main, "frmSplash").VisibleChanged += delegate(object sender, EventArgs e)
+                    {
+                        if (((Form)sender).Visible) seen.Add("FormSplash");
+                    };
+                    main.Show();
+                    Stopwatch sw = Stopwatch.StartNew();
+                    while (!startupSeen && sw.ElapsedMilliseconds < 30000)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+                    // Let the camera events of the second control arrive.
+                    while (sw.ElapsedMilliseconds < 32000 && Field<Label>(main, "lblCamRight").Text.StartsWith("Camera"))
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+
+                    Assert.Contains("FormSplash", seen);
+                    Assert.Contains("frmActivation", seen);
+                    Assert.True(startupSeen, "the new-book dialog did not open");
+                    Assert.True(main.Visible);
+                    Assert.Equal(2, Field<int>(main, "CamCount"));
+                    foreach (string label in new[] { "lblCamLeft", "lblCamRight" })
+                    {
+                        string text = Field<Label>(main, label).Text;
+                        Assert.False(text == "" || text == "No device" || text.StartsWith("Don't have") || text.StartsWith("Camera -"), label + ": " + text);
+                    }
+                    Assert.True(Field<bool>(main, "isCamLeft") && Field<bool>(main, "isCamRight"));
+                }
+                finally
+                {
+                    driver.Stop();
+                    if (main != null)
+                    {
+                        main.Close();
+                        main.Dispose();
+                    }
+                }
+            });
+        }
+
+        static IEnumerable<Form> EnumerateOpenForms()
+        {
+            var list = new List<Form>();
+            foreach (Form f in Application.OpenForms) list.Add(f);
+            return list;
+        }
+
+        [Fact]
+        public void TimeCaptureCountsDownAgainOnEveryShowAndCancelStopsIt()
+        {
+            RenteRo.FormTimeCapture ft = new RenteRo.FormTimeCapture();
+            try
+            {
+                ft.TimerDelay = 1;
+                Stopwatch sw = Stopwatch.StartNew();
+                Assert.Equal(DialogResult.OK, ft.ShowDialog());
+                Assert.Equal(DialogResult.OK, ft.ShowDialog());
+                Assert.InRange(sw.ElapsedMilliseconds, 1500, 10000);
+
+                Timer cancel = new Timer { Interval = 200 };
+                cancel.Tick += delegate { cancel.Stop(); ft.CancelButton.PerformClick(); };
+                ft.TimerDelay = 30;
+                cancel.Start();
+                Assert.Equal(DialogResult.Cancel, ft.ShowDialog());
+            }
+            finally
+            {
+                ft.Dispose();
+            }
+        }
+    }
+}
