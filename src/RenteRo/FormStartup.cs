@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using CaptureControl;
 using ThumbPagesControl;
 
 namespace RenteRo
@@ -27,8 +26,8 @@ namespace RenteRo
 
         #region "Public variables"
         public List<FileListManage.BothPages> RecentFileList = new List<FileListManage.BothPages>();
-        public BookProperty bookProp;
-        public NetworkProperty netProp;
+        public CaptureControl.BookProperty bookProp;
+        public CaptureControl.NetworkProperty netProp;
         public bool NeedLoad
         {
             get { return needLoadFiles; }
@@ -39,7 +38,7 @@ namespace RenteRo
         /// for metadata
         /// </summary>
         private MetaData meta = new MetaData();
-        private CaptureControl.CaptureControl capcon = new CaptureControl.CaptureControl();
+        private CaptureControl capcon = new CaptureControl();
         /// <summary>
         /// for UI
         /// </summary>
@@ -454,8 +453,8 @@ namespace RenteRo
 
             string checkPath = bookProp.Destination;
             DirectoryInfo destPath = new DirectoryInfo(checkPath);
-            DirectoryInfo[] nDir = destPath.GetDirectories();
-            // When the destination has no subfolders, the starting value "Book000000" is returned
+            DirectoryInfo[] nDir = destPath.Exists ? destPath.GetDirectories() : new DirectoryInfo[0];
+            // When the destination is missing or has no subfolders, the starting value "Book000000" is returned
             // without any search.
             if (nDir.Length > 0)
             {
