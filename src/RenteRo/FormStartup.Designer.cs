@@ -146,6 +146,7 @@ namespace RenteRo
             // 
             // lblNewBooks
             // 
+            this.lblNewBooks.BackColor = System.Drawing.Color.Gray;
             this.lblNewBooks.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblNewBooks.ForeColor = System.Drawing.Color.White;
             this.lblNewBooks.Image = global::RenteRo.Properties.Resources.bar_icon_large_select;
