@@ -310,6 +310,7 @@ namespace RenteRo
         {
             SizeControl();
             frmSplash.Show();
+            frmSplash.Refresh();
             InitGUI();
             InitActivateEvent();            
             ActivationSoftware();
