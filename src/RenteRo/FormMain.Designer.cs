@@ -703,7 +703,7 @@ namespace RenteRo
             this.tblThumb.Margin = new System.Windows.Forms.Padding(0);
             this.tblThumb.Name = "tblThumb";
             this.tblThumb.RowCount = 2;
-            this.tblThumb.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 152F));
+            this.tblThumb.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 164F));
             this.tblThumb.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tblThumb.Size = new System.Drawing.Size(200, 654);
             this.tblThumb.TabIndex = 0;
@@ -726,7 +726,7 @@ namespace RenteRo
             this.pnTopLeft.Location = new System.Drawing.Point(0, 0);
             this.pnTopLeft.Margin = new System.Windows.Forms.Padding(0);
             this.pnTopLeft.Name = "pnTopLeft";
-            this.pnTopLeft.Size = new System.Drawing.Size(200, 152);
+            this.pnTopLeft.Size = new System.Drawing.Size(200, 164);
             this.pnTopLeft.TabIndex = 0;
             // 
             // cameraMode
@@ -749,7 +749,7 @@ namespace RenteRo
             // tgBtnReplace
             // 
             this.tgBtnReplace.ButtonTypes = RenteRo.Parts.ToggleButton.ButtonType.Replace;
-            this.tgBtnReplace.Location = new System.Drawing.Point(4, 76);
+            this.tgBtnReplace.Location = new System.Drawing.Point(4, 72);
             this.tgBtnReplace.Name = "tgBtnReplace";
             this.tgBtnReplace.Selected = false;
             this.tgBtnReplace.TabIndex = 2;
@@ -759,7 +759,7 @@ namespace RenteRo
             // tgBtnInsert
             // 
             this.tgBtnInsert.ButtonTypes = RenteRo.Parts.ToggleButton.ButtonType.Insert;
-            this.tgBtnInsert.Location = new System.Drawing.Point(48, 76);
+            this.tgBtnInsert.Location = new System.Drawing.Point(48, 72);
             this.tgBtnInsert.Name = "tgBtnInsert";
             this.tgBtnInsert.Selected = false;
             this.tgBtnInsert.TabIndex = 3;
@@ -771,7 +771,7 @@ namespace RenteRo
             this.lblCropMode.Cursor = System.Windows.Forms.Cursors.Hand;
             this.lblCropMode.ImageIndex = 0;
             this.lblCropMode.ImageList = this.imgCropMode;
-            this.lblCropMode.Location = new System.Drawing.Point(4, 120);
+            this.lblCropMode.Location = new System.Drawing.Point(4, 114);
             this.lblCropMode.Name = "lblCropMode";
             this.lblCropMode.Size = new System.Drawing.Size(48, 24);
             this.lblCropMode.TabIndex = 4;
@@ -791,7 +791,7 @@ namespace RenteRo
             this.lblManualCrop.BackColor = System.Drawing.Color.Transparent;
             this.lblManualCrop.Cursor = System.Windows.Forms.Cursors.Hand;
             this.lblManualCrop.ForeColor = System.Drawing.Color.Black;
-            this.lblManualCrop.Location = new System.Drawing.Point(58, 116);
+            this.lblManualCrop.Location = new System.Drawing.Point(58, 112);
             this.lblManualCrop.Name = "lblManualCrop";
             this.lblManualCrop.Size = new System.Drawing.Size(65, 13);
             this.lblManualCrop.TabIndex = 5;
@@ -804,7 +804,7 @@ namespace RenteRo
             this.lblAutoCrop.BackColor = System.Drawing.Color.Transparent;
             this.lblAutoCrop.Cursor = System.Windows.Forms.Cursors.Hand;
             this.lblAutoCrop.ForeColor = System.Drawing.Color.Gray;
-            this.lblAutoCrop.Location = new System.Drawing.Point(58, 134);
+            this.lblAutoCrop.Location = new System.Drawing.Point(58, 128);
             this.lblAutoCrop.Name = "lblAutoCrop";
             this.lblAutoCrop.Size = new System.Drawing.Size(53, 13);
             this.lblAutoCrop.TabIndex = 6;
@@ -814,7 +814,7 @@ namespace RenteRo
             // cameraControl1
             // 
             this.cameraControl1.DeviceIndex = 0;
-            this.cameraControl1.Location = new System.Drawing.Point(196, 148);
+            this.cameraControl1.Location = new System.Drawing.Point(196, 160);
             this.cameraControl1.Name = "cameraControl1";
             this.cameraControl1.Size = new System.Drawing.Size(1, 1);
             this.cameraControl1.TabIndex = 7;
@@ -832,7 +832,7 @@ namespace RenteRo
             // cameraControl2
             // 
             this.cameraControl2.DeviceIndex = 1;
-            this.cameraControl2.Location = new System.Drawing.Point(197, 148);
+            this.cameraControl2.Location = new System.Drawing.Point(197, 160);
             this.cameraControl2.Name = "cameraControl2";
             this.cameraControl2.Size = new System.Drawing.Size(1, 1);
             this.cameraControl2.TabIndex = 8;
@@ -849,7 +849,7 @@ namespace RenteRo
             // 
             // masterControl
             // 
-            this.masterControl.Location = new System.Drawing.Point(198, 148);
+            this.masterControl.Location = new System.Drawing.Point(198, 160);
             this.masterControl.Name = "masterControl";
             this.masterControl.Size = new System.Drawing.Size(1, 1);
             this.masterControl.TabIndex = 9;
@@ -869,10 +869,10 @@ namespace RenteRo
             // capThumb
             // 
             this.capThumb.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.capThumb.Location = new System.Drawing.Point(0, 152);
+            this.capThumb.Location = new System.Drawing.Point(0, 164);
             this.capThumb.Margin = new System.Windows.Forms.Padding(0);
             this.capThumb.Name = "capThumb";
-            this.capThumb.Size = new System.Drawing.Size(200, 502);
+            this.capThumb.Size = new System.Drawing.Size(200, 490);
             this.capThumb.TabIndex = 1;
             this.capThumb.AddBooks += new ThumbPagesControl.CaptureThumb.addBooks(this.capThumb_AddBooks);
             this.capThumb.CaptureModeChanged += new ThumbPagesControl.CaptureThumb.captureModeChanged(this.capThumb_CaptureModeChanged);
