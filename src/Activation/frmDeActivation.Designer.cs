@@ -339,7 +339,7 @@ namespace Activation
 			// 
 			// timer2
 			// 
-			this.timer2.Interval = 20;
+			this.timer2.Interval = 100;
 			this.timer2.Tick += new System.EventHandler(this.timer2_Tick);
 			// 
 			// imgLogo
@@ -349,8 +349,7 @@ namespace Activation
 			// 
 			// frmDeActivation
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.CancelButton = this.btnCancel;
 			this.ClientSize = new System.Drawing.Size(510, 500);
 			this.Controls.Add(this.tabControl1);
