@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,6 +11,24 @@ namespace Tests
 {
     public class RenteRoStartTests
     {
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11.so.6")] static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport("libX11.so.6")] static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, IntPtr[] data, int count);
+        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>
+        /// Does what a window manager does when the user clicks a window: it names the window in the
+        /// root's _NET_ACTIVE_WINDOW, and Mono then raises Activated. Xvfb runs no window manager.
+        /// </summary>
+        static void ActivateAsWindowManager(Form form)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false),
+                XInternAtom(display, "WINDOW", false), 32, 0, new[] { form.Handle }, 1);
+            XCloseDisplay(display);
+        }
+
         static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
@@ -73,6 +92,7 @@ namespace Tests
                         if (((Form)sender).Visible) seen.Add("FormSplash");
                     };
                     main.Show();
+                    ActivateAsWindowManager(main);
                     Stopwatch sw = Stopwatch.StartNew();
                     while (!startupSeen && sw.ElapsedMilliseconds < 30000)
                     {
@@ -97,6 +117,7 @@ namespace Tests
                         Assert.False(text == "" || text == "No device" || text.StartsWith("Don't have") || text.StartsWith("Camera -"), label + ": " + text);
                     }
                     Assert.True(Field<bool>(main, "isCamLeft") && Field<bool>(main, "isCamRight"));
+                    Assert.NotEqual(Field<Label>(main, "lblCamLeft").Text, Field<Label>(main, "lblCamRight").Text);
                 }
                 finally
                 {
