@@ -21,7 +21,7 @@ namespace RenteRo
             // btnDownload
             // 
             this.btnDownload.Enabled = false;
-            this.btnDownload.Location = new System.Drawing.Point(116, 76);
+            this.btnDownload.Location = new System.Drawing.Point(212, 86);
             this.btnDownload.Name = "btnDownload";
             this.btnDownload.Size = new System.Drawing.Size(75, 23);
             this.btnDownload.TabIndex = 0;
@@ -31,7 +31,7 @@ namespace RenteRo
             // 
             // btnClose
             // 
-            this.btnClose.Location = new System.Drawing.Point(197, 76);
+            this.btnClose.Location = new System.Drawing.Point(293, 86);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(75, 23);
             this.btnClose.TabIndex = 1;
@@ -52,6 +52,7 @@ namespace RenteRo
             // 
             this.lblLatestversion.AutoSize = true;
             this.lblLatestversion.Location = new System.Drawing.Point(113, 44);
+            this.lblLatestversion.MaximumSize = new System.Drawing.Size(255, 0);
             this.lblLatestversion.Name = "lblLatestversion";
             this.lblLatestversion.Size = new System.Drawing.Size(0, 13);
             this.lblLatestversion.TabIndex = 3;
@@ -79,7 +80,7 @@ namespace RenteRo
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnClose;
-            this.ClientSize = new System.Drawing.Size(284, 111);
+            this.ClientSize = new System.Drawing.Size(380, 121);
             this.Controls.Add(this.lblCurrentVersion);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.lblLatestversion);
