@@ -50,11 +50,9 @@ namespace RenteRo
             // 
             // lblLatestversion
             // 
-            this.lblLatestversion.AutoSize = true;
             this.lblLatestversion.Location = new System.Drawing.Point(113, 44);
-            this.lblLatestversion.MaximumSize = new System.Drawing.Size(255, 0);
             this.lblLatestversion.Name = "lblLatestversion";
-            this.lblLatestversion.Size = new System.Drawing.Size(0, 13);
+            this.lblLatestversion.Size = new System.Drawing.Size(255, 36);
             this.lblLatestversion.TabIndex = 3;
             // 
             // label3
