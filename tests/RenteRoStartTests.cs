@@ -43,6 +43,7 @@ namespace Tests
             string old = Environment.CurrentDirectory;
             string dir = Path.Combine(Path.GetTempPath(), "rentero-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            string cameras = Environment.GetEnvironmentVariable("EDSDK_SIM_CAMERAS");
             Environment.SetEnvironmentVariable("EDSDK_SIM_CAMERAS", "2");
             try
             {
@@ -52,6 +53,7 @@ namespace Tests
             finally
             {
                 Environment.CurrentDirectory = old;
+                Environment.SetEnvironmentVariable("EDSDK_SIM_CAMERAS", cameras);
                 try { Directory.Delete(dir, true); } catch (IOException) { }
             }
         }
