@@ -405,7 +405,6 @@ namespace RenteRo
             this.cropAndCaptureLREnterToolStripMenuItem.Name = "cropAndCaptureLREnterToolStripMenuItem";
             this.cropAndCaptureLREnterToolStripMenuItem.ShortcutKeyDisplayString = "Enter";
             this.cropAndCaptureLREnterToolStripMenuItem.Text = "Crop and capture";
-            this.cropAndCaptureLREnterToolStripMenuItem.Click += new System.EventHandler(this.cropAndCaptureToolStripMenuItem_Click);
             // 
             // testCaptureToolStripMenuItem
             // 
@@ -564,7 +563,6 @@ namespace RenteRo
             // 
             this.connectToSlaveToolStripMenuItem.Name = "connectToSlaveToolStripMenuItem";
             this.connectToSlaveToolStripMenuItem.Text = "Connect to slave";
-            this.connectToSlaveToolStripMenuItem.Click += new System.EventHandler(this.cameraMode_Click);
             // 
             // invertCameraToolStripMenuItem
             // 
