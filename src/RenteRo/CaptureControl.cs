@@ -16,7 +16,7 @@ namespace RenteRo
         /// This path is relative to the working directory, so the XML folder must exist there for
         /// Save to succeed.
         /// </summary>
-        private const String xmlFilePath = @"XML\CaptureHistory.xml";
+        private static readonly String xmlFilePath = Path.Combine("XML", "CaptureHistory.xml");
 
         /// <summary>
         /// This holds one book's capture settings: file names are built from Prefix, a number
@@ -128,7 +128,7 @@ namespace RenteRo
                     netProp.Port = netWork[0].ChildNodes[1].InnerText;
                 }
 
-                 XmlNodeList xnList = root.SelectNodes("CaptureHistory/Book");  
+                 XmlNodeList xnList = root.SelectNodes("Book");  
                 for (int i = 0; i < xnList.Count; i++)
                 {
                     readFromXml.Add(ReadXmlAt(i, xnList));
@@ -156,7 +156,7 @@ namespace RenteRo
                 doc.XmlResolver = null;
                 doc.Load(@"XML\CaptureHistory.xml");
                 XmlElement root = doc.DocumentElement;
-                XmlNodeList xnList = root.SelectNodes("CaptureHistory/Book");
+                XmlNodeList xnList = root.SelectNodes("Book");
 
                 tmpProp = ReadXmlAt(index, xnList);
             }
@@ -218,7 +218,7 @@ namespace RenteRo
                 doc.XmlResolver = null;
                 doc.Load(@"XML\CaptureHistory.xml");
 
-                XmlNode root = doc.SelectSingleNode("Configure/Network");
+                XmlNode root = doc.SelectSingleNode("CaptureHistory/Configure/Network");
                 root.ChildNodes[0].InnerText = netProp.IP;
                 root.ChildNodes[1].InnerText = netProp.Port;
         
@@ -292,7 +292,7 @@ namespace RenteRo
         /// <param name="bookDetail"></param>
         public void AddBook(BookProperty bookDetail)
         {
-            if (!File.Exists("XML\\CaptureHistory.xml"))
+            if (!File.Exists(xmlFilePath))
             {
                 // The template holds Configure and Resume but no books; AddXmlNode then inserts
                 // the first Book.
@@ -339,12 +339,10 @@ namespace RenteRo
         {
             XmlNodeList xnList = doc.SelectNodes("CaptureHistory/Book");
 
-                // The bound is checked against the children of the first Book element, and the
-                // child at that index is removed from it.
-                if (index >= 0 && index < xnList[0].ChildNodes.Count)
+                if (index >= 0 && index < xnList.Count)
                 {
-                    XmlNode xnNode = xnList[0].ChildNodes[index];
-                    xnList[0].RemoveChild(xnNode);
+                    XmlNode xnNode = xnList[index];
+                    xnNode.ParentNode.RemoveChild(xnNode);
                 }
         }
 
@@ -461,15 +459,14 @@ namespace RenteRo
 
 
 
-            // Only root children from position 4 onward are removed; the loop index advances while
-            // the list shrinks after each removal.
-            if (root.ChildNodes.Count > 4)
+            // Only Book elements from position 4 onward are removed, so at most four books survive
+            // after each insert; Configure and Resume stay.
+            XmlNodeList books = root.SelectNodes("Book");
+            if (books.Count > 4)
             {
-                // Positions 0 to 3 are kept, so at most four leading children survive after each
-                // insert.
-                for (int i = 4; i < root.ChildNodes.Count; i++)
+                for (int i = books.Count - 1; i >= 4; i--)
                 {
-                    root.RemoveChild(root.ChildNodes[i]);
+                    root.RemoveChild(books[i]);
                 }
             }
         }

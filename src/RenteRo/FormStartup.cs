@@ -19,7 +19,7 @@ namespace RenteRo
 
         #region "Constant"
         private const string metaXmlName = "BririrelCapture";
-        private const string listFilesXmlName = "ListFiles";
+        private const string listFilesXmlName = "ListFiles.xml";
         private const int sizeWidth = 471;  //508-37
         private const int optHeight = 80;
         #endregion
@@ -778,6 +778,8 @@ namespace RenteRo
             if (network.ShowDialog() == DialogResult.OK)
             {
                 capcon.networkProperty = network.netProp;
+                netProp = network.netProp;
+                capcon.SaveSetting();
             }
             network.Dispose();
         }
@@ -1127,6 +1129,7 @@ namespace RenteRo
                 this.lblNewBooks.Image = global::RenteRo.Properties.Resources.bar_icon_large_select;
                 this.lblNewBooks.ForeColor = Color.White;
                 isReplaceRecent = true;
+                recentIndex = -1;
                 NewMode();
                 this.lblTabSetting_Click(sender, e);
             }
@@ -1142,9 +1145,9 @@ namespace RenteRo
             // current state.
             if (RecentIndex < capcon.bookPropArr.Count)
             {
-                isReplaceRecent = false;
+                recentIndex = RecentIndex;
                 // This takes the entry from capcon's list directly. Later edits in the dialog
-                // change that entry's values, which btnLoadRecentOK then saves through UpdateAt.
+                // change that copy, which StartBook stores in place of entry recentIndex.
                 bookProp = capcon.bookPropArr[RecentIndex];
                 toolTip1.SetToolTip(lblDest, txtDestination.Text);
                 chkCreateFolder.Visible = false;
@@ -1208,7 +1211,7 @@ namespace RenteRo
         /// <summary>
         /// Commits the Normal-mode start: builds the book folder, records the book in the recent
         /// list, then writes the metadata and scan-list files, asking before replacing either one.
-        /// Setting and Metadata modes write nothing here.
+        /// Metadata mode writes the metadata file; Setting mode writes nothing here.
         /// </summary>
         private void StartBook()
         {
@@ -1313,6 +1316,10 @@ namespace RenteRo
 
                     }
                 }
+            }
+            else if (modeSelect == OperateMode.Metadata)
+            {
+                CreateMetaXml();
             }
         }
 
