@@ -1156,6 +1156,7 @@ namespace RenteRo
                 txtDestination.Enabled = false;
                 btnDestination.Enabled = false;
                 SettingMode();
+                LoadMetaXml();
                 // The Associate tab is offered only when the book's folder already holds scanned
                 // pages.
                 if (LoadFileRecent() > 0)
