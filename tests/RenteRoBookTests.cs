@@ -271,7 +271,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Metadata mode: the book's metadata file fills the tab, and Start writes the edits back.
+        /// Metadata mode: the book's metadata file fills the tab, and Start writes the edits back;
+        /// text with XML's special characters comes back as typed.
         /// </summary>
         [Fact]
         public void BookInformationLoadsAndSavesTheMetadataFile()
@@ -282,7 +283,7 @@ namespace Tests
                 Directory.CreateDirectory(folder);
                 string file = Path.Combine(folder, "BririrelCapture");
                 MetaData meta = new MetaData();
-                meta.Title = "Alice";
+                meta.Title = "Alice & <Co>";
                 meta.SubTitle = "in Wonderland";
                 meta.AuthorFirstName = "Lewis";
                 meta.AuthorMidleName = "L.";
@@ -312,12 +313,12 @@ namespace Tests
                 });
                 f.Dispose();
                 Assert.Equal(DialogResult.OK, result);
-                Assert.Equal(new[] { "Alice", "in Wonderland", "Lewis", "L.", "Carroll", "Lewis Carroll", shown[6], "1865", "Ann", "Lee", "ann" }, shown);
+                Assert.Equal(new[] { "Alice & <Co>", "in Wonderland", "Lewis", "L.", "Carroll", "Lewis Carroll", shown[6], "1865", "Ann", "Lee", "ann" }, shown);
                 Assert.StartsWith("eng - ", shown[6]);
 
                 MetaData saved = new MetaData();
                 Assert.True(saved.LoadXml(file));
-                Assert.Equal(new[] { "Alice", "Carroll", "1866", "fra", "ann" },
+                Assert.Equal(new[] { "Alice & <Co>", "Carroll", "1866", "fra", "ann" },
                     new[] { saved.Title, saved.AuthorLastName, saved.YearPublished, saved.LanguageCode, saved.DigitizerUserName });
             });
         }

@@ -256,25 +256,25 @@ namespace RenteRo
 
                 // replace tag by current data content
 
-                fileContent = fileContent.Replace("#bookTitle", bookDesc.Title);
+                fileContent = fileContent.Replace("#bookTitle", System.Security.SecurityElement.Escape(bookDesc.Title));
                 // String.Replace is applied in order, so a tag that begins another tag's name must
                 // be replaced after the longer one: "#bookTitle" runs first and would also hit
                 // "#bookTitleX". A null value removes the tag, since Replace with null deletes the
                 // match.
-                fileContent = fileContent.Replace("#bookSubTitle", bookDesc.SubTitle);
-                fileContent = fileContent.Replace("#authorFirstName", bookDesc.AuthorFirstName);
-                fileContent = fileContent.Replace("#authorMidleName", bookDesc.AuthorMidleName);
-                fileContent = fileContent.Replace("#authorLastName", bookDesc.AuthorLastName);
-                fileContent = fileContent.Replace("#authorDisplayName", bookDesc.AuthorDisplayName);
+                fileContent = fileContent.Replace("#bookSubTitle", System.Security.SecurityElement.Escape(bookDesc.SubTitle));
+                fileContent = fileContent.Replace("#authorFirstName", System.Security.SecurityElement.Escape(bookDesc.AuthorFirstName));
+                fileContent = fileContent.Replace("#authorMidleName", System.Security.SecurityElement.Escape(bookDesc.AuthorMidleName));
+                fileContent = fileContent.Replace("#authorLastName", System.Security.SecurityElement.Escape(bookDesc.AuthorLastName));
+                fileContent = fileContent.Replace("#authorDisplayName", System.Security.SecurityElement.Escape(bookDesc.AuthorDisplayName));
                 // "#language" is replaced before "#readerCreationLanguage"; these two do not
                 // overlap because the second tag does not start with the first.
                 fileContent = fileContent.Replace("#language", bookDesc.Language);
-                fileContent = fileContent.Replace("#yearPublished", bookDesc.YearPublished);
+                fileContent = fileContent.Replace("#yearPublished", System.Security.SecurityElement.Escape(bookDesc.YearPublished));
                 // Both tags take the same book language value.
                 fileContent = fileContent.Replace("#readerCreationLanguage", bookDesc.Language);
-                fileContent = fileContent.Replace("#digitizerFirstName", bookDesc.DigitizerFirstName);
-                fileContent = fileContent.Replace("#digitizerLastName", bookDesc.DigitizerLastName);
-                fileContent = fileContent.Replace("#digitizerUserName", bookDesc.DigitizerUserName);
+                fileContent = fileContent.Replace("#digitizerFirstName", System.Security.SecurityElement.Escape(bookDesc.DigitizerFirstName));
+                fileContent = fileContent.Replace("#digitizerLastName", System.Security.SecurityElement.Escape(bookDesc.DigitizerLastName));
+                fileContent = fileContent.Replace("#digitizerUserName", System.Security.SecurityElement.Escape(bookDesc.DigitizerUserName));
 
                 // write file
                 System.IO.File.WriteAllText(fullPath, fileContent);
