@@ -9,6 +9,12 @@ using System.Windows.Forms;
 using RenteRo;
 using Xunit;
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute { }
+}
+
 namespace Tests
 {
     /// <summary>
@@ -16,6 +22,24 @@ namespace Tests
     /// Each test runs in its own empty working folder: XML\CaptureHistory.xml and XML\Template.txt
     /// are relative to it.
     /// </summary>
+    static class RenteRoLanguageFile
+    {
+        /// <summary>
+        /// RenteRo reads its language list beside the running program (Application.StartupPath);
+        /// under dotnet test that is the test host's folder, which gets the copy the build ships
+        /// before any test runs (without it FormStartup stops on a "not found" message box).
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Place()
+        {
+            string lang = Path.Combine(Application.StartupPath, "ISO639-2.xml");
+            if (!File.Exists(lang))
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ISO639-2.xml"), lang);
+            }
+        }
+    }
+
     public class RenteRoBookTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -41,13 +65,6 @@ namespace Tests
             string dir = Path.Combine(Path.GetTempPath(), "renterobook-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "XML"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XML", "Template.txt"), Path.Combine(dir, "XML", "Template.txt"));
-            // The language list is read beside the running program (Application.StartupPath), which
-            // under dotnet test is the test host's folder: it gets the copy the build ships.
-            string lang = Path.Combine(Application.StartupPath, "ISO639-2.xml");
-            if (!File.Exists(lang))
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ISO639-2.xml"), lang);
-            }
             try
             {
                 Environment.CurrentDirectory = dir;
