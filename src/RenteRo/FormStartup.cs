@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using CaptureControl;
 using ThumbPagesControl;
 
 namespace RenteRo
@@ -20,15 +19,15 @@ namespace RenteRo
 
         #region "Constant"
         private const string metaXmlName = "BririrelCapture";
-        private const string listFilesXmlName = "ListFiles";
+        private const string listFilesXmlName = "ListFiles.xml";
         private const int sizeWidth = 471;  //508-37
         private const int optHeight = 80;
         #endregion
 
         #region "Public variables"
         public List<FileListManage.BothPages> RecentFileList = new List<FileListManage.BothPages>();
-        public BookProperty bookProp;
-        public NetworkProperty netProp;
+        public CaptureControl.BookProperty bookProp;
+        public CaptureControl.NetworkProperty netProp;
         public bool NeedLoad
         {
             get { return needLoadFiles; }
@@ -39,7 +38,7 @@ namespace RenteRo
         /// for metadata
         /// </summary>
         private MetaData meta = new MetaData();
-        private CaptureControl.CaptureControl capcon = new CaptureControl.CaptureControl();
+        private CaptureControl capcon = new CaptureControl();
         /// <summary>
         /// for UI
         /// </summary>
@@ -454,8 +453,8 @@ namespace RenteRo
 
             string checkPath = bookProp.Destination;
             DirectoryInfo destPath = new DirectoryInfo(checkPath);
-            DirectoryInfo[] nDir = destPath.GetDirectories();
-            // When the destination has no subfolders, the starting value "Book000000" is returned
+            DirectoryInfo[] nDir = destPath.Exists ? destPath.GetDirectories() : new DirectoryInfo[0];
+            // When the destination is missing or has no subfolders, the starting value "Book000000" is returned
             // without any search.
             if (nDir.Length > 0)
             {
@@ -779,6 +778,8 @@ namespace RenteRo
             if (network.ShowDialog() == DialogResult.OK)
             {
                 capcon.networkProperty = network.netProp;
+                netProp = network.netProp;
+                capcon.SaveSetting();
             }
             network.Dispose();
         }
@@ -1128,6 +1129,7 @@ namespace RenteRo
                 this.lblNewBooks.Image = global::RenteRo.Properties.Resources.bar_icon_large_select;
                 this.lblNewBooks.ForeColor = Color.White;
                 isReplaceRecent = true;
+                recentIndex = -1;
                 NewMode();
                 this.lblTabSetting_Click(sender, e);
             }
@@ -1143,9 +1145,9 @@ namespace RenteRo
             // current state.
             if (RecentIndex < capcon.bookPropArr.Count)
             {
-                isReplaceRecent = false;
+                recentIndex = RecentIndex;
                 // This takes the entry from capcon's list directly. Later edits in the dialog
-                // change that entry's values, which btnLoadRecentOK then saves through UpdateAt.
+                // change that copy, which StartBook stores in place of entry recentIndex.
                 bookProp = capcon.bookPropArr[RecentIndex];
                 toolTip1.SetToolTip(lblDest, txtDestination.Text);
                 chkCreateFolder.Visible = false;
@@ -1154,6 +1156,7 @@ namespace RenteRo
                 txtDestination.Enabled = false;
                 btnDestination.Enabled = false;
                 SettingMode();
+                LoadMetaXml();
                 // The Associate tab is offered only when the book's folder already holds scanned
                 // pages.
                 if (LoadFileRecent() > 0)
@@ -1209,7 +1212,7 @@ namespace RenteRo
         /// <summary>
         /// Commits the Normal-mode start: builds the book folder, records the book in the recent
         /// list, then writes the metadata and scan-list files, asking before replacing either one.
-        /// Setting and Metadata modes write nothing here.
+        /// Metadata mode writes the metadata file; Setting mode writes nothing here.
         /// </summary>
         private void StartBook()
         {
@@ -1314,6 +1317,10 @@ namespace RenteRo
 
                     }
                 }
+            }
+            else if (modeSelect == OperateMode.Metadata)
+            {
+                CreateMetaXml();
             }
         }
 
