@@ -69,9 +69,10 @@ namespace Tests
 
 		void Answer_Tick(object sender, EventArgs e)
 		{
-			Form[] open = Application.OpenForms.Cast<Form>().ToArray();
-			Form box = open.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-			Form dlg = open.FirstOrDefault(f => f.GetType().Name == "DialogForm");
+			// The latest shown ones: forms of other tests may still be listed.
+			Form[] open = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
+			Form box = open.LastOrDefault(f => f.GetType().Name == "MessageBoxForm");
+			Form dlg = open.LastOrDefault(f => f.GetType().Name == "DialogForm");
 			if (dlg == null)
 				return;
 			// The dialog is answered once it has settled (Mono's hangs when Open is pressed while
