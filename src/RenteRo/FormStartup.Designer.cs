@@ -586,6 +586,7 @@ namespace RenteRo
             // rdoL2R
             // 
             this.rdoL2R.AutoSize = true;
+            this.rdoL2R.Checked = true;
             this.rdoL2R.Location = new System.Drawing.Point(102, 5);
             this.rdoL2R.Name = "rdoL2R";
             this.rdoL2R.TabIndex = 1;
@@ -593,7 +594,6 @@ namespace RenteRo
             this.rdoL2R.Text = "Left to right";
             this.rdoL2R.UseVisualStyleBackColor = true;
             this.rdoL2R.CheckedChanged += new System.EventHandler(this.rdoL2R_CheckedChanged);
-            this.rdoL2R.Checked = true;
             // 
             // rdoR2L
             // 
