@@ -36,6 +36,10 @@ namespace Process.Imaging.Filters
 		/// </summary>
 		private short[,] se = { { 1, 1, 1 }, { 1, 1, 1 }, { 1, 1, 1 } };
 		private int size = 3;
+		/// <summary>
+		/// Set by Dilatation: each output pixel is then the maximum of its neighbourhood.
+		/// </summary>
+		protected bool maximum = false;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="Erosion"/> class.
@@ -108,7 +112,7 @@ namespace Process.Imaging.Filters
 				for ( int lx = 0; lx < width; lx++ )
 				{
 					// for each structuring element value
-					m = (byte) 255;
+					m = maximum ? (byte) 0 : (byte) 255;
 
 					for ( i = 0; i < size; i++ )
 					{
@@ -136,7 +140,7 @@ namespace Process.Imaging.Filters
 								// src points at the current pixel, so neighbours are addressed
 								// relative to it.
 								s = src[ii * stride + jj];
-								if ( s < m )
+								if ( maximum ? s > m : s < m )
 									m = s;
 							}
 						}
