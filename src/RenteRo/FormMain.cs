@@ -1463,7 +1463,7 @@ namespace RenteRo
             pgBarLeft.Value = 100;
             pgBarLeft.Value = 0;
             string file;
-            file = cameraControl1.FileNameSave + cameraControl1.FileExension;
+            file = (cameraControl1.FileNameSave + cameraControl1.FileExension).Replace('\\', System.IO.Path.DirectorySeparatorChar);
             System.IO.FileInfo file1 = new System.IO.FileInfo(file);
             pgBarLeft.Caption = file1.Name;
             if (cameraMode.CameraModeSelected == CameraSwitchMode.CameraMode.Local)
@@ -1669,7 +1669,7 @@ namespace RenteRo
             bool ret = false;
 
             uint val = data & 0xffff;
-            if (val != 0x0F0F)
+            if (val != 0xFF0F)
             {
                 ret = true;
             }
@@ -1814,7 +1814,7 @@ namespace RenteRo
         {
             try
             {
-                fileRight = cameraControl2.FileNameSave + cameraControl2.FileExension;
+                fileRight = (cameraControl2.FileNameSave + cameraControl2.FileExension).Replace('\\', System.IO.Path.DirectorySeparatorChar);
                 System.IO.FileInfo file1 = new System.IO.FileInfo(fileRight);
                 pgBarRight.Caption = file1.Name;
                 RightCapError = false;
