@@ -702,7 +702,7 @@ namespace CanonSDK
                         }
                         break;
                     case 8: // EVF data changed
-                        if (CameraControl.controller != null)
+                        if (CameraControl.controller != null && from == CameraControl.model)
                         {
                             controller.actionPerformed("DevEVFProcess");
 
