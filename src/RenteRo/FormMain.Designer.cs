@@ -988,6 +988,7 @@ namespace RenteRo
             this.picLeft.Size = new System.Drawing.Size(412, 572);
             this.picLeft.TabIndex = 1;
             this.picLeft.TabStop = false;
+            this.picLeft.ShowLiveView = true;
             this.picLeft.LiveViewChanged += new PictureControl.PicViewControl.LiveView_Changed(this.picLeft_LiveViewChanged);
             this.picLeft.CropPointChange += new PictureControl.PicViewControl.CropPoint_Change(this.picLeft_CropPointChange);
             this.picLeft.LoadProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.picLeft_LoadProgressChanged);
@@ -1081,6 +1082,7 @@ namespace RenteRo
             this.picRight.Size = new System.Drawing.Size(412, 572);
             this.picRight.TabIndex = 1;
             this.picRight.TabStop = false;
+            this.picRight.ShowLiveView = true;
             this.picRight.LiveViewChanged += new PictureControl.PicViewControl.LiveView_Changed(this.picRight_LiveViewChanged);
             this.picRight.CropPointChange += new PictureControl.PicViewControl.CropPoint_Change(this.picRight_CropPointChange);
             this.picRight.LoadProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.picRight_LoadProgressChanged);

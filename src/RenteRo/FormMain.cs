@@ -1383,6 +1383,7 @@ namespace RenteRo
         }
         private void liveViewToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            cameraControl1.StartControl();
             cameraControl1.StartEvf();
             if (cameraMode.CameraModeSelected == CameraSwitchMode.CameraMode.Network)
             {
