@@ -9,6 +9,12 @@ using System.Windows.Forms;
 using RenteRo;
 using Xunit;
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute { }
+}
+
 namespace Tests
 {
     /// <summary>
@@ -16,6 +22,24 @@ namespace Tests
     /// Each test runs in its own empty working folder: XML\CaptureHistory.xml and XML\Template.txt
     /// are relative to it.
     /// </summary>
+    static class RenteRoLanguageFile
+    {
+        /// <summary>
+        /// RenteRo reads its language list beside the running program (Application.StartupPath);
+        /// under dotnet test that is the test host's folder, which gets the copy the build ships
+        /// before any test runs (without it FormStartup stops on a "not found" message box).
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Place()
+        {
+            string lang = Path.Combine(Application.StartupPath, "ISO639-2.xml");
+            if (!File.Exists(lang))
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ISO639-2.xml"), lang);
+            }
+        }
+    }
+
     public class RenteRoBookTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -41,13 +65,6 @@ namespace Tests
             string dir = Path.Combine(Path.GetTempPath(), "renterobook-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "XML"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XML", "Template.txt"), Path.Combine(dir, "XML", "Template.txt"));
-            // The language list is read beside the running program (Application.StartupPath), which
-            // under dotnet test is the test host's folder: it gets the copy the build ships.
-            string lang = Path.Combine(Application.StartupPath, "ISO639-2.xml");
-            if (!File.Exists(lang))
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ISO639-2.xml"), lang);
-            }
             try
             {
                 Environment.CurrentDirectory = dir;
@@ -271,7 +288,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Metadata mode: the book's metadata file fills the tab, and Start writes the edits back.
+        /// Metadata mode: the book's metadata file fills the tab, and Start writes the edits back;
+        /// text with XML's special characters comes back as typed.
         /// </summary>
         [Fact]
         public void BookInformationLoadsAndSavesTheMetadataFile()
@@ -282,7 +300,7 @@ namespace Tests
                 Directory.CreateDirectory(folder);
                 string file = Path.Combine(folder, "BririrelCapture");
                 MetaData meta = new MetaData();
-                meta.Title = "Alice";
+                meta.Title = "Alice & <Co>";
                 meta.SubTitle = "in Wonderland";
                 meta.AuthorFirstName = "Lewis";
                 meta.AuthorMidleName = "L.";
@@ -312,12 +330,12 @@ namespace Tests
                 });
                 f.Dispose();
                 Assert.Equal(DialogResult.OK, result);
-                Assert.Equal(new[] { "Alice", "in Wonderland", "Lewis", "L.", "Carroll", "Lewis Carroll", shown[6], "1865", "Ann", "Lee", "ann" }, shown);
+                Assert.Equal(new[] { "Alice & <Co>", "in Wonderland", "Lewis", "L.", "Carroll", "Lewis Carroll", shown[6], "1865", "Ann", "Lee", "ann" }, shown);
                 Assert.StartsWith("eng - ", shown[6]);
 
                 MetaData saved = new MetaData();
                 Assert.True(saved.LoadXml(file));
-                Assert.Equal(new[] { "Alice", "Carroll", "1866", "fra", "ann" },
+                Assert.Equal(new[] { "Alice & <Co>", "Carroll", "1866", "fra", "ann" },
                     new[] { saved.Title, saved.AuthorLastName, saved.YearPublished, saved.LanguageCode, saved.DigitizerUserName });
             });
         }
