@@ -2858,7 +2858,7 @@ namespace RenteRo
         /// </summary>
         private void liftUpVShapeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (liftUpVShapeToolStripMenuItem.Visible == true)
+            if (liftUpVShapeToolStripMenuItem.Available)
             {
                 takeLeft = true;
                 takeRight = true;
@@ -2870,7 +2870,7 @@ namespace RenteRo
 
         private void liftDownVShapeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (liftDownVShapeToolStripMenuItem.Visible == true)
+            if (liftDownVShapeToolStripMenuItem.Available)
             {
                 takeLeft = true;
                 takeRight = true;
