@@ -21,7 +21,7 @@ namespace Tests
         /// Does what a window manager does when the user clicks a window: it names the window in the
         /// root's _NET_ACTIVE_WINDOW, and Mono then raises Activated. Xvfb runs no window manager.
         /// </summary>
-        static void ActivateAsWindowManager(Form form)
+        internal static void ActivateAsWindowManager(Form form)
         {
             IntPtr display = XOpenDisplay(IntPtr.Zero);
             XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false),
@@ -29,7 +29,7 @@ namespace Tests
             XCloseDisplay(display);
         }
 
-        static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
