@@ -31,8 +31,9 @@ namespace Tests
             public readonly Dictionary<string, Action<Form>> Answers = new Dictionary<string, Action<Form>>();
             readonly List<Form> handled = new List<Form>();
             readonly Timer driver = new Timer { Interval = 100 };
-            readonly string oldDir = Environment.CurrentDirectory;
-            string bookTitle;
+            readonly string oldDir = Environment.CurrentDirectory, oldCameras = Environment.GetEnvironmentVariable("EDSDK_SIM_CAMERAS");
+            string bookTitle, suffix;
+            int start, digits;
 
             public Program()
             {
@@ -47,6 +48,9 @@ namespace Tests
                     Field<TextBox>(f, "txtBookTitle").Text = bookTitle;
                     Field<TextBox>(f, "txtDestination").Text = Dir;
                     Field<TextBox>(f, "txtPrefix").Text = "p";
+                    Field<TextBox>(f, "txtSuffix").Text = suffix;
+                    Field<NumericUpDown>(f, "numStart").Value = start;
+                    Field<NumericUpDown>(f, "numDigit").Value = digits;
                     Raise(Field<Label>(f, "lblStart"), "OnClick", EventArgs.Empty);
                 };
                 driver.Tick += delegate
@@ -62,15 +66,15 @@ namespace Tests
                     }
                 };
                 driver.Start();
-                bookTitle = "first";
+                NewBookNaming("first", 1, 3, "");
                 Main = new RenteRo.FormMain();
                 Main.Show();
                 ActivateAsWindowManager(Main);
                 WaitUntil(() => Field<bool>(Main, "haveBookProject") && Field<bool>(Main, "isCamRight"), 40000);
             }
 
-            /// <summary>File > New book with the given title; the next shots take the colours from the first.</summary>
-            public void NewBook(string title)
+            /// <summary>File > New book with the given title and naming; the next shots take the colours from the first.</summary>
+            public void NewBook(string title, int start = 1, int digits = 3, string suffix = "")
             {
                 string scene = Path.Combine(Dir, "scene-" + title);
                 Directory.CreateDirectory(scene);
@@ -84,10 +88,18 @@ namespace Tests
                     }
                 }
                 Environment.SetEnvironmentVariable("EDSDK_SIM_SCENE", scene);
-                bookTitle = title;
+                NewBookNaming(title, start, digits, suffix);
                 Book = Path.Combine(Dir, title);
                 Menu("newBookToolStripMenuItem");
                 WaitUntil(() => Thumbs.EnableCapture);
+            }
+
+            void NewBookNaming(string title, int start, int digits, string suffix)
+            {
+                bookTitle = title;
+                this.start = start;
+                this.digits = digits;
+                this.suffix = suffix;
             }
 
             public CaptureThumb Thumbs { get { return Field<CaptureThumb>(Main, "capThumb"); } }
@@ -123,6 +135,7 @@ namespace Tests
                 Main.Dispose();
                 Environment.CurrentDirectory = oldDir;
                 Environment.SetEnvironmentVariable("EDSDK_SIM_SCENE", null);
+                Environment.SetEnvironmentVariable("EDSDK_SIM_CAMERAS", oldCameras);
                 try { Directory.Delete(Dir, true); } catch (IOException) { }
             }
         }
@@ -182,23 +195,24 @@ namespace Tests
         // ---- capture ----
 
         /// <summary>
-        /// Enter shoots the left camera, then the right: the files take the book's naming, both
-        /// viewers show them with their page numbers, and the strip gains the spread.
+        /// Enter shoots the left camera, then the right: the files take the book's naming (prefix,
+        /// digits, start page, suffix), both viewers show them with their page numbers, and the
+        /// strip gains the spread.
         /// </summary>
         [Fact]
         public void EnterCapturesBothPagesIntoTheBookAndTheStrip()
         {
-            p.NewBook("pair");
+            p.NewBook("pair", 5, 4, "s");
             p.Shoot(Keys.Enter);
             p.Shoot(Keys.Enter);
 
-            Assert.Equal(new[] { 0, 1, 2, 3 }, new[] { Page("p001.JPG"), Page("p002.JPG"), Page("p003.JPG"), Page("p004.JPG") });
+            Assert.Equal(new[] { 0, 1, 2, 3 }, new[] { Page("p0005s.JPG"), Page("p0006s.JPG"), Page("p0007s.JPG"), Page("p0008s.JPG") });
             Assert.Equal(new[] { 2, 3 }, new[] { Colour(p.Left.ImageBitmap), Colour(p.Right.ImageBitmap) });
-            Assert.Equal(new[] { "3", "4" }, new[] { p.Left.Caption, p.Right.Caption });
+            Assert.Equal(new[] { "7", "8" }, new[] { p.Left.Caption, p.Right.Caption });
             List<dThumb> strip = p.Thumbs.books[0].Thumb;
             Assert.Equal(3, strip.Count);   // two spreads and the empty one for the next pair
-            Assert.EndsWith("p003.JPG", strip[1].FileLeft);
-            Assert.EndsWith("p004.JPG", strip[1].FileRight);
+            Assert.EndsWith("p0007s.JPG", strip[1].FileLeft);
+            Assert.EndsWith("p0008s.JPG", strip[1].FileRight);
         }
 
         [Fact]
