@@ -304,10 +304,11 @@ namespace Tests
             Assert.False(Of<ToolStripMenuItem>("captureEnterToolStripMenuItem").Enabled);
             Assert.True(Of<ToolStripMenuItem>("cropAndCaptureLREnterToolStripMenuItem").Enabled);
             Assert.Equal(1, Of<Label>("lblCropMode").ImageIndex);
-            p.Shoot(Keys.Enter);
+            p.Key(Keys.Enter);   // the shot starts once the crop worker is done
+            WaitUntil(() => Directory.GetFiles(p.Book, "*.JPG").Length == 2 && p.Thumbs.EnableCapture);
+            Pump(500);
             Raise(Of<Label>("lblManualCrop"), "OnClick", EventArgs.Empty);
             Assert.True(Of<ToolStripMenuItem>("manualCropModeToolStripMenuItem").Checked);
-            Assert.Equal(2, Directory.GetFiles(p.Book, "*.JPG").Length);
 
             Rectangle marker = p.Left.CropRectSrc;
             p.Key(Keys.C);
@@ -449,10 +450,15 @@ namespace Tests
                     Pump(300);
                     Assert.Equal(new[] { tv, av }, new[] { lcd.CaptureProperty.Tv, lcd.CaptureProperty.Av });
                 };
+                // Up the list where it can go up (other tests may have left a camera at its end).
+                Func<List<int>, uint, int> way = (list, v) => list.IndexOf((int)v) < list.Count - 1 ? 1 : -1;
                 Raise(Field<Label>(lcd, "lblTv"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
-                step(() => p.Key(Keys.Right), 1, 0);
-                step(() => { p.Key(Keys.Tab); p.Key(Keys.Left); }, 0, -1);
-                step(() => Raise(p.Main, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 5, 5, -120)), 0, -1);
+                int d = way(allowed.Tv, tv);
+                step(() => p.Key(d > 0 ? Keys.Right : Keys.Left), d, 0);
+                d = way(allowed.Av, av);
+                step(() => { p.Key(Keys.Tab); p.Key(d > 0 ? Keys.Right : Keys.Left); }, 0, d);
+                d = way(allowed.Av, av);
+                step(() => Raise(p.Main, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 5, 5, d * 120)), 0, d);
                 Assert.True(lcd.IsSelected);
                 p.Key(Keys.Escape);
                 Assert.False(lcd.IsSelected);
