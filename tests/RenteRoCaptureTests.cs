@@ -30,6 +30,7 @@ namespace Tests
             public string Dir, Book;
             public readonly Dictionary<string, Action<Form>> Answers = new Dictionary<string, Action<Form>>();
             readonly List<Form> handled = new List<Form>();
+            readonly Dictionary<Form, Stopwatch> unanswered = new Dictionary<Form, Stopwatch>();
             readonly Timer driver = new Timer { Interval = 100 };
             readonly string oldDir = Environment.CurrentDirectory, oldCameras = Environment.GetEnvironmentVariable("EDSDK_SIM_CAMERAS");
             string bookTitle, suffix;
@@ -62,6 +63,12 @@ namespace Tests
                         {
                             handled.Add(f);
                             Answers[f.GetType().Name](f);
+                        }
+                        else if (f.Visible && f.Modal && !Answers.ContainsKey(f.GetType().Name))
+                        {
+                            // A dialog no test expects (a message box) is closed after 30 s rather than hang the run.
+                            if (!unanswered.ContainsKey(f)) unanswered[f] = Stopwatch.StartNew();
+                            else if (unanswered[f].ElapsedMilliseconds > 30000) f.Close();
                         }
                     }
                 };
@@ -581,12 +588,14 @@ namespace Tests
             Assert.True(Of<ToolStripMenuItem>("activationToolStripMenuItem").Enabled);
             Assert.False(Of<ToolStripMenuItem>("deactivateToolStripMenuItem").Enabled);
 
-            // Exit asks every form to close for the application; the test keeps the window open.
+            // Exit asks the open forms, in turn, to close for the application. The first one asked
+            // refuses here, so the test process keeps its windows (other tests' ones too).
             var reasons = new List<CloseReason>();
             FormClosingEventHandler keep = (s, e) => { reasons.Add(e.CloseReason); e.Cancel = true; };
-            p.Main.FormClosing += keep;
+            List<Form> open = Application.OpenForms.Cast<Form>().ToList();
+            open.ForEach(f => f.FormClosing += keep);
             p.Menu("exitToolStripMenuItem");
-            p.Main.FormClosing -= keep;
+            open.ForEach(f => f.FormClosing -= keep);
             Assert.Equal(CloseReason.ApplicationExitCall, Assert.Single(reasons));
         }
     }
