@@ -1383,6 +1383,7 @@ namespace RenteRo
         }
         private void liveViewToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            cameraControl1.StartControl();
             cameraControl1.StartEvf();
             if (cameraMode.CameraModeSelected == CameraSwitchMode.CameraMode.Network)
             {
@@ -1463,7 +1464,7 @@ namespace RenteRo
             pgBarLeft.Value = 100;
             pgBarLeft.Value = 0;
             string file;
-            file = cameraControl1.FileNameSave + cameraControl1.FileExension;
+            file = (cameraControl1.FileNameSave + cameraControl1.FileExension).Replace('\\', System.IO.Path.DirectorySeparatorChar);
             System.IO.FileInfo file1 = new System.IO.FileInfo(file);
             pgBarLeft.Caption = file1.Name;
             if (cameraMode.CameraModeSelected == CameraSwitchMode.CameraMode.Local)
@@ -1669,7 +1670,7 @@ namespace RenteRo
             bool ret = false;
 
             uint val = data & 0xffff;
-            if (val != 0x0F0F)
+            if (val != 0xFF0F)
             {
                 ret = true;
             }
@@ -1814,7 +1815,7 @@ namespace RenteRo
         {
             try
             {
-                fileRight = cameraControl2.FileNameSave + cameraControl2.FileExension;
+                fileRight = (cameraControl2.FileNameSave + cameraControl2.FileExension).Replace('\\', System.IO.Path.DirectorySeparatorChar);
                 System.IO.FileInfo file1 = new System.IO.FileInfo(fileRight);
                 pgBarRight.Caption = file1.Name;
                 RightCapError = false;
@@ -2857,7 +2858,7 @@ namespace RenteRo
         /// </summary>
         private void liftUpVShapeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (liftUpVShapeToolStripMenuItem.Visible == true)
+            if (liftUpVShapeToolStripMenuItem.Available)
             {
                 takeLeft = true;
                 takeRight = true;
@@ -2869,7 +2870,7 @@ namespace RenteRo
 
         private void liftDownVShapeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (liftDownVShapeToolStripMenuItem.Visible == true)
+            if (liftDownVShapeToolStripMenuItem.Available)
             {
                 takeLeft = true;
                 takeRight = true;
