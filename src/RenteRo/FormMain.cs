@@ -442,6 +442,7 @@ namespace RenteRo
                 tmTimer.Enabled = true;
                 while (masterControl.Connected && timeout)
                 {
+                    Application.DoEvents();
                     System.Threading.Thread.Sleep(500);
                 }
             }
@@ -2300,7 +2301,7 @@ namespace RenteRo
             {
                 bookProp.Destination = bookProp.Destination + "\\";
             }
-            string fr = bookProp.Destination + (string)sender;
+            string fr = (bookProp.Destination + (string)sender).Replace('\\', System.IO.Path.DirectorySeparatorChar);
             frload = fr;
 
             System.IO.FileInfo file1 = new System.IO.FileInfo(fr);
