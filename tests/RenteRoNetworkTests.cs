@@ -1,0 +1,424 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using RenteRo.Parts;
+using TCPConnect.Master;
+using ThumbPagesControl;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The slave program TCPConnect.exe as it runs on the slave PC: a process of its own with one
+    /// simulated camera, started from a folder of its own, where it keeps its shots (Capture) and
+    /// live-view frames (image). It runs apart from the test process because CameraControl keeps
+    /// its camera session in static fields: in one process the slave's camera would take over
+    /// RenteRo's left camera.
+    /// </summary>
+    public sealed class RenteRoSlaveProcess : IDisposable
+    {
+        public string Folder = Path.Combine(Path.GetTempPath(), "renteroslave-" + Guid.NewGuid().ToString("N"));
+        private System.Diagnostics.Process slave;
+
+        public RenteRoSlaveProcess()
+        {
+            Assert.False(RenteRoNet.Listening(), "port 8090 is already in use");
+            Directory.CreateDirectory(Folder);
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string file in Directory.GetFiles(bin, "TCPConnect.exe*").Concat(Directory.GetFiles(bin, "System.*.dll")))
+                File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
+            File.Copy(Path.Combine(bin, "CanonSDK.dll"), Path.Combine(Folder, "CanonSDK.dll"));
+            ProcessStartInfo start = new ProcessStartInfo("mono", "TCPConnect.exe") { WorkingDirectory = Folder, UseShellExecute = false };
+            start.EnvironmentVariables["EDSDK_SIM_CAMERAS"] = "1";
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            slave = System.Diagnostics.Process.Start(start);
+            RenteRoNet.Until(RenteRoNet.Listening, 60, "the slave listening on 8090");
+        }
+
+        public void Dispose()
+        {
+            slave.Kill();
+            slave.WaitForExit(10000);
+            Directory.Delete(Folder, true);
+        }
+    }
+
+    /// <summary>
+    /// RenteRo started like a user, and the steps of its network jobs.
+    /// </summary>
+    static class RenteRoNet
+    {
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11.so.6")] static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport("libX11.so.6")] static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, IntPtr[] data, int count);
+        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
+
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Any).GetValue(owner);
+        }
+
+        public static void Raise(Control c, string method, EventArgs e)
+        {
+            c.GetType().GetMethod(method, Any, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        public static bool Listening()
+        {
+            return IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(p => p.Port == 8090);
+        }
+
+        /// <summary>
+        /// Pumps the UI thread until done holds; fails after the given seconds.
+        /// </summary>
+        public static void Until(Func<bool> done, int seconds, string what)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!done())
+            {
+                Assert.True(sw.Elapsed.TotalSeconds < seconds, "timed out waiting for " + what);
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Runs body with RenteRo as a user starts it in a fresh working folder: one simulated
+        /// camera, the slave's address in the network setting (XML\CaptureHistory.xml), the trial
+        /// notice closed, and a new book "Net" made in the new-book dialog. body gets the book's
+        /// folder.
+        /// </summary>
+        public static void WithRenteRo(Action<RenteRo.FormMain, string> body)
+        {
+            string old = Environment.CurrentDirectory;
+            string oldCameras = Environment.GetEnvironmentVariable("EDSDK_SIM_CAMERAS");
+            string dir = Path.Combine(Path.GetTempPath(), "renteronet-" + Guid.NewGuid().ToString("N"));
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            Directory.CreateDirectory(Path.Combine(dir, "XML"));
+            File.Copy(Path.Combine(bin, "XML", "Template.txt"), Path.Combine(dir, "XML", "Template.txt"));
+            File.WriteAllText(Path.Combine(dir, "XML", "CaptureHistory.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><CaptureHistory><Configure><Network>"
+                + "<IP>127.0.0.1</IP><Port>8090</Port></Network></Configure><Resume Path=\"" + dir + "\" /></CaptureHistory>");
+            string lang = Path.Combine(Application.StartupPath, "ISO639-2.xml");
+            if (!File.Exists(lang))
+                File.Copy(Path.Combine(bin, "ISO639-2.xml"), lang);
+            Environment.SetEnvironmentVariable("EDSDK_SIM_CAMERAS", "1");
+            RenteRo.FormMain main = null;
+            var handled = new List<Form>();
+            System.Windows.Forms.Timer driver = new System.Windows.Forms.Timer { Interval = 100 };
+            driver.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Visible || handled.Contains(f))
+                        continue;
+                    if (f.GetType().Name == "frmActivation")
+                    {
+                        handled.Add(f);
+                        f.Close();
+                    }
+                    if (f is RenteRo.FormStartup)
+                    {
+                        handled.Add(f);
+                        Field<TextBox>(f, "txtBookTitle").Text = "Net";
+                        Field<TextBox>(f, "txtDestination").Text = dir;
+                        Raise(Field<Label>(f, "lblStart"), "OnClick", EventArgs.Empty);
+                    }
+                }
+            };
+            driver.Start();
+            try
+            {
+                Environment.CurrentDirectory = dir;
+                main = new RenteRo.FormMain();
+                main.Show();
+                // What a window manager does on a click: Mono then raises Activated, which opens
+                // the new-book dialog.
+                IntPtr display = XOpenDisplay(IntPtr.Zero);
+                XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false),
+                    XInternAtom(display, "WINDOW", false), 32, 0, new[] { main.Handle }, 1);
+                XCloseDisplay(display);
+                RenteRo.FormMain m = main;
+                Until(() => Field<bool>(m, "haveBookProject") && Field<bool>(m, "isCamLeft"), 60, "the new book and the left camera");
+                body(main, Path.Combine(dir, "Net"));
+            }
+            finally
+            {
+                driver.Stop();
+                if (main != null && !main.IsDisposed)
+                {
+                    main.Close();
+                    main.Dispose();
+                }
+                Environment.CurrentDirectory = old;
+                Environment.SetEnvironmentVariable("EDSDK_SIM_CAMERAS", oldCameras);
+                try { Directory.Delete(dir, true); } catch (IOException) { }
+            }
+        }
+
+        /// <summary>
+        /// Clicks the camera switch and waits for the slave's camera: its name and the property
+        /// descriptions of its LCD, the last step of the hand-shake.
+        /// </summary>
+        public static void SwitchToNetwork(RenteRo.FormMain main)
+        {
+            Raise(Field<CameraSwitchMode>(main, "cameraMode"), "OnClick", EventArgs.Empty);
+            Until(() => Field<CameraLCD>(main, "camLCDRight").CamPropDesc.Tv != null, 30, "the slave's camera");
+        }
+
+        public static void Menu(RenteRo.FormMain main, string item)
+        {
+            Field<ToolStripMenuItem>(main, item).PerformClick();
+        }
+    }
+
+    public class RenteRoNetworkTests : IClassFixture<RenteRoSlaveProcess>
+    {
+        private RenteRoSlaveProcess slave;
+
+        public RenteRoNetworkTests(RenteRoSlaveProcess slave)
+        {
+            this.slave = slave;
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return RenteRoNet.Field<T>(owner, name);
+        }
+
+        [Fact]
+        public void SwitchToNetwork_ConnectsToTheSettingsAddressAndShowsTheSlavesCameraOnTheRight()
+        {
+            RenteRoNet.WithRenteRo((main, book) =>
+            {
+                CameraSwitchMode mode = Field<CameraSwitchMode>(main, "cameraMode");
+                MasterControl master = Field<MasterControl>(main, "masterControl");
+                RenteRoNet.SwitchToNetwork(main);
+
+                Assert.Equal("127.0.0.1", master.IPAddress);
+                Assert.True(master.Connected);
+                Assert.Equal(CameraSwitchMode.CameraMode.Network, mode.CameraModeSelected);
+                Assert.False(mode.IsConnecting);
+                Assert.StartsWith("Canon", Field<Label>(main, "lblCamRight").Text);
+                Assert.Equal("Device Connect.", Field<ProgressLabel>(main, "pgBarRight").Caption);
+                CameraLCD lcd = Field<CameraLCD>(main, "camLCDRight");
+                Assert.True(lcd.Enabled);
+                Assert.Contains((int)lcd.CaptureProperty.Tv, lcd.CamPropDesc.Tv);
+                Assert.Equal(80, Field<Battery>(main, "batCamRight").BatteryLevel);
+                Assert.False(Field<ToolStripMenuItem>(main, "invertCameraToolStripMenuItem").Enabled);
+            });
+        }
+
+        /// <summary>
+        /// A pair: left on the local camera, right shot by the slave and downloaded into the book
+        /// folder with progress, shown in the right viewer, the spread added to the strip. Then the
+        /// right page shot again, and a test shot of both.
+        /// </summary>
+        [Fact]
+        public void Capture_RightPageFromSlave_ThenRightReplaceAndTestCapture()
+        {
+            RenteRoNet.WithRenteRo((main, book) =>
+            {
+                MasterControl master = Field<MasterControl>(main, "masterControl");
+                CaptureThumb thumbs = Field<CaptureThumb>(main, "capThumb");
+                PictureControl.PicViewControl picRight = Field<PictureControl.PicViewControl>(main, "picRight");
+                ProgressLabel pgRight = Field<ProgressLabel>(main, "pgBarRight");
+                RenteRoNet.SwitchToNetwork(main);
+                var progress = new List<string>();
+                master.Load_ProgressChanged += (s, e) => progress.Add(pgRight.Caption);
+
+                RenteRoNet.Menu(main, "captureEnterToolStripMenuItem");
+                RenteRoNet.Until(() => thumbs.books[0].Thumb.Count == 2 && thumbs.EnableCapture, 60, "the spread");
+                string right = Path.Combine(book, "002.JPG");
+                Assert.True(File.Exists(Path.Combine(book, "001.JPG")));
+                Assert.True(File.Exists(Path.Combine(slave.Folder, "Capture", "002.JPG")));
+                Assert.Contains(progress, p => p.StartsWith("Processing : "));
+                Assert.Equal(right, thumbs.books[0].Thumb[0].FileRight);
+                using (Image shot = Image.FromFile(right))
+                {
+                    Assert.NotNull(picRight.ImageBitmap);
+                    Assert.Equal(shot.Size, picRight.ImageBitmap.Size);
+                }
+
+                byte[] first = File.ReadAllBytes(Path.Combine(slave.Folder, "Capture", "002.JPG"));
+                Bitmap shown = picRight.ImageBitmap;
+                RenteRoNet.Menu(main, "rightReplaceToolStripMenuItem");
+                RenteRoNet.Until(() => picRight.ImageBitmap != shown && thumbs.EnableCapture, 60, "the right page again");
+                Assert.NotEqual(first, File.ReadAllBytes(Path.Combine(slave.Folder, "Capture", "002.JPG")));
+                Assert.Equal(2, thumbs.books[0].Thumb.Count);
+                Assert.Equal(right, thumbs.books[0].Thumb[0].FileRight);
+
+                RenteRoNet.Menu(main, "testCaptureToolStripMenuItem");
+                RenteRoNet.Until(() => picRight.Caption == "Test" && thumbs.EnableCapture, 60, "the test shots");
+                Assert.True(File.Exists(Path.Combine(book, "test.JPG")));
+                Assert.True(File.Exists("Test.JPG"));
+                Assert.Equal(2, thumbs.books[0].Thumb.Count);
+            });
+        }
+
+        /// <summary>
+        /// View > Live view shows the slave's frames in the right viewer; a step of the right LCD
+        /// sets the slave's camera, which reports the new value back.
+        /// </summary>
+        [Fact]
+        public void LiveViewFromSlaveAndRightLcdSettingReachesSlave()
+        {
+            string frames = Path.Combine(Application.StartupPath, "image");
+            bool had = Directory.Exists(frames);
+            try
+            {
+                RenteRoNet.WithRenteRo((main, book) =>
+                {
+                    MasterControl master = Field<MasterControl>(main, "masterControl");
+                    PictureControl.PicViewControl picRight = Field<PictureControl.PicViewControl>(main, "picRight");
+                    RenteRoNet.SwitchToNetwork(main);
+                    string frame = null;
+                    master.EvfLoad_Completed += (s, e) => frame = (string)s;
+
+                    RenteRoNet.Menu(main, "liveViewToolStripMenuItem");
+                    RenteRoNet.Until(() => frame != null && picRight.ImageBitmap != null, 30, "a live-view frame of the slave");
+                    Assert.StartsWith(frames, frame);
+                    Assert.Equal(new Size(640, 424), picRight.ImageBitmap.Size);
+                    RenteRoNet.Menu(main, "endLiveViewToolStripMenuItem");
+
+                    CameraLCD lcd = Field<CameraLCD>(main, "camLCDRight");
+                    uint reported = 0;
+                    master.CamSetChanged += (c, p, e) => reported = p.Tv;
+                    RenteRoNet.Raise(Field<Label>(lcd, "lblTv"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    uint before = lcd.CaptureProperty.Tv;
+                    // What the Up key does to the selected LCD item.
+                    lcd.ChangeParameter(1);
+                    uint tv = lcd.CaptureProperty.Tv;
+                    Assert.NotEqual(before, tv);
+                    RenteRoNet.Until(() => reported == tv, 30, "the slave's camera reporting the new Tv");
+                });
+            }
+            finally
+            {
+                if (!had && Directory.Exists(frames))
+                    Directory.Delete(frames, true);
+            }
+        }
+
+        [Fact]
+        public void SwitchBackToLocal_ThenExitWithSlaveConnectedReturns()
+        {
+            RenteRoNet.WithRenteRo((main, book) =>
+            {
+                CameraSwitchMode mode = Field<CameraSwitchMode>(main, "cameraMode");
+                MasterControl master = Field<MasterControl>(main, "masterControl");
+                RenteRoNet.SwitchToNetwork(main);
+
+                RenteRoNet.Raise(mode, "OnClick", EventArgs.Empty);
+                // The slave's camera leaves the right side (the local right control then reports
+                // its own state).
+                RenteRoNet.Until(() => !master.Connected && !Field<Label>(main, "lblCamRight").Text.StartsWith("Canon"), 30, "the slave link to close");
+                Assert.Equal(CameraSwitchMode.CameraMode.Local, mode.CameraModeSelected);
+
+                RenteRoNet.Raise(mode, "OnClick", EventArgs.Empty);
+                RenteRoNet.Until(() => master.Connected && mode.CameraModeSelected == CameraSwitchMode.CameraMode.Network, 30, "the slave again");
+                Stopwatch sw = Stopwatch.StartNew();
+                main.Close();
+                Assert.InRange(sw.ElapsedMilliseconds, 0, 4000);
+                Assert.False(master.Connected);
+            });
+        }
+    }
+
+    /// <summary>
+    /// Network mode with no slave program at the setting's address, or with one that stops
+    /// answering.
+    /// </summary>
+    public class RenteRoNetworkErrorTests
+    {
+        static T Field<T>(object owner, string name)
+        {
+            return RenteRoNet.Field<T>(owner, name);
+        }
+
+        [Fact]
+        public void NoSlaveListening_ShowsTheErrorAndStaysLocal()
+        {
+            Assert.False(RenteRoNet.Listening(), "port 8090 is in use");
+            RenteRoNet.WithRenteRo((main, book) =>
+            {
+                CameraSwitchMode mode = Field<CameraSwitchMode>(main, "cameraMode");
+                RenteRoNet.Raise(mode, "OnClick", EventArgs.Empty);
+                Form box = null;
+                // The socket error is shown in a message box on the connecting thread.
+                RenteRoNet.Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, 30, "the connection error");
+                Assert.Equal(CameraSwitchMode.CameraMode.Local, mode.CameraModeSelected);
+                Assert.False(mode.IsConnecting);
+                Assert.Equal("Don't have device connection.", Field<Label>(main, "lblCamRight").Text);
+                Assert.False(Field<MasterControl>(main, "masterControl").Connected);
+                box.Invoke(new MethodInvoker(box.Close));
+                Assert.True(Field<Thread>(main, "thConnect").Join(10000));
+            });
+        }
+
+        /// <summary>
+        /// A slave that greets and then never answers (its PC or cable gone): closing RenteRo
+        /// waits for the disconnect only until its timer runs out.
+        /// </summary>
+        [Fact]
+        public void SlaveNeverAnswersDisconnect_ExitReturnsAfterTheTimeout()
+        {
+            Assert.False(RenteRoNet.Listening(), "port 8090 is in use");
+            TcpListener listener = new TcpListener(IPAddress.Any, 8090);
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            listener.Start();
+            Socket peer = null;
+            Thread accept = new Thread(() =>
+            {
+                peer = listener.AcceptSocket();
+                peer.Send(Encoding.ASCII.GetBytes("SlaveConnected"));
+            });
+            accept.IsBackground = true;
+            accept.Start();
+            try
+            {
+                RenteRoNet.WithRenteRo((main, book) =>
+                {
+                    CameraSwitchMode mode = Field<CameraSwitchMode>(main, "cameraMode");
+                    RenteRoNet.Raise(mode, "OnClick", EventArgs.Empty);
+                    RenteRoNet.Until(() => mode.CameraModeSelected == CameraSwitchMode.CameraMode.Network, 30, "the greeting");
+                    var closed = new ManualResetEvent(false);
+                    // Should closing hang, the slave's late answer ends the wait, so the test fails
+                    // instead of hanging.
+                    Thread late = new Thread(() =>
+                    {
+                        closed.WaitOne(30000);
+                        peer.Send(Encoding.ASCII.GetBytes("SlaveDisconnected"));
+                    });
+                    late.IsBackground = true;
+                    late.Start();
+                    Stopwatch sw = Stopwatch.StartNew();
+                    main.Close();
+                    closed.Set();
+                    Assert.InRange(sw.ElapsedMilliseconds, 0, 15000);
+                    Assert.True(main.IsDisposed);
+                    late.Join(5000);
+                });
+            }
+            finally
+            {
+                listener.Stop();
+                if (peer != null)
+                    peer.Close();
+            }
+        }
+    }
+}
