@@ -33,7 +33,7 @@ namespace Tests
 
         public RenteRoSlaveProcess()
         {
-            Assert.False(RenteRoNet.Listening(), "port 8090 is already in use");
+            RenteRoNet.Until(() => !RenteRoNet.Listening(), 30, "port 8090 to be free");
             Directory.CreateDirectory(Folder);
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             foreach (string file in Directory.GetFiles(bin, "TCPConnect.exe*").Concat(Directory.GetFiles(bin, "System.*.dll")))
@@ -77,9 +77,13 @@ namespace Tests
             c.GetType().GetMethod(method, Any, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
         }
 
+        /// <summary>
+        /// Whether something listens on the slave port (Mono's GetActiveTcpListeners also lists
+        /// closed connections still in TIME_WAIT).
+        /// </summary>
         public static bool Listening()
         {
-            return IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(p => p.Port == 8090);
+            return IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections().Any(c => c.LocalEndPoint.Port == 8090 && c.State == TcpState.Listen);
         }
 
         /// <summary>
@@ -352,7 +356,7 @@ namespace Tests
         [Fact]
         public void NoSlaveListening_ShowsTheErrorAndStaysLocal()
         {
-            Assert.False(RenteRoNet.Listening(), "port 8090 is in use");
+            RenteRoNet.Until(() => !RenteRoNet.Listening(), 30, "port 8090 to be free");
             RenteRoNet.WithRenteRo((main, book) =>
             {
                 CameraSwitchMode mode = Field<CameraSwitchMode>(main, "cameraMode");
@@ -376,7 +380,7 @@ namespace Tests
         [Fact]
         public void SlaveNeverAnswersDisconnect_ExitReturnsAfterTheTimeout()
         {
-            Assert.False(RenteRoNet.Listening(), "port 8090 is in use");
+            RenteRoNet.Until(() => !RenteRoNet.Listening(), 30, "port 8090 to be free");
             TcpListener listener = new TcpListener(IPAddress.Any, 8090);
             listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener.Start();
