@@ -116,9 +116,6 @@ namespace Tests
             File.Copy(Path.Combine(bin, "XML", "Template.txt"), Path.Combine(dir, "XML", "Template.txt"));
             File.WriteAllText(Path.Combine(dir, "XML", "CaptureHistory.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><CaptureHistory><Configure><Network>"
                 + "<IP>127.0.0.1</IP><Port>8090</Port></Network></Configure><Resume Path=\"" + dir + "\" /></CaptureHistory>");
-            string lang = Path.Combine(Application.StartupPath, "ISO639-2.xml");
-            if (!File.Exists(lang))
-                File.Copy(Path.Combine(bin, "ISO639-2.xml"), lang);
             Environment.SetEnvironmentVariable("EDSDK_SIM_CAMERAS", "1");
             RenteRo.FormMain main = null;
             var handled = new List<Form>();
