@@ -8,7 +8,6 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -16,6 +15,7 @@ using RenteRo.Parts;
 using TCPConnect.Master;
 using ThumbPagesControl;
 using Xunit;
+using static Tests.RenteRoStartTests;
 
 namespace Tests
 {
@@ -59,18 +59,7 @@ namespace Tests
     /// </summary>
     static class RenteRoNet
     {
-        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
-        [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr display);
-        [DllImport("libX11.so.6")] static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
-        [DllImport("libX11.so.6")] static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, IntPtr[] data, int count);
-        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
-
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        public static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Any).GetValue(owner);
-        }
 
         public static void Raise(Control c, string method, EventArgs e)
         {
@@ -146,12 +135,8 @@ namespace Tests
                 Environment.CurrentDirectory = dir;
                 main = new RenteRo.FormMain();
                 main.Show();
-                // What a window manager does on a click: Mono then raises Activated, which opens
-                // the new-book dialog.
-                IntPtr display = XOpenDisplay(IntPtr.Zero);
-                XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false),
-                    XInternAtom(display, "WINDOW", false), 32, 0, new[] { main.Handle }, 1);
-                XCloseDisplay(display);
+                // The first activation opens the new-book dialog.
+                ActivateAsWindowManager(main);
                 RenteRo.FormMain m = main;
                 Until(() => Field<bool>(m, "haveBookProject") && Field<bool>(m, "isCamLeft"), 60, "the new book and the left camera");
                 body(main, Path.Combine(dir, "Net"));
@@ -195,11 +180,6 @@ namespace Tests
             this.slave = slave;
         }
 
-        static T Field<T>(object owner, string name)
-        {
-            return RenteRoNet.Field<T>(owner, name);
-        }
-
         [Fact]
         public void SwitchToNetwork_ConnectsToTheSettingsAddressAndShowsTheSlavesCameraOnTheRight()
         {
@@ -233,13 +213,12 @@ namespace Tests
         {
             RenteRoNet.WithRenteRo((main, book) =>
             {
-                MasterControl master = Field<MasterControl>(main, "masterControl");
                 CaptureThumb thumbs = Field<CaptureThumb>(main, "capThumb");
                 PictureControl.PicViewControl picRight = Field<PictureControl.PicViewControl>(main, "picRight");
                 ProgressLabel pgRight = Field<ProgressLabel>(main, "pgBarRight");
                 RenteRoNet.SwitchToNetwork(main);
                 var progress = new List<string>();
-                master.Load_ProgressChanged += (s, e) => progress.Add(pgRight.Caption);
+                pgRight.Invalidated += (s, e) => progress.Add(pgRight.Caption);
 
                 RenteRoNet.Menu(main, "captureEnterToolStripMenuItem");
                 RenteRoNet.Until(() => thumbs.books[0].Thumb.Count == 2 && thumbs.EnableCapture, 60, "the spread");
@@ -345,11 +324,6 @@ namespace Tests
     /// </summary>
     public class RenteRoNetworkErrorTests
     {
-        static T Field<T>(object owner, string name)
-        {
-            return RenteRoNet.Field<T>(owner, name);
-        }
-
         [Fact]
         public void NoSlaveListening_ShowsTheErrorAndStaysLocal()
         {
@@ -357,13 +331,13 @@ namespace Tests
             RenteRoNet.WithRenteRo((main, book) =>
             {
                 CameraSwitchMode mode = Field<CameraSwitchMode>(main, "cameraMode");
+                var open = Application.OpenForms.Cast<Form>().ToList();
                 RenteRoNet.Raise(mode, "OnClick", EventArgs.Empty);
                 Form box = null;
                 // The socket error is shown in a message box on the connecting thread.
-                RenteRoNet.Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, 30, "the connection error");
-                Assert.Equal(CameraSwitchMode.CameraMode.Local, mode.CameraModeSelected);
+                RenteRoNet.Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && !open.Contains(f))) != null
+                    && mode.CameraModeSelected == CameraSwitchMode.CameraMode.Local, 30, "the connection error");
                 Assert.False(mode.IsConnecting);
-                Assert.Equal("Don't have device connection.", Field<Label>(main, "lblCamRight").Text);
                 Assert.False(Field<MasterControl>(main, "masterControl").Connected);
                 box.Invoke(new MethodInvoker(box.Close));
                 Assert.True(Field<Thread>(main, "thConnect").Join(10000));

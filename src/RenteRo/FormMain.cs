@@ -2170,6 +2170,11 @@ namespace RenteRo
 
         private void masterControl_CamInfoChanged(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.CamInfo_Changed(masterControl_CamInfoChanged), sender, e);
+                return;
+            }
             if (cameraMode.CameraModeSelected == CameraSwitchMode.CameraMode.Network)
             {
                 try
@@ -2207,6 +2212,11 @@ namespace RenteRo
 
         private void masterControl_CamStatusChanged(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.CamStatus_Changed(masterControl_CamStatusChanged), sender, e);
+                return;
+            }
             try
             {
                 pgBarRight.Caption = (string)sender;
@@ -2220,6 +2230,11 @@ namespace RenteRo
 
         private void masterControl_CamSetChanged(CameraProperties.CameraSettingProperties CamSetProp, CameraProperties.CaptureProperties CapProp, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.CamSet_Changed(masterControl_CamSetChanged), CamSetProp, CapProp, e);
+                return;
+            }
             if (cameraMode.CameraModeSelected == CameraSwitchMode.CameraMode.Network)
             {
                 try
@@ -2246,6 +2261,11 @@ namespace RenteRo
 
         private void masterControl_Property_Desc_Changed(CameraProperties.PropertyDescript propertyDesc, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.PropertyDescChanged(masterControl_Property_Desc_Changed), propertyDesc, e);
+                return;
+            }
             try
             {
                 camRightPropDesc = propertyDesc;
@@ -2264,6 +2284,11 @@ namespace RenteRo
         /// </summary>
         private void masterControl_Load_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.LoadProgressChanged(masterControl_Load_ProgressChanged), sender, e);
+                return;
+            }
             if (!capThumb.EnableCapture)
             {
                 // Set capture is false for first capture.
@@ -2294,6 +2319,11 @@ namespace RenteRo
         /// </summary>
         private void masterControl_Load_Completed(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.LoadCompleted(masterControl_Load_Completed), sender, e);
+                return;
+            }
             pgBarRight.Value = 100;
 
 
@@ -2416,6 +2446,11 @@ namespace RenteRo
 
         private void masterControl_SlaveCaptureError(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.Slave_CaptureError(masterControl_SlaveCaptureError), sender, e);
+                return;
+            }
             int err = (int)sender;
             pgBarRight.Caption = GetCaptureErrStr(err);
             picRight.AlertMessage(pgBarRight.Caption);
@@ -2431,6 +2466,11 @@ namespace RenteRo
 
         private void masterControl_SlaveConnected(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.Slave_Connected(masterControl_SlaveConnected), sender, e);
+                return;
+            }
             pgBarRight.Caption = "Connected.";
             camLCDRight.Enabled = true;
             cameraMode.CameraModeSelected = CameraSwitchMode.CameraMode.Network;
@@ -2442,6 +2482,11 @@ namespace RenteRo
 
         private void masterControl_SlaveDisconnected(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.Slave_Disconnected(masterControl_SlaveDisconnected), sender, e);
+                return;
+            }
             try
             {
                 cameraMode.CameraModeSelected = CameraSwitchMode.CameraMode.Local;
@@ -2461,6 +2506,11 @@ namespace RenteRo
 
         private void masterControl_EvfLoad_Completed(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.EvfLoadCompleted(masterControl_EvfLoad_Completed), sender, e);
+                return;
+            }
              picRight.Caption =  "";
             picRight.LoadImage((string)sender);
 
