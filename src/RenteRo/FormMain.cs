@@ -442,6 +442,7 @@ namespace RenteRo
                 tmTimer.Enabled = true;
                 while (masterControl.Connected && timeout)
                 {
+                    Application.DoEvents();
                     System.Threading.Thread.Sleep(500);
                 }
             }
@@ -2169,6 +2170,11 @@ namespace RenteRo
 
         private void masterControl_CamInfoChanged(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.CamInfo_Changed(masterControl_CamInfoChanged), sender, e);
+                return;
+            }
             if (cameraMode.CameraModeSelected == CameraSwitchMode.CameraMode.Network)
             {
                 try
@@ -2206,6 +2212,11 @@ namespace RenteRo
 
         private void masterControl_CamStatusChanged(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.CamStatus_Changed(masterControl_CamStatusChanged), sender, e);
+                return;
+            }
             try
             {
                 pgBarRight.Caption = (string)sender;
@@ -2219,6 +2230,11 @@ namespace RenteRo
 
         private void masterControl_CamSetChanged(CameraProperties.CameraSettingProperties CamSetProp, CameraProperties.CaptureProperties CapProp, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.CamSet_Changed(masterControl_CamSetChanged), CamSetProp, CapProp, e);
+                return;
+            }
             if (cameraMode.CameraModeSelected == CameraSwitchMode.CameraMode.Network)
             {
                 try
@@ -2245,6 +2261,11 @@ namespace RenteRo
 
         private void masterControl_Property_Desc_Changed(CameraProperties.PropertyDescript propertyDesc, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.PropertyDescChanged(masterControl_Property_Desc_Changed), propertyDesc, e);
+                return;
+            }
             try
             {
                 camRightPropDesc = propertyDesc;
@@ -2263,6 +2284,11 @@ namespace RenteRo
         /// </summary>
         private void masterControl_Load_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.LoadProgressChanged(masterControl_Load_ProgressChanged), sender, e);
+                return;
+            }
             if (!capThumb.EnableCapture)
             {
                 // Set capture is false for first capture.
@@ -2293,6 +2319,11 @@ namespace RenteRo
         /// </summary>
         private void masterControl_Load_Completed(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.LoadCompleted(masterControl_Load_Completed), sender, e);
+                return;
+            }
             pgBarRight.Value = 100;
 
 
@@ -2301,7 +2332,7 @@ namespace RenteRo
             {
                 bookProp.Destination = bookProp.Destination + "\\";
             }
-            string fr = bookProp.Destination + (string)sender;
+            string fr = (bookProp.Destination + (string)sender).Replace('\\', System.IO.Path.DirectorySeparatorChar);
             frload = fr;
 
             System.IO.FileInfo file1 = new System.IO.FileInfo(fr);
@@ -2415,6 +2446,11 @@ namespace RenteRo
 
         private void masterControl_SlaveCaptureError(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.Slave_CaptureError(masterControl_SlaveCaptureError), sender, e);
+                return;
+            }
             int err = (int)sender;
             pgBarRight.Caption = GetCaptureErrStr(err);
             picRight.AlertMessage(pgBarRight.Caption);
@@ -2430,6 +2466,11 @@ namespace RenteRo
 
         private void masterControl_SlaveConnected(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.Slave_Connected(masterControl_SlaveConnected), sender, e);
+                return;
+            }
             pgBarRight.Caption = "Connected.";
             camLCDRight.Enabled = true;
             cameraMode.CameraModeSelected = CameraSwitchMode.CameraMode.Network;
@@ -2441,6 +2482,11 @@ namespace RenteRo
 
         private void masterControl_SlaveDisconnected(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.Slave_Disconnected(masterControl_SlaveDisconnected), sender, e);
+                return;
+            }
             try
             {
                 cameraMode.CameraModeSelected = CameraSwitchMode.CameraMode.Local;
@@ -2460,6 +2506,11 @@ namespace RenteRo
 
         private void masterControl_EvfLoad_Completed(object sender, EventArgs e)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new TCPConnect.Master.MasterControl.EvfLoadCompleted(masterControl_EvfLoad_Completed), sender, e);
+                return;
+            }
              picRight.Caption =  "";
             picRight.LoadImage((string)sender);
 
