@@ -312,7 +312,9 @@ namespace Tests
 
             Rectangle marker = p.Left.CropRectSrc;
             p.Key(Keys.C);
-            WaitUntil(() => p.Left.ImageBitmap.Size == marker.Size);
+            // The crop worker reloads the viewer from its own thread; read it once the worker is done.
+            WaitUntil(() => !Of<System.ComponentModel.BackgroundWorker>("bw").IsBusy);
+            Assert.Equal(marker.Size, p.Left.ImageBitmap.Size);
         }
 
         // ---- view ----

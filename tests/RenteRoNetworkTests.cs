@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
@@ -20,41 +19,6 @@ using static Tests.RenteRoStartTests;
 namespace Tests
 {
     /// <summary>
-    /// The slave program TCPConnect.exe as it runs on the slave PC: a process of its own with one
-    /// simulated camera, started from a folder of its own, where it keeps its shots (Capture) and
-    /// live-view frames (image). It runs apart from the test process because CameraControl keeps
-    /// its camera session in static fields: in one process the slave's camera would take over
-    /// RenteRo's left camera.
-    /// </summary>
-    public sealed class RenteRoSlaveProcess : IDisposable
-    {
-        public string Folder = Path.Combine(Path.GetTempPath(), "renteroslave-" + Guid.NewGuid().ToString("N"));
-        private System.Diagnostics.Process slave;
-
-        public RenteRoSlaveProcess()
-        {
-            RenteRoNet.Until(() => !RenteRoNet.Listening(), 30, "port 8090 to be free");
-            Directory.CreateDirectory(Folder);
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            foreach (string file in Directory.GetFiles(bin, "TCPConnect.exe*").Concat(Directory.GetFiles(bin, "System.*.dll")))
-                File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
-            File.Copy(Path.Combine(bin, "CanonSDK.dll"), Path.Combine(Folder, "CanonSDK.dll"));
-            ProcessStartInfo start = new ProcessStartInfo("mono", "TCPConnect.exe") { WorkingDirectory = Folder, UseShellExecute = false };
-            start.EnvironmentVariables["EDSDK_SIM_CAMERAS"] = "1";
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            slave = System.Diagnostics.Process.Start(start);
-            RenteRoNet.Until(RenteRoNet.Listening, 60, "the slave listening on 8090");
-        }
-
-        public void Dispose()
-        {
-            slave.Kill();
-            slave.WaitForExit(10000);
-            Directory.Delete(Folder, true);
-        }
-    }
-
-    /// <summary>
     /// RenteRo started like a user, and the steps of its network jobs.
     /// </summary>
     static class RenteRoNet
@@ -64,15 +28,6 @@ namespace Tests
         public static void Raise(Control c, string method, EventArgs e)
         {
             c.GetType().GetMethod(method, Any, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-        }
-
-        /// <summary>
-        /// Whether something listens on the slave port (Mono's GetActiveTcpListeners also lists
-        /// closed connections still in TIME_WAIT).
-        /// </summary>
-        public static bool Listening()
-        {
-            return IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections().Any(c => c.LocalEndPoint.Port == 8090 && c.State == TcpState.Listen);
         }
 
         /// <summary>
@@ -171,11 +126,11 @@ namespace Tests
         }
     }
 
-    public class RenteRoNetworkTests : IClassFixture<RenteRoSlaveProcess>
+    public class RenteRoNetworkTests : IClassFixture<TCPConnectSlave>
     {
-        private RenteRoSlaveProcess slave;
+        private TCPConnectSlave slave;
 
-        public RenteRoNetworkTests(RenteRoSlaveProcess slave)
+        public RenteRoNetworkTests(TCPConnectSlave slave)
         {
             this.slave = slave;
         }
@@ -308,8 +263,13 @@ namespace Tests
                 RenteRoNet.Until(() => !master.Connected && !Field<Label>(main, "lblCamRight").Text.StartsWith("Canon"), 30, "the slave link to close");
                 Assert.Equal(CameraSwitchMode.CameraMode.Local, mode.CameraModeSelected);
 
+                // Closing waits for the hand-shake to end with the property descriptions: a close
+                // before then leaves the slave's answers unread, the link is reset, and the slave
+                // shows the error in a message box from its socket thread.
+                int handshakes = 0;
+                master.Property_Desc_Changed += (d, e) => handshakes++;
                 RenteRoNet.Raise(mode, "OnClick", EventArgs.Empty);
-                RenteRoNet.Until(() => master.Connected && mode.CameraModeSelected == CameraSwitchMode.CameraMode.Network, 30, "the slave again");
+                RenteRoNet.Until(() => handshakes == 1 && master.Connected && mode.CameraModeSelected == CameraSwitchMode.CameraMode.Network, 30, "the slave again");
                 Stopwatch sw = Stopwatch.StartNew();
                 main.Close();
                 Assert.InRange(sw.ElapsedMilliseconds, 0, 4000);
@@ -327,7 +287,7 @@ namespace Tests
         [Fact]
         public void NoSlaveListening_ShowsTheErrorAndStaysLocal()
         {
-            RenteRoNet.Until(() => !RenteRoNet.Listening(), 30, "port 8090 to be free");
+            RenteRoNet.Until(() => !TCPConnectSlave.Listening(), 30, "port 8090 to be free");
             RenteRoNet.WithRenteRo((main, book) =>
             {
                 CameraSwitchMode mode = Field<CameraSwitchMode>(main, "cameraMode");
@@ -351,7 +311,7 @@ namespace Tests
         [Fact]
         public void SlaveNeverAnswersDisconnect_ExitReturnsAfterTheTimeout()
         {
-            RenteRoNet.Until(() => !RenteRoNet.Listening(), 30, "port 8090 to be free");
+            RenteRoNet.Until(() => !TCPConnectSlave.Listening(), 30, "port 8090 to be free");
             TcpListener listener = new TcpListener(IPAddress.Any, 8090);
             listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener.Start();

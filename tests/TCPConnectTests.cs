@@ -1,16 +1,14 @@
 using System;
 using System.Collections.Concurrent;
-using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
 using CanonSDK;
-using TCPConnect;
 using TCPConnect.Command;
 using TCPConnect.Master;
 using Xunit;
@@ -18,43 +16,47 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The slave program as a user starts it: TCPConnect.FormMain on its own UI thread, listening
-    /// on port 8090, with the simulated camera.
+    /// The slave program TCPConnect.exe as it runs on the slave PC: a process of its own with one
+    /// simulated camera, started from a folder of its own, where it keeps its shots (Capture) and
+    /// live-view frames (image). It runs apart from the test process because CameraControl keeps
+    /// its camera session in static fields (in one process the slave's camera would take over
+    /// RenteRo's left camera), and because SlaveControl shows message boxes from its socket
+    /// threads, whose modal loops would race the test thread's windows.
     /// </summary>
     public sealed class TCPConnectSlave : IDisposable
     {
-        public FormMain Form;
         public string Folder = Path.Combine(Path.GetTempPath(), "tcpslave-" + Guid.NewGuid().ToString("N"));
-        private Thread thread;
+        private System.Diagnostics.Process slave;
 
         public TCPConnectSlave()
         {
-            var shown = new ManualResetEvent(false);
-            thread = new Thread(() =>
-            {
-                Form = new FormMain();
-                Form.CaptureFolder = Folder;
-                Form.Shown += (s, e) => shown.Set();
-                Application.Run(Form);
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            Assert.True(shown.WaitOne(30000), "slave window did not open");
-            var until = DateTime.Now.AddSeconds(30);
-            while (!IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(p => p.Port == 8090))
-            {
-                Assert.True(DateTime.Now < until, "slave does not listen on 8090");
-                Thread.Sleep(100);
-            }
+            RenteRoNet.Until(() => !Listening(), 30, "port 8090 to be free");
+            Directory.CreateDirectory(Folder);
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string file in Directory.GetFiles(bin, "TCPConnect.exe*").Concat(Directory.GetFiles(bin, "System.*.dll")))
+                File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)));
+            File.Copy(Path.Combine(bin, "CanonSDK.dll"), Path.Combine(Folder, "CanonSDK.dll"));
+            ProcessStartInfo start = new ProcessStartInfo("mono", "TCPConnect.exe") { WorkingDirectory = Folder, UseShellExecute = false };
+            start.EnvironmentVariables["EDSDK_SIM_CAMERAS"] = "1";
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            slave = System.Diagnostics.Process.Start(start);
+            RenteRoNet.Until(Listening, 60, "the slave listening on 8090");
+        }
+
+        /// <summary>
+        /// Whether something listens on the slave port (Mono's GetActiveTcpListeners also lists
+        /// closed connections still in TIME_WAIT).
+        /// </summary>
+        public static bool Listening()
+        {
+            return IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections().Any(c => c.LocalEndPoint.Port == 8090 && c.State == TcpState.Listen);
         }
 
         public void Dispose()
         {
-            Form.Invoke(new MethodInvoker(Form.Close));
-            thread.Join(10000);
-            if (Directory.Exists(Folder))
-                Directory.Delete(Folder, true);
+            slave.Kill();
+            slave.WaitForExit(10000);
+            Directory.Delete(Folder, true);
         }
     }
 
@@ -157,7 +159,7 @@ namespace Tests
                 master.Control.SendCommand(MasterCommand.MasterCapture, "FILE:0001R");
                 string loaded = master.WaitFor("Loaded:", 60);
                 Assert.Equal("Loaded:0001R.JPG", loaded);
-                byte[] sent = File.ReadAllBytes(Path.Combine(slave.Folder, "0001R.JPG"));
+                byte[] sent = File.ReadAllBytes(Path.Combine(slave.Folder, "Capture", "0001R.JPG"));
                 byte[] got = File.ReadAllBytes(Path.Combine(master.Folder, "0001R.JPG"));
                 Assert.Equal(sent, got);
                 Assert.NotEmpty(master.Progress);
@@ -167,9 +169,11 @@ namespace Tests
         [Fact]
         public void LiveView_FrameReachesMaster()
         {
-            // Both sides keep frames in an "image" folder beside the program.
+            // The master keeps frames in an "image" folder beside the program (here the test
+            // host's); what the test adds there goes again.
             string frames = Path.Combine(Application.StartupPath, "image");
             bool had = Directory.Exists(frames);
+            var before = had ? Directory.GetFiles(frames) : new string[0];
             try
             {
                 using (var master = new TCPConnectMaster())
@@ -178,6 +182,7 @@ namespace Tests
                     master.Control.StartEvf();
                     string frame = master.WaitFor("Evf:").Substring(4);
                     master.Control.EndEvf();
+                    Assert.StartsWith(frames, frame);
                     using (var img = Image.FromFile(frame))
                     {
                         Assert.True(img.Width > 0);
@@ -188,6 +193,9 @@ namespace Tests
             {
                 if (!had && Directory.Exists(frames))
                     Directory.Delete(frames, true);
+                else if (had)
+                    foreach (string file in Directory.GetFiles(frames).Except(before))
+                        File.Delete(file);
             }
         }
 
@@ -225,22 +233,25 @@ namespace Tests
             using (var master = new TCPConnectMaster())
             {
                 master.Control.Port = port;
-                // Connect shows the socket error in a message box, so it runs on its own thread.
-                var th = new Thread(master.Control.Connect) { IsBackground = true };
-                th.Start();
-                master.WaitFor("SlaveDisconnected");
-                Assert.False(master.Control.Connected);
-                // The socket error is then shown in a message box; close it to end Connect.
-                var until = DateTime.Now.AddSeconds(10);
-                while (!th.Join(100))
+                // Connect shows the socket error in a message box; a timer on this thread closes it.
+                var open = Application.OpenForms.Cast<Form>().ToList();
+                Form box = null;
+                var closer = new System.Windows.Forms.Timer { Interval = 100 };
+                closer.Tick += delegate
                 {
-                    Assert.True(DateTime.Now < until, "Connect did not return");
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is FormMain));
-                    if (box != null)
+                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name == "MessageBoxForm" && !open.Contains(o));
+                    if (f != null)
                     {
-                        box.Invoke(new MethodInvoker(box.Close));
+                        box = f;
+                        f.Close();
                     }
-                }
+                };
+                closer.Start();
+                master.Control.Connect();
+                closer.Stop();
+                Assert.NotNull(box);
+                master.WaitFor("SlaveDisconnected", 0);
+                Assert.False(master.Control.Connected);
             }
         }
     }
