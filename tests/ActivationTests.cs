@@ -96,7 +96,10 @@ namespace Tests
             return dir;
         }
 
-        // One start in dir, as if made daysAgo days ago; scenario runs inside the new domain.
+        // One start in dir, as if made daysAgo days ago; scenario runs inside the new domain. The
+        // domain is not unloaded: under Mono its Windows Forms sets the process's X11 error handler
+        // and display state, which an unloaded domain leaves dangling, and a later window of the
+        // test process then crashes it.
         static Result Start(string dir, int daysAgo, CrossAppDomainDelegate scenario)
         {
             AppDomain domain = AppDomain.CreateDomain("start", null, AppDomain.CurrentDomain.SetupInformation);
@@ -111,7 +114,6 @@ namespace Tests
             finally
             {
                 Environment.CurrentDirectory = cwd;
-                AppDomain.Unload(domain);
             }
         }
 
