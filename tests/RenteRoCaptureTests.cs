@@ -4,11 +4,11 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PictureControl;
 using ThumbPagesControl;
 using Xunit;
+using static Tests.RenteRoNet;
 using static Tests.RenteRoStartTests;
 
 namespace Tests
@@ -77,7 +77,7 @@ namespace Tests
                 Main = new RenteRo.FormMain();
                 Main.Show();
                 ActivateAsWindowManager(Main);
-                WaitUntil(() => Field<bool>(Main, "haveBookProject") && Field<bool>(Main, "isCamRight"), 40000);
+                Until(() => Field<bool>(Main, "haveBookProject") && Field<bool>(Main, "isCamRight"), 40);
             }
 
             /// <summary>File > New book with the given title and naming; the next shots take the colours from the first.</summary>
@@ -98,7 +98,7 @@ namespace Tests
                 NewBookNaming(title, start, digits, suffix);
                 Book = Path.Combine(Dir, title);
                 Menu("newBookToolStripMenuItem");
-                WaitUntil(() => Thumbs.EnableCapture);
+                Until(() => Thumbs.EnableCapture);
             }
 
             void NewBookNaming(string title, int start, int digits, string suffix)
@@ -131,7 +131,7 @@ namespace Tests
             public void Shoot(Keys key)
             {
                 Key(key);
-                WaitUntil(() => Thumbs.EnableCapture);
+                Until(() => Thumbs.EnableCapture);
                 Pump(500);
             }
 
@@ -163,22 +163,6 @@ namespace Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
-        }
-
-        static void WaitUntil(Func<bool> done, int ms = 20000)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(sw.ElapsedMilliseconds < ms, "timed out");
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
-        static void Raise(object target, string method, EventArgs e)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(target, new object[] { e });
         }
 
         /// <summary>The scene colour a page shows (the centre pixel, JPEG-tolerant).</summary>
@@ -288,7 +272,7 @@ namespace Tests
             try
             {
                 p.Key(Keys.Enter);
-                WaitUntil(() => countdowns == 2 && p.Thumbs.EnableCapture, 30000);
+                Until(() => countdowns == 2 && p.Thumbs.EnableCapture, 30);
             }
             finally
             {
@@ -312,7 +296,7 @@ namespace Tests
             Assert.True(Of<ToolStripMenuItem>("cropAndCaptureLREnterToolStripMenuItem").Enabled);
             Assert.Equal(1, Of<Label>("lblCropMode").ImageIndex);
             p.Key(Keys.Enter);   // the shot starts once the crop worker is done
-            WaitUntil(() => Directory.GetFiles(p.Book, "*.JPG").Length == 2 && p.Thumbs.EnableCapture);
+            Until(() => Directory.GetFiles(p.Book, "*.JPG").Length == 2 && p.Thumbs.EnableCapture);
             Pump(500);
             Raise(Of<Label>("lblManualCrop"), "OnClick", EventArgs.Empty);
             Assert.True(Of<ToolStripMenuItem>("manualCropModeToolStripMenuItem").Checked);
@@ -320,7 +304,7 @@ namespace Tests
             Rectangle marker = p.Left.CropRectSrc;
             p.Key(Keys.C);
             // The crop worker reloads the viewer from its own thread; read it once the worker is done.
-            WaitUntil(() => !Of<System.ComponentModel.BackgroundWorker>("bw").IsBusy);
+            Until(() => !Of<System.ComponentModel.BackgroundWorker>("bw").IsBusy);
             Assert.Equal(marker.Size, p.Left.ImageBitmap.Size);
         }
 
@@ -416,7 +400,7 @@ namespace Tests
                 {
                     p.Left.ClearImage = true;
                     on();
-                    WaitUntil(() => p.Left.ImageBitmap != null && p.Left.ImageBitmap.Width == 640);
+                    Until(() => p.Left.ImageBitmap != null && p.Left.ImageBitmap.Width == 640);
                     off();
                     Pump(1000);
                     frames = 0;
@@ -455,7 +439,7 @@ namespace Tests
                     tv = (uint)allowed.Tv[allowed.Tv.IndexOf((int)tv) + dTv];
                     av = (uint)allowed.Av[allowed.Av.IndexOf((int)av) + dAv];
                     keys();
-                    WaitUntil(() => fromCamera.Any(v => v[0] == tv && v[1] == av));
+                    Until(() => fromCamera.Any(v => v[0] == tv && v[1] == av));
                     Pump(300);
                     Assert.Equal(new[] { tv, av }, new[] { lcd.CaptureProperty.Tv, lcd.CaptureProperty.Av });
                 };
@@ -475,9 +459,9 @@ namespace Tests
                 RenteRo.Parts.Battery battery = Of<RenteRo.Parts.Battery>("batCamLeft");
                 Assert.Equal(80, battery.BatteryLevel);
                 cam.SetProperty(CanonSDK.EDSDK.PropID_BatteryLevel, 1);
-                WaitUntil(() => p.Left.ShowAlert && p.Left.AlertCaption == "Battery Low!");
+                Until(() => p.Left.ShowAlert && p.Left.AlertCaption == "Battery Low!");
                 cam.SetProperty(CanonSDK.EDSDK.PropID_BatteryLevel, 80);
-                WaitUntil(() => !p.Left.ShowAlert && battery.BatteryLevel == 80);
+                Until(() => !p.Left.ShowAlert && battery.BatteryLevel == 80);
             }
             finally
             {
@@ -571,7 +555,7 @@ namespace Tests
             string shown = null;
             p.Answers["UpdateVersion"] = f =>
             {
-                WaitUntil(() => Field<Label>(f, "lblLatestversion").Text != "Loading...");
+                Until(() => Field<Label>(f, "lblLatestversion").Text != "Loading...");
                 shown = Field<Label>(f, "lblLatestversion").Text;
                 f.Close();
             };

@@ -33,7 +33,7 @@ namespace Tests
         /// <summary>
         /// Pumps the UI thread until done holds; fails after the given seconds.
         /// </summary>
-        public static void Until(Func<bool> done, int seconds, string what)
+        public static void Until(Func<bool> done, int seconds = 20, string what = "the program")
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (!done())
