@@ -46,11 +46,11 @@ namespace Tests
 
         /// <summary>
         /// Runs body with RenteRo as a user starts it in a fresh working folder: one simulated
-        /// camera, the slave's address in the network setting (XML\CaptureHistory.xml), the trial
-        /// notice closed, and a new book "Net" made in the new-book dialog. body gets the book's
-        /// folder.
+        /// camera, the slave's address in the network setting (XML\CaptureHistory.xml; on a first
+        /// start there is no such file yet), the trial notice closed, and a new book "Net" made in
+        /// the new-book dialog. body gets the book's folder.
         /// </summary>
-        public static void WithRenteRo(Action<RenteRo.FormMain, string> body)
+        public static void WithRenteRo(Action<RenteRo.FormMain, string> body, bool firstStart = false)
         {
             string old = Environment.CurrentDirectory;
             string oldCameras = Environment.GetEnvironmentVariable("EDSDK_SIM_CAMERAS");
@@ -58,8 +58,9 @@ namespace Tests
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             Directory.CreateDirectory(Path.Combine(dir, "XML"));
             File.Copy(Path.Combine(bin, "XML", "Template.txt"), Path.Combine(dir, "XML", "Template.txt"));
-            File.WriteAllText(Path.Combine(dir, "XML", "CaptureHistory.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><CaptureHistory><Configure><Network>"
-                + "<IP>127.0.0.1</IP><Port>8090</Port></Network></Configure><Resume Path=\"" + dir + "\" /></CaptureHistory>");
+            if (!firstStart)
+                File.WriteAllText(Path.Combine(dir, "XML", "CaptureHistory.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><CaptureHistory><Configure><Network>"
+                    + "<IP>127.0.0.1</IP><Port>8090</Port></Network></Configure><Resume Path=\"" + dir + "\" /></CaptureHistory>");
             Environment.SetEnvironmentVariable("EDSDK_SIM_CAMERAS", "1");
             RenteRo.FormMain main = null;
             var handled = new List<Form>();
@@ -159,6 +160,21 @@ namespace Tests
         }
 
         /// <summary>
+        /// A first start: the new book writes the setting file, and the camera switch goes to the
+        /// address that the file holds.
+        /// </summary>
+        [Fact]
+        public void FirstStart_SwitchToNetworkConnectsToTheAddressTheNewBookSaved()
+        {
+            RenteRoNet.WithRenteRo((main, book) =>
+            {
+                RenteRoNet.SwitchToNetwork(main);
+                Assert.Equal("127.0.0.1", Field<MasterControl>(main, "masterControl").IPAddress);
+                Assert.Contains("<IP>127.0.0.1</IP>", File.ReadAllText(Path.Combine("XML", "CaptureHistory.xml")));
+            }, true);
+        }
+
+        /// <summary>
         /// A pair: left on the local camera, right shot by the slave and downloaded into the book
         /// folder with progress, shown in the right viewer, the spread added to the strip. Then the
         /// right page shot again, and a test shot of both.
@@ -205,11 +221,12 @@ namespace Tests
         }
 
         /// <summary>
-        /// View > Live view shows the slave's frames in the right viewer; a step of the right LCD
-        /// sets the slave's camera, which reports the new value back.
+        /// View > Live view shows the slave's frames in the right viewer, and a shot during it
+        /// brings the right page; a step of the right LCD sets the slave's camera, which reports
+        /// the new value back.
         /// </summary>
         [Fact]
-        public void LiveViewFromSlaveAndRightLcdSettingReachesSlave()
+        public void LiveViewFromSlave_CaptureDuringItAndRightLcdSettingReachSlave()
         {
             string frames = Path.Combine(Application.StartupPath, "image");
             bool had = Directory.Exists(frames);
@@ -227,6 +244,14 @@ namespace Tests
                     RenteRoNet.Until(() => frame != null && picRight.ImageBitmap != null, 30, "a live-view frame of the slave");
                     Assert.StartsWith(frames, frame);
                     Assert.Equal(new Size(640, 424), picRight.ImageBitmap.Size);
+                    // Enter while the frames come: the right page follows a frame on the same link.
+                    CaptureThumb thumbs = Field<CaptureThumb>(main, "capThumb");
+                    RenteRoNet.Menu(main, "captureEnterToolStripMenuItem");
+                    RenteRoNet.Until(() => thumbs.books[0].Thumb.Count == 2 && thumbs.EnableCapture, 60, "the spread");
+                    Assert.Equal(Path.Combine(book, "002.JPG"), thumbs.books[0].Thumb[0].FileRight);
+                    using (Image right = Image.FromFile(Path.Combine(book, "002.JPG")))
+                    using (Image shot = Image.FromFile(Path.Combine(slave.Folder, "Capture", "002.JPG")))
+                        Assert.Equal(shot.Width * shot.Height, right.Width * right.Height);
                     RenteRoNet.Menu(main, "endLiveViewToolStripMenuItem");
 
                     CameraLCD lcd = Field<CameraLCD>(main, "camLCDRight");

@@ -858,6 +858,7 @@ namespace RenteRo
                 capcon.AddBook(bookProp);
                 capcon.SetResumePath(tempDest);
                 capcon.LoadSetting();
+                netProp = capcon.networkProperty;
 
 
 
@@ -1255,6 +1256,7 @@ namespace RenteRo
                 // Reloads the settings so that bookPropArr matches what AddBook stored before the
                 // recent list is used again.
                 capcon.LoadSetting();
+                netProp = capcon.networkProperty;
 
                 string path = bookProp.Destination;
                 if (System.IO.Directory.Exists(path))

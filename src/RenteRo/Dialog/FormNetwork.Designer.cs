@@ -64,7 +64,7 @@ namespace RenteRo.Dialog
 			this.lblIP.Name = "lblIP";
 			this.lblIP.Size = new System.Drawing.Size(78, 13);
 			this.lblIP.TabIndex = 0;
-			this.lblIP.Text = "Master IP";
+			this.lblIP.Text = "Slave IP";
 			// 
 			// txtIP
 			// 

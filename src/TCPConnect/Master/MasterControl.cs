@@ -604,13 +604,11 @@ namespace TCPConnect.Master
                 Int64 readSize = 0;
                 ProgressChangedEventArgs e = new ProgressChangedEventArgs(0, this);
 
-                // The image bytes are read straight from the command socket, so the slave must
-                // send exactly Size bytes after SlaveImageSend and nothing else. The loop stops
-                // once readSize reaches Size-1. Read may return more than that, up to 1024 bytes
-                // per call.
-                while (readSize < Filesize - 1)
+                // The image bytes are read straight from the command socket, so no more than the
+                // Size bytes left are read: a reply that follows them stays for Communicate.
+                while (readSize < Filesize)
                 {
-                    Byte[] receiveBuff = new Byte[1024];
+                    Byte[] receiveBuff = new Byte[Math.Min(1024, Filesize - readSize)];
                     int receiveLen = network.Read(receiveBuff, 0, receiveBuff.Length);
                     fileReceive.Write(receiveBuff, 0, receiveLen);
                     readSize += receiveLen;
@@ -625,9 +623,6 @@ namespace TCPConnect.Master
                     }
                 }//檔案接收
 
-                // This byte-by-byte loop only runs while readSize is below Size % 1024. After the
-                // first loop that holds only for small sizes. For example, with Size 1, the first
-                // loop is skipped and this one reads the single byte.
                 while (readSize < Filesize % 1024)
                 {
                     byte[] receiveBuff = new byte[1];
@@ -667,9 +662,9 @@ namespace TCPConnect.Master
                 Int64 readSize = 0;
                 // Frame bytes share the command socket just as capture images do. The frame size
                 // comes from the preceding SlaveEvfReturn.
-                while (readSize < Filesize - 1)
+                while (readSize < Filesize)
                 {
-                    Byte[] receiveBuff = new Byte[1024];
+                    Byte[] receiveBuff = new Byte[Math.Min(1024, Filesize - readSize)];
                     int receiveLen = network.Read(receiveBuff, 0, receiveBuff.Length);
                     fileReceive.Write(receiveBuff, 0, receiveLen);
                     readSize += receiveLen;
