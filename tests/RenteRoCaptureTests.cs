@@ -345,14 +345,16 @@ namespace Tests
             p.Menu("counterToolStripMenuItem");
             Assert.False(p.Left.ShowGrid || p.Right.ShowMagnify || p.Right.ShowLabel);
 
+            // The menu bar and full screen come back by their keys while the menu is hidden.
             p.Menu("statusBarToolStripMenuItem");
             p.Menu("menuBarToolStripMenuItem");
             Assert.False(Of<StatusStrip>("statusMain").Visible || Of<MenuStrip>("menuMain").Visible);
             p.Menu("statusBarToolStripMenuItem");
-            p.Menu("menuBarToolStripMenuItem");
-            p.Menu("fullScreenToolStripMenuItem");
+            p.Key(Keys.Control | Keys.M);
+            Assert.True(Of<MenuStrip>("menuMain").Visible);
+            p.Key(Keys.F11);
             Assert.Equal(new object[] { FormBorderStyle.None, false }, new object[] { p.Main.FormBorderStyle, Of<MenuStrip>("menuMain").Visible });
-            p.Menu("fullScreenToolStripMenuItem");
+            p.Key(Keys.F11);
             Assert.Equal(new object[] { FormBorderStyle.Sizable, true, true },
                 new object[] { p.Main.FormBorderStyle, Of<MenuStrip>("menuMain").Visible, Of<StatusStrip>("statusMain").Visible });
         }

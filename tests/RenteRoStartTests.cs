@@ -35,25 +35,61 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs body in a fresh empty working folder (the licence and XML files are relative to it)
-        /// with two simulated cameras.
+        /// Starts RenteRo in a fresh empty working folder (the licence and XML files are relative
+        /// to it) with the given number of simulated cameras: the trial notice is closed (the trial
+        /// goes on) and the new-book dialog, once seen, cancelled (Esc). body gets the main window
+        /// and the names of the forms seen.
         /// </summary>
-        static void InEmptyFolder(Action body)
+        static void StartInEmptyFolder(string cameras, Action<RenteRo.FormMain, List<string>> body)
         {
             string old = Environment.CurrentDirectory;
             string dir = Path.Combine(Path.GetTempPath(), "rentero-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            string cameras = Environment.GetEnvironmentVariable("EDSDK_SIM_CAMERAS");
-            Environment.SetEnvironmentVariable("EDSDK_SIM_CAMERAS", "2");
+            string oldCameras = Environment.GetEnvironmentVariable("EDSDK_SIM_CAMERAS");
+            Environment.SetEnvironmentVariable("EDSDK_SIM_CAMERAS", cameras);
+            var seen = new List<string>();
+            RenteRo.FormMain main = null;
+            bool startupSeen = false;
+            Timer driver = new Timer { Interval = 100 };
+            driver.Tick += delegate
+            {
+                foreach (Form f in EnumerateOpenForms())
+                {
+                    string name = f.GetType().Name;
+                    if (!seen.Contains(name)) seen.Add(name);
+                    if (name == "frmActivation" && f.Visible) f.Close();
+                    if (name == "FormStartup" && f.Visible)
+                    {
+                        startupSeen = true;
+                        f.DialogResult = DialogResult.Cancel;
+                    }
+                }
+            };
             try
             {
                 Environment.CurrentDirectory = dir;
-                body();
+                driver.Start();
+                main = new RenteRo.FormMain();
+                // The splash is shown and closed inside Load, before any timer tick.
+                Field<Form>(main, "frmSplash").VisibleChanged += delegate(object sender, EventArgs e)
+                {
+                    if (((Form)sender).Visible) seen.Add("FormSplash");
+                };
+                main.Show();
+                ActivateAsWindowManager(main);
+                RenteRoNet.Until(() => startupSeen, 30, "the new-book dialog");
+                body(main, seen);
             }
             finally
             {
+                driver.Stop();
+                if (main != null)
+                {
+                    main.Close();
+                    main.Dispose();
+                }
                 Environment.CurrentDirectory = old;
-                Environment.SetEnvironmentVariable("EDSDK_SIM_CAMERAS", cameras);
+                Environment.SetEnvironmentVariable("EDSDK_SIM_CAMERAS", oldCameras);
                 try { Directory.Delete(dir, true); } catch (IOException) { }
             }
         }
@@ -61,75 +97,40 @@ namespace Tests
         [Fact]
         public void StartShowsTrialDialogThenMainWindowWithBothCamerasAndNewBookDialog()
         {
-            InEmptyFolder(delegate
+            StartInEmptyFolder("2", (main, seen) =>
             {
-                var seen = new List<string>();
-                RenteRo.FormMain main = null;
-                bool startupSeen = false;
-                Timer driver = new Timer { Interval = 100 };
-                driver.Tick += delegate
+                // Let the camera events of the second control arrive.
+                Stopwatch sw = Stopwatch.StartNew();
+                while (sw.ElapsedMilliseconds < 10000 && Field<Label>(main, "lblCamRight").Text.StartsWith("Camera"))
                 {
-                    foreach (Form f in EnumerateOpenForms())
-                    {
-                        string name = f.GetType().Name;
-                        if (!seen.Contains(name)) seen.Add(name);
-                        // The trial dialog offers Register and Exit; the trial goes on when the
-                        // user closes the dialog with its close box.
-                        if (name == "frmActivation" && f.Visible) f.Close();
-                        // The new-book dialog: seen, then cancelled (Esc).
-                        if (name == "FormStartup" && f.Visible)
-                        {
-                            startupSeen = true;
-                            f.DialogResult = DialogResult.Cancel;
-                        }
-                    }
-                };
-                driver.Start();
-                try
-                {
-                    main = new RenteRo.FormMain();
-                    // The splash is shown and closed inside Load, before any timer tick.
-                    Field<Form>(main, "frmSplash").VisibleChanged += delegate(object sender, EventArgs e)
-                    {
-                        if (((Form)sender).Visible) seen.Add("FormSplash");
-                    };
-                    main.Show();
-                    ActivateAsWindowManager(main);
-                    Stopwatch sw = Stopwatch.StartNew();
-                    while (!startupSeen && sw.ElapsedMilliseconds < 30000)
-                    {
-                        Application.DoEvents();
-                        System.Threading.Thread.Sleep(20);
-                    }
-                    // Let the camera events of the second control arrive.
-                    while (sw.ElapsedMilliseconds < 32000 && Field<Label>(main, "lblCamRight").Text.StartsWith("Camera"))
-                    {
-                        Application.DoEvents();
-                        System.Threading.Thread.Sleep(20);
-                    }
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
 
-                    Assert.Contains("FormSplash", seen);
-                    Assert.Contains("frmActivation", seen);
-                    Assert.True(startupSeen, "the new-book dialog did not open");
-                    Assert.True(main.Visible);
-                    Assert.Equal(2, Field<int>(main, "CamCount"));
-                    foreach (string label in new[] { "lblCamLeft", "lblCamRight" })
-                    {
-                        string text = Field<Label>(main, label).Text;
-                        Assert.False(text == "" || text == "No device" || text.StartsWith("Don't have") || text.StartsWith("Camera -"), label + ": " + text);
-                    }
-                    Assert.True(Field<bool>(main, "isCamLeft") && Field<bool>(main, "isCamRight"));
-                    Assert.NotEqual(Field<Label>(main, "lblCamLeft").Text, Field<Label>(main, "lblCamRight").Text);
-                }
-                finally
+                Assert.Contains("FormSplash", seen);
+                Assert.Contains("frmActivation", seen);
+                Assert.True(main.Visible);
+                Assert.Equal(2, Field<int>(main, "CamCount"));
+                foreach (string label in new[] { "lblCamLeft", "lblCamRight" })
                 {
-                    driver.Stop();
-                    if (main != null)
-                    {
-                        main.Close();
-                        main.Dispose();
-                    }
+                    string text = Field<Label>(main, label).Text;
+                    Assert.False(text == "" || text == "No device" || text.StartsWith("Don't have") || text.StartsWith("Camera -"), label + ": " + text);
                 }
+                Assert.True(Field<bool>(main, "isCamLeft") && Field<bool>(main, "isCamRight"));
+                Assert.NotEqual(Field<Label>(main, "lblCamLeft").Text, Field<Label>(main, "lblCamRight").Text);
+            });
+        }
+
+        /// <summary>With no camera connected, both sides' status says so and no camera counts as ready.</summary>
+        [Fact]
+        public void NoCamera_StatusSaysNoCameraOnEitherSide()
+        {
+            StartInEmptyFolder("0", (main, seen) =>
+            {
+                RenteRoNet.Until(() => Field<RenteRo.Parts.ProgressLabel>(main, "pgBarRight").Caption != "", 10, "the right camera's status");
+                Assert.Equal("Don't have Left camera.", Field<RenteRo.Parts.ProgressLabel>(main, "pgBarLeft").Caption);
+                Assert.Equal("Don't have Right camera.", Field<RenteRo.Parts.ProgressLabel>(main, "pgBarRight").Caption);
+                Assert.False(Field<bool>(main, "isCamLeft") || Field<bool>(main, "isCamRight"));
             });
         }
 

@@ -216,6 +216,7 @@ namespace RenteRo
             this.menuBarToolStripMenuItem.Checked = true;
             this.menuBarToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
             this.menuBarToolStripMenuItem.Name = "menuBarToolStripMenuItem";
+            this.menuBarToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.M)));
             this.menuBarToolStripMenuItem.Text = "Menu bar";
             this.menuBarToolStripMenuItem.Click += new System.EventHandler(this.menuBarToolStripMenuItem_Click);
             // 
@@ -230,6 +231,7 @@ namespace RenteRo
             // fullScreenToolStripMenuItem
             // 
             this.fullScreenToolStripMenuItem.Name = "fullScreenToolStripMenuItem";
+            this.fullScreenToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F11;
             this.fullScreenToolStripMenuItem.Text = "Full screen";
             this.fullScreenToolStripMenuItem.Click += new System.EventHandler(this.fullScreenToolStripMenuItem_Click);
             // 
@@ -390,7 +392,7 @@ namespace RenteRo
             this.liftUpVShapeToolStripMenuItem,
             this.liftDownVShapeToolStripMenuItem});
             this.captureToolStripMenuItem1.Name = "captureToolStripMenuItem1";
-            this.captureToolStripMenuItem1.Text = "&Capture";
+            this.captureToolStripMenuItem1.Text = "Capture";
             // 
             // captureEnterToolStripMenuItem
             // 

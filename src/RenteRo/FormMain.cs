@@ -1406,7 +1406,7 @@ namespace RenteRo
         private void cameraControl1_DeviceChange(object sender, EventArgs e)
         {
             string cam = (string)sender;
-            if (cam != "")
+            if (cam != "No device")
             {
                 isCamLeft = true;
                 lblCamLeft.Text = cam;
@@ -1785,7 +1785,7 @@ namespace RenteRo
             {
                 string cam = (string)sender;
                 lblCamRight.Text = cam;
-                if (cam != "")
+                if (cam != "No device")
                 {
                     isCamRight = true;
                     lblCamRight.Text = cam;
