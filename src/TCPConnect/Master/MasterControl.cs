@@ -623,14 +623,6 @@ namespace TCPConnect.Master
                     }
                 }//檔案接收
 
-                while (readSize < Filesize % 1024)
-                {
-                    byte[] receiveBuff = new byte[1];
-                    int receiveLen = network.Read(receiveBuff, 0, receiveBuff.Length);
-                    fileReceive.Write(receiveBuff, 0, receiveLen);
-                    readSize += receiveLen;
-                }
-
                 network.Close();
                 network.Dispose();
                 fileReceive.Close();
@@ -669,14 +661,6 @@ namespace TCPConnect.Master
                     fileReceive.Write(receiveBuff, 0, receiveLen);
                     readSize += receiveLen;
                 }//檔案接收
-
-                while (readSize < Filesize % 1024)
-                {
-                    Byte[] receiveBuff = new Byte[1];
-                    int receiveLen = network.Read(receiveBuff, 0, receiveBuff.Length);
-                    fileReceive.Write(receiveBuff, 0, receiveLen);
-                    readSize += receiveLen;
-                }
 
                 network.Close();
                 network.Dispose();
