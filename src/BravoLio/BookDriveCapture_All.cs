@@ -310,22 +310,22 @@ namespace BravoLio
 		#region "GUI EVENT FUNCTIONS"
 		private void chkR_CheckedChanged(object sender, System.EventArgs e)
 		{
-			picHis.Image = GenHistogram();
+			if (imgStat != null) picHis.Image = GenHistogram();
 		}
 
 		private void chkG_CheckedChanged(object sender, System.EventArgs e)
 		{
-			picHis.Image = GenHistogram();
+			if (imgStat != null) picHis.Image = GenHistogram();
 		}
 
 		private void chkB_CheckedChanged(object sender, System.EventArgs e)
 		{
-			picHis.Image = GenHistogram();
+			if (imgStat != null) picHis.Image = GenHistogram();
 		}
 
 		private void chkL_CheckedChanged(object sender, System.EventArgs e)
 		{
-			picHis.Image = GenHistogram();
+			if (imgStat != null) picHis.Image = GenHistogram();
 		}
 		#endregion
 
