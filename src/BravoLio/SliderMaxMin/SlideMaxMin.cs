@@ -228,11 +228,11 @@ namespace BravoLio.SliderMaxMin
             get { return minimum; }
             set
             {
-                // Setting Minimum resets leftValue to the new minimum but does not move any thumb
-                // or relabel. Thumbs and labels update on the next size change.
+                // Setting Minimum resets leftValue to the new minimum, rescales, moves the thumbs
+                // and relabels.
                 minimum = value;
                 leftValue = minimum;
-                SetScaleVal();
+                SetValueByBarWidth();
             }
         }
         /// <summary>
@@ -243,11 +243,11 @@ namespace BravoLio.SliderMaxMin
             get { return maximum; }
             set
             {
-                // Setting Maximum likewise resets rigthValue and rescales, but moves no thumb
-                // until SetValueByBarWidth runs.
+                // Setting Maximum likewise resets rigthValue, rescales, moves the thumbs and
+                // relabels.
                 maximum = value;
                 rigthValue = maximum;
-                SetScaleVal();
+                SetValueByBarWidth();
             }
         }
         /// <summary>
@@ -348,11 +348,10 @@ namespace BravoLio.SliderMaxMin
             {
                 int temp = this.Width;
                 temp = this.Height;
-                // Switching direction rebuilds only the layout. The thumbs go back to the ends,
-                // and scaleVal, the values and the labels are not recomputed until the next size
-                // change.
+                // Switching direction rebuilds the layout and recomputes scaleVal, the thumb
+                // positions and the labels from the stored values.
                 orientations = value;
-                this.SetOrientationOfTracker();
+                this.SetValueByBarWidth();
             }
         }
         #endregion
