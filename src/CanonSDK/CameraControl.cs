@@ -384,6 +384,7 @@ namespace CanonSDK
             // CloseSession is sent whether or not that lookup succeeded.
             if (CameraControl.controller != null && controller.opensession)
             {
+                IntPtr previousCamera = camera;
                 cameraList = IntPtr.Zero;
                 camera = IntPtr.Zero;
                 int c = 0;
@@ -399,6 +400,11 @@ namespace CanonSDK
                 if (err == EDSDK.EDS_ERR_OK)
                 {
                     err = EDSDK.EdsGetChildAtIndex(cameraList , deviceIndex , out camera);
+                }
+                if (cameraList != IntPtr.Zero)
+                {
+                    EDSDK.EdsRelease(cameraList);
+                    cameraList = IntPtr.Zero;
                 }
                 EDSDK.EdsDeviceInfo edsDeviceInfo = new EDSDK.EdsDeviceInfo();
                 if (err == EDSDK.EDS_ERR_OK)
@@ -420,6 +426,10 @@ namespace CanonSDK
                 }
                 controller.actionPerformed("CloseSession");
                 controller.opensession = false;
+                if (err == EDSDK.EDS_ERR_OK && previousCamera != IntPtr.Zero)
+                {
+                    EDSDK.EdsRelease(previousCamera);
+                }
             }
         }
         /// <summary>
@@ -433,6 +443,7 @@ namespace CanonSDK
             this.inObjectEventHandler = new EDSDK.EdsObjectEventHandler(CameraEventListener.handleObjectEvent);
             this.inStateEventHandler = new EDSDK.EdsStateEventHandler(CameraEventListener.handleStateEvent);
 
+            IntPtr previousCamera = camera;
             cameraList = IntPtr.Zero;
             camera = IntPtr.Zero;
             int c = 0;
@@ -452,6 +463,11 @@ namespace CanonSDK
                 // deviceIndex is zero-based among the connected cameras; with 2 cameras, only 0
                 // and 1 can succeed here.
                 err = EDSDK.EdsGetChildAtIndex(cameraList , deviceIndex , out camera);
+            }
+            if (cameraList != IntPtr.Zero)
+            {
+                EDSDK.EdsRelease(cameraList);
+                cameraList = IntPtr.Zero;
             }
             EDSDK.EdsDeviceInfo edsDeviceInfo = new EDSDK.EdsDeviceInfo();
             if (err == EDSDK.EDS_ERR_OK)
@@ -480,6 +496,10 @@ namespace CanonSDK
                 {
                     controller.actionPerformed("CloseSession");
                     controller.opensession = false;
+                }
+                if (previousCamera != IntPtr.Zero)
+                {
+                    EDSDK.EdsRelease(previousCamera);
                 }
 
                 controller = new CameraController();

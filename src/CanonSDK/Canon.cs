@@ -42,6 +42,7 @@ namespace CanonSDK
             {
                 err = EDSDK.EdsGetChildCount(cameraList, out cameraCount);
                 if (cameraCount == 0) err = EDSDK.EDS_ERR_DEVICE_NOT_FOUND;
+                EDSDK.EdsRelease(cameraList);
             }
             // Returns 0 when the list cannot be read; the error code is not returned.
             return cameraCount;
