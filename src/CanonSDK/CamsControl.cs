@@ -225,6 +225,7 @@ namespace CanonSDK
             {
                 // List all of the available cameras.
                 cameraList = IntPtr.Zero;
+                IntPtr previousCamera = camera;
                 camera = IntPtr.Zero;
                 int cameraCount = 0;
                 err = EDSDK.EdsGetCameraList(out cameraList);
@@ -236,6 +237,11 @@ namespace CanonSDK
                         err = EDSDK.EDS_ERR_DEVICE_NOT_FOUND;
                 }
                 if (err == EDSDK.EDS_ERR_OK) { err = EDSDK.EdsGetChildAtIndex(cameraList, deviceIndex, out camera); }
+                if (cameraList != IntPtr.Zero)
+                {
+                    EDSDK.EdsRelease(cameraList);
+                    cameraList = IntPtr.Zero;
+                }
                 EDSDK.EdsDeviceInfo deviceInfo = new EDSDK.EdsDeviceInfo();
                 if (err == EDSDK.EDS_ERR_OK)
                 {
@@ -250,6 +256,10 @@ namespace CanonSDK
                 }
                 controller.actionPerformed("CloseSession");
                 controller.opensession = false;
+                if (err == EDSDK.EDS_ERR_OK && previousCamera != IntPtr.Zero)
+                {
+                    EDSDK.EdsRelease(previousCamera);
+                }
             }
         }
         /// <summary>
@@ -269,6 +279,7 @@ namespace CanonSDK
             inStateEventHandler = new EDSDK.EdsStateEventHandler(CameraEventListener.handleStateEvent);
             // List all of the available cameras.
             cameraList = IntPtr.Zero;
+            IntPtr previousCamera = camera;
             camera = IntPtr.Zero;
             
             int cameraCount = 0;
@@ -284,6 +295,11 @@ namespace CanonSDK
             { 
                 err = EDSDK.EdsGetChildAtIndex(cameraList, deviceIndex, out camera);
                 
+            }
+            if (cameraList != IntPtr.Zero)
+            {
+                EDSDK.EdsRelease(cameraList);
+                cameraList = IntPtr.Zero;
             }
             EDSDK.EdsDeviceInfo deviceInfo = new EDSDK.EdsDeviceInfo();
             if (err == EDSDK.EDS_ERR_OK)
@@ -306,6 +322,10 @@ namespace CanonSDK
                 {
                     controller.actionPerformed("CloseSession");
                     controller.opensession = false;
+                }
+                if (previousCamera != IntPtr.Zero)
+                {
+                    EDSDK.EdsRelease(previousCamera);
                 }
                 controller = new CameraController(); // Manage to action on camera control
                 //컨트롤러에 카메라 모델을 설정
