@@ -83,11 +83,13 @@ namespace CanonSDK.Command
             }
 
             //Release Item
-            err = EDSDK.EdsRelease(directoryItem);
+            uint releaseErr = EDSDK.EdsRelease(directoryItem);
+            if (err == EDSDK.EDS_ERR_OK) err = releaseErr;
 
             directoryItem = new IntPtr();
             //Release Stream
-            err = EDSDK.EdsRelease(stream);
+            releaseErr = EDSDK.EdsRelease(stream);
+            if (err == EDSDK.EDS_ERR_OK) err = releaseErr;
             stream = new IntPtr();
 
             if (err == EDSDK.EDS_ERR_OK)
