@@ -68,13 +68,16 @@ namespace CanonSDK.Command
             {
                 err = EDSDK.EdsDownloadComplete(directoryItem);
             }
-            // err is reassigned here, so the messages below reflect only the release calls, not
-            // the earlier steps.
-            err = EDSDK.EdsRelease(directoryItem);
+            // The release results are reported only when the earlier steps succeeded.
+            uint releaseItemErr = EDSDK.EdsRelease(directoryItem);
             // Zeroed so the finalizer does not release the same item again.
             directoryItem = IntPtr.Zero;
-            err = EDSDK.EdsRelease(stream);
+            uint releaseStreamErr = EDSDK.EdsRelease(stream);
             stream = IntPtr.Zero;
+            if (err == EDSDK.EDS_ERR_OK)
+            {
+                err = (releaseItemErr != EDSDK.EDS_ERR_OK) ? releaseItemErr : releaseStreamErr;
+            }
 
             if (err == EDSDK.EDS_ERR_OK)
             {
