@@ -51,8 +51,12 @@ namespace CanonSDK.Command
             }
             if (isSDKLoaded)
             {
-                err = EDSDK.EdsSendStatusCommand(model.getCameraObject(),
+                uint unlockErr = EDSDK.EdsSendStatusCommand(model.getCameraObject(),
                     EDSDK.CameraState_UIUnLock, 0);
+                if (err == EDSDK.EDS_ERR_OK)
+                {
+                    err = unlockErr;
+                }
             }
             if (err != EDSDK.EDS_ERR_OK)
             {
