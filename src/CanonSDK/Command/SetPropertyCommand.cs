@@ -36,7 +36,11 @@ namespace CanonSDK.Command
             }
             if (forLegacy)
             {
-                err = EDSDK.EdsSendStatusCommand(this.model.getCameraObject(), EDSDK.CameraState_UIUnLock, 0);
+                uint unlockErr = EDSDK.EdsSendStatusCommand(this.model.getCameraObject(), EDSDK.CameraState_UIUnLock, 0);
+                if (err == EDSDK.EDS_ERR_OK)
+                {
+                    err = unlockErr;
+                }
             }
             // Busy notifies code 5 and returns false. Other errors notify code 1 and still return
             // true.
