@@ -48,7 +48,11 @@ namespace CanonSDK.Command
             }
             if(forLegacy)
             {
-                err = EDSDK.EdsSendStatusCommand(this.model.getCameraObject(), EDSDK.CameraState_UIUnLock, 0);
+                uint unlockErr = EDSDK.EdsSendStatusCommand(this.model.getCameraObject(), EDSDK.CameraState_UIUnLock, 0);
+                if (err == EDSDK.EDS_ERR_OK)
+                {
+                    err = unlockErr;
+                }
             }
             // Busy is sent as code 5, which CameraControl raises as DeviceWarning. Other errors
             // are sent as code 1. True is returned in every case.
