@@ -134,10 +134,10 @@ namespace MelriNix
 
                 // The four shaded bands cover above, below, left and right of the frame with a
                 // half-transparent black, leaving the frame area itself undimmed.
-                recImg1 = new Rectangle(recImg.X, recImg.Y, recImg.Width, actualrec.Y);
-                recImg2 = new Rectangle(recImg.X, actualrec.Y + actualrec.Height + 1, recImg.Width, recImg.Height - (actualrec.Y + actualrec.Height));
-                recImg3 = new Rectangle(recImg.X, actualrec.Y, actualrec.X - recImg.X, actualrec.Height - recImg.Y + 1);
-                recImg4 = new Rectangle(actualrec.X + actualrec.Width + 1, actualrec.Y, recImg.Width - (actualrec.X + actualrec.Width) + recImg.X - 1, actualrec.Height + recImg.Y + 1);
+                recImg1 = new Rectangle(recImg.X, recImg.Y, recImg.Width, actualrec.Y - recImg.Y);
+                recImg2 = new Rectangle(recImg.X, actualrec.Y + actualrec.Height + 1, recImg.Width, recImg.Height - (actualrec.Y + actualrec.Height) + recImg.Y);
+                recImg3 = new Rectangle(recImg.X, actualrec.Y, actualrec.X - recImg.X, actualrec.Height + 1);
+                recImg4 = new Rectangle(actualrec.X + actualrec.Width + 1, actualrec.Y, recImg.Width - (actualrec.X + actualrec.Width) + recImg.X - 1, actualrec.Height + 1);
                 g.FillRectangle(BackBrush, recImg1);
                 g.FillRectangle(BackBrush, recImg2);
                 g.FillRectangle(BackBrush, recImg3);
