@@ -203,6 +203,10 @@ namespace MelriNix
                 // the previous frame before the new one is drawn.
                 visibleMark(false);
                 this.Controls.Clear();
+                foreach (Control oldMark in new Control[] { markLeftTop, markLeft, markLeftBottom, markRightTop, markRight, markRightBottom, markTop, markBottom })
+                {
+                    oldMark.Dispose();
+                }
             }
 
             // 畫出area
