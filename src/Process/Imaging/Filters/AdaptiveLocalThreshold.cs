@@ -64,7 +64,7 @@ namespace Process.Imaging.Filters
                     }
                     else
                     {
-                        yMin = height - MaskLength + 1;
+                        yMin = height - MaskLength;
                         yMax = height - 1;
                     }
 
@@ -80,7 +80,7 @@ namespace Process.Imaging.Filters
                     }
                     else
                     {
-                        xMin = width - MaskLength + 1;
+                        xMin = width - MaskLength;
                         xMax = width - 1;
                     }
 
