@@ -279,7 +279,7 @@ namespace Process.Imaging.Filters
             byte* pCp = (byte*)cpy.Scan0.ToPointer();   // 処理済み画像の複製画像
 
             // The scan continues only while this is true. The fill below resets it for every pixel
-            // it fills, so its value after a fill decides whether the raster scan goes on.
+            // it fills, and it is set true again after each fill, so only the limit check stops the scan.
             bool find = true;
             ulong pos;
             int yy, xx;
@@ -468,6 +468,7 @@ namespace Process.Imaging.Filters
                             oldpx = new List<int>();
                             oldpy = new List<int>();
                         }
+                        find = true;
                     }
                     /* 背景領域画素数中の検出画素数がmaxBGPixel以上になったら終了 */
                     if (bg > maxBGPixel)
@@ -690,6 +691,7 @@ namespace Process.Imaging.Filters
                             oldpx = new List<int>();
                             oldpy = new List<int>();
                         }
+                        find = true;
                     }
                     /* 背景領域画素数中の検出画素数がmaxBGPixel以上になったら終了 */
                     if (bg > maxBGPixel)
