@@ -138,16 +138,15 @@ namespace Process.Imaging.Filters {
                 ImageLockMode.ReadOnly, srcImg.PixelFormat);
             BitmapData cmpImgData = cmpImg.LockBits(
                 new Rectangle(0, 0, width, height),
-               ImageLockMode.ReadOnly, cmpImg.PixelFormat);
+               ImageLockMode.ReadOnly, srcImg.PixelFormat);
 
-            Bitmap tmpImg = new Bitmap(srcImg.Width, srcImg.Height, srcImg.PixelFormat);
+            Bitmap tmpImg = (srcImg.PixelFormat == PixelFormat.Format8bppIndexed) ? Image.CreateGrayscaleImage(width, height) : new Bitmap(srcImg.Width, srcImg.Height, srcImg.PixelFormat);
 
             BitmapData tmpImgData = tmpImg.LockBits(
                 new Rectangle(0, 0, width, height),
                 ImageLockMode.ReadWrite, tmpImg.PixelFormat);
 
-            int bytesPerPixel = (srcImg.PixelFormat == PixelFormat.Format8bppIndexed) ?
-                                1 : 3;
+            int bytesPerPixel = System.Drawing.Image.GetPixelFormatSize(srcImg.PixelFormat) / 8;
 
             // These hold only the padding bytes left at the end of each row, added after the inner
             // loop has walked the pixels.
@@ -161,11 +160,18 @@ namespace Process.Imaging.Filters {
 
                 int margin = 20;
                 for (int y = 0; y < height; y++) {
-                    // The pointers step 3 bytes per pixel whatever bytesPerPixel is, so this loop
-                    // assumes a 3-byte pixel layout.
-                    for (int x = 0; x < width; x++, src += 3,
-                                              tmp += 3, 
-                                              cmp += 3) {
+                    // The pointers step bytesPerPixel bytes per pixel; a 1-byte pixel is handled
+                    // as a single channel.
+                    for (int x = 0; x < width; x++, src += bytesPerPixel,
+                                              tmp += bytesPerPixel,
+                                              cmp += bytesPerPixel) {
+                        if (bytesPerPixel == 1) {
+                            *tmp = (*src > *cmp - margin) ? (byte)255 : *src;
+                            continue;
+                        }
+                        if (bytesPerPixel == 4) {
+                            *(tmp + 3) = *(src + 3);
+                        }
                         // A pixel becomes white only when all three channels are above the
                         // estimated background minus 20; if any channel is darker, the source
                         // colour is copied as it is.
@@ -184,8 +190,8 @@ namespace Process.Imaging.Filters {
                     }
                     src += srcStride;
                     tmp += tmpStride;
-                    // The compare pointer advances by the source padding, which relies on both
-                    // images having the same stride.
+                    // The compare image is locked in the source's format, so it has the source's
+                    // stride and padding.
                     cmp += srcStride;
                 }
             }
@@ -217,14 +223,13 @@ namespace Process.Imaging.Filters {
                 ImageLockMode.ReadOnly, srcImg.PixelFormat);
 
             // Set up a object of destination image.
-            Bitmap tmpImg = new Bitmap(srcImg.Width, srcImg.Height, srcImg.PixelFormat);
+            Bitmap tmpImg = (srcImg.PixelFormat == PixelFormat.Format8bppIndexed) ? Image.CreateGrayscaleImage(width, height) : new Bitmap(srcImg.Width, srcImg.Height, srcImg.PixelFormat);
 
             BitmapData tmpImgData = tmpImg.LockBits(
                 new Rectangle(0, 0, width, height),
                 ImageLockMode.ReadWrite, tmpImg.PixelFormat);
 
-            int bytesPerPixel = (srcImg.PixelFormat == PixelFormat.Format8bppIndexed) ?
-                                1 : 3;
+            int bytesPerPixel = System.Drawing.Image.GetPixelFormatSize(srcImg.PixelFormat) / 8;
 
             int srcStride = srcImgData.Stride;
             int tmpStride = tmpImgData.Stride;
@@ -247,6 +252,13 @@ namespace Process.Imaging.Filters {
                         // The offset uses the source stride for both buffers, so the two images
                         // need the same row layout.
                         idx = (y * srcImgData.Stride) + (x * bytesPerPixel);
+                        if (bytesPerPixel == 1) {
+                            tmp[idx] = (src[idx] > jud_B) ? src[idx] : bgColor.B;
+                            continue;
+                        }
+                        if (bytesPerPixel == 4) {
+                            tmp[idx + 3] = src[idx + 3];
+                        }
                         // Pixels brighter than the cut-off on all three channels keep their own
                         // colour; every other pixel is replaced with bgColor.
                         if ((src[idx + 2] > jud_R) &&
