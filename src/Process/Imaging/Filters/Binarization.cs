@@ -46,8 +46,8 @@ namespace Process.Imaging.Filters
 		private int GobalThreshold( BitmapData imgData )
 		{
 			ImageStatistics statictics = new ImageStatistics( imgData, imgData.Width, imgData.Height, imgData.PixelFormat );
-			// This is half the range, not the midpoint. For example, min 40 and max 200 give 80.
-			return (int)( ( (float) ( statictics.Gray.Max ) - (float) ( statictics.Gray.Min ) ) / 2 );
+			// This is the midpoint between min and max. For example, min 40 and max 200 give 120.
+			return (int)( ( (float) ( statictics.Gray.Max ) + (float) ( statictics.Gray.Min ) ) / 2 );
 		}
 
 		private unsafe int LocalThreshold( BitmapData imgData, int x, int y )
@@ -146,7 +146,7 @@ namespace Process.Imaging.Filters
 							// threshold is the window mean. All three local methods take this
 							// path.
 							local_arr [
-								( y % LocalSize ) * LocalSize + ( x % LocalSize ) ] = src [ y * srcData.Stride + x ];
+								( y % LocalSize ) * LocalSize + ( x % LocalSize ) ] = *src;
 							Process.Math.Histogram statistics = new Process.Math.Histogram( local_arr );
 							this.Threshold = (int) statistics.Mean;
 						}
