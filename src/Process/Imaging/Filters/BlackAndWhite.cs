@@ -81,7 +81,7 @@ namespace Process.Imaging.Filters
 					return imgStat.Gray.Median;
 
 				case ThresholdMethod.GlobalMean:
-					return imgStat.Gray.Median;
+					return (int) imgStat.Gray.Mean;
 
 				case ThresholdMethod.GlobalMaxMin:
 					return ( imgStat.Gray.MaxLevel + imgStat.Gray.MinLevel ) >> 1;
