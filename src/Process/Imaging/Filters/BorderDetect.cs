@@ -112,13 +112,13 @@ namespace Process.Imaging.Filters
 
                 result.Bottom = bottom;
 
-                src = (byte*)srcData.Scan0.ToPointer();
+                src = (byte*)srcData.Scan0.ToPointer() + top * stride;
                 for (int x = 0; x < width; x++)
                 {
                     hrzInt[x] = 0;
                 }
 
-                for (int x = top; x < bottom - top; x++)
+                for (int x = top; x < bottom; x++)
                 {
                     for (int y = 0; y < width; y++)
                     {
