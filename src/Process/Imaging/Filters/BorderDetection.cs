@@ -28,7 +28,7 @@ namespace Process.Imaging.Filters
             Bitmap dstImg = new Bitmap(width + 256, height + 256, PixelFormat.Format24bppRgb);
             BitmapData dstData = dstImg.LockBits(new Rectangle(0, 0, dstImg.Width, dstImg.Height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 
-            int srcPixelSize = (srcImg.PixelFormat == PixelFormat.Format8bppIndexed) ? 1 : 3;
+            int srcPixelSize = 3;
             int dstPixelSize = (dstImg.PixelFormat == PixelFormat.Format8bppIndexed) ? 1 : 3;
 
             int srcOffset = srcData.Stride - width * srcPixelSize;
@@ -90,12 +90,12 @@ namespace Process.Imaging.Filters
             }
 
             // column histogram
-            src = (byte*)srcData.Scan0.ToPointer();
+            src = (byte*)srcData.Scan0.ToPointer() + top * srcData.Stride;
 
             for (int x = 0; x < width; x++)
                 colHist[x] = 0;
 
-            for (int y = top; y < bottom - top; y++)
+            for (int y = top; y < bottom; y++)
             {
                 for (int x = 0; x < width; x++)
                 {
@@ -135,7 +135,7 @@ namespace Process.Imaging.Filters
             for (int y = 0; y < height; y++)
             {
                 dst += width * dstPixelSize;
-                int length = Convert.ToInt32(Convert.ToDouble(rowHist[y]) / Convert.ToDouble(maxRow) * 255d);
+                int length = (maxRow == 0) ? 0 : Convert.ToInt32(Convert.ToDouble(rowHist[y]) / Convert.ToDouble(maxRow) * 255d);
 
                 for (int x = 0; x < 256; x++)
                 {
@@ -197,7 +197,7 @@ namespace Process.Imaging.Filters
             {
                 for (int x = 0; x < width; x++)
                 {
-                    int length = Convert.ToInt32(Convert.ToDouble(colHist[x]) / Convert.ToDouble(maxCol) * 255d);
+                    int length = (maxCol == 0) ? 0 : Convert.ToInt32(Convert.ToDouble(colHist[x]) / Convert.ToDouble(maxCol) * 255d);
 
                     if (height + y <= length + height)
                     {
