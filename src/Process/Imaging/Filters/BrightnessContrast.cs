@@ -17,8 +17,8 @@ namespace Process.Imaging.Filters
 		/// </summary>
 		public BrightnessContrast() 
 		{
-			brightness = 1;
-			contrast   = 1;
+			brightness = 0;
+			contrast   = 100;
 
 			// create the transform array
 			CreateTranform();
