@@ -127,12 +127,11 @@ LocalSize=11;
 
             byte* scan0 = (byte*)imgData.Scan0.ToPointer();
 
-            // The upper bounds are exclusive, so the last row and column of the window are left
-            // out. On a 1-pixel-wide or 1-pixel-high image, the count stays 0 and the division
-            // throws.
-            for (int offsetY = top; offsetY < bottom; offsetY++)
+            // The upper bounds are inclusive, so the last row and column of the window are taken
+            // in, and the count is at least 1.
+            for (int offsetY = top; offsetY <= bottom; offsetY++)
             {
-                for (int offsetX = left; offsetX < right; offsetX++)
+                for (int offsetX = left; offsetX <= right; offsetX++)
                 {
                     int pixel = (offsetY * imgData.Stride) + offsetX;
                     nTotalValue += scan0[pixel];
