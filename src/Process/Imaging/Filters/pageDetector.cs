@@ -477,7 +477,7 @@ namespace Process.Imaging.Filters
                 if (top < oldTop)
                 {
                     breakLine = true;
-                    left = i + area.X;
+                    left = i;
                     for (int k = 0; k < 7 && breakLine != false; k++)
                     {
                         if (!binImageBuf[i + k, top + area.Y + 1]) { breakLine = false; left = -left; }
