@@ -420,7 +420,15 @@ textPointer=-1;
             define();
             for (int ii = 0; ii < subLayer.Count; ii++)
             {
-                subLayer[ii].defineAllLayer();
+                subLayer[ii].defineAllLayerBelow(3);
+            }
+        }
+        private void defineAllLayerBelow(int level)
+        {
+            for (int ii = 0; ii < subLayer.Count; ii++)
+            {
+                if (level > 1) subLayer[ii].defineAllLayerBelow(level - 1);
+                else subLayer[ii].defineAllLayer();
             }
         }
         /// <summary>
