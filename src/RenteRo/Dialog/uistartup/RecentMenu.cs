@@ -38,7 +38,8 @@ namespace RenteRo.Dialog.uistartup
             get { return recentBook; }
             set
             {
-                recentBook.Clear();
+                if (!ReferenceEquals(recentBook, value))
+                    recentBook.Clear();
                 recentBook = value;
                 count = recentBook.Count;
                 initial();
@@ -59,6 +60,7 @@ namespace RenteRo.Dialog.uistartup
                     max = Max;
                 }
                 lb = new Label[max];
+                selectesIndex = -1;
                 this.Controls.Clear();
                 for (int i = 0; i < max; i++)
                 {
