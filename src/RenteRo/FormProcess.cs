@@ -60,13 +60,26 @@ namespace RenteRo
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            FileStream fs = new FileStream("c:\\my_file.jpg", FileMode.Open);
-            JpegBitmapEncoder enc = new JpegBitmapEncoder();
+            if (picView.ImageBitmap == null)
+                return;
+            using (MemoryStream ms = new MemoryStream())
+            {
+                picView.ImageBitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                ms.Position = 0;
+                JpegBitmapEncoder enc = new JpegBitmapEncoder();
 
-            // We can modify metaquery such as title , author and name from enc.Metadata.
+                // JPEG has no file-wide metadata (enc.Metadata is null), so title, author and name
+                // go into the frame's metadata.
+                BitmapMetadata meta = new BitmapMetadata("jpg");
+                meta.ApplicationName = "Test"; // modify Application Name attribute
+                meta.Subject = label1.Text + " : " + label2.Text; // modify Subject attribute
+                enc.Frames.Add(BitmapFrame.Create(BitmapFrame.Create(ms, BitmapCreateOptions.None, BitmapCacheOption.OnLoad), null, meta, null));
 
-            enc.Metadata.ApplicationName = "Test"; // modify Application Name attribute
-            enc.Metadata.Subject = label1.Text + " : " + label2.Text; // modify Subject attribute
+                using (FileStream fs = new FileStream("c:\\my_file.jpg", FileMode.Create))
+                {
+                    enc.Save(fs);
+                }
+            }
         }
 
         /// <summary>
