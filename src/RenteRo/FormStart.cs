@@ -931,7 +931,11 @@ namespace RenteRo
 		private void deleteToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			for( int i = lsvRecent.SelectedItems.Count - 1; i >= 0; i-- ){
-				RemoveRecentAt( lsvRecent.SelectedItems[i].Index );
+				int selIndex = lsvRecent.SelectedItems[i].Index;
+				if( selIndex < lsvRecent.Items.Count - 1 )
+				{
+					RemoveRecentAt( selIndex );
+				}
 			}
 			capcon.LoadSetting();
 			LoadRecent();
@@ -961,7 +965,7 @@ namespace RenteRo
 			{
 				// LoadMetaXml runs before the duplicate checks, so the metadata page is already
 				// filled from any existing XML in the destination.
-				CapPropMode();
+				LoadMetaXml();
 				int DupNameIndex = CheckDupName();
 				int DupFolderIndex = CheckDupFolder();
 				// Both indexes equal -1 means a new book. Equal indexes of 0 or more mean the name
@@ -1000,8 +1004,8 @@ namespace RenteRo
 						else//isReplaceRecent = false;
 						{
 							// An existing recent book opens the file-list page only when its
-							// folder still exists. Otherwise the user is only informed, and the
-							// dialog stays on the first page.
+							// folder still exists. Otherwise the user is told that a new file
+							// list will be made and goes on to the metadata page.
 							if( LoadFileList() )
 							{
 								SelectPage(2);
@@ -1011,6 +1015,7 @@ namespace RenteRo
 								MessageBox.Show( "Books folder & filename not compatible with BririrelCapture."+
 								                 " Bririrel Capture will create new file list.", "Information",
 								                MessageBoxButtons.OK, MessageBoxIcon.Information );
+								SelectPage(1);
 							}
 						}
 					}
