@@ -224,10 +224,10 @@ namespace RenteRo.Parts {
         /// position on the exposure meter.
         /// </summary>
         private void SetCapImage () {
-            // The check compares the raw AE mode with the number of images, but the index uses
-            // four images per mode. A mode that passes the check can therefore still give an index
-            // beyond the list. For example, with 64 images, mode 20 gives 83.
-            if ( capProp.AEMode < imgAEMode.Images.Count ) {
+            // The index uses four images per mode, so the check compares the AE mode with the
+            // number of four-image groups in the list. For example, with 64 images, modes 0 to 15
+            // are shown and higher modes leave the previous image.
+            if ( capProp.AEMode < imgAEMode.Images.Count / 4 ) {
                 lblAEMode.ImageIndex = ( (int)capProp.AEMode * 4 ) + 3;
             }
 
@@ -379,7 +379,9 @@ namespace RenteRo.Parts {
                 ClearFocusItem();
                 // AE mode images come in groups of four per mode, and + 2 is the selected image.
                 // Hover uses + 1 and normal uses + 0.
-                lblAEMode.ImageIndex = ( (int)capProp.AEMode * 4 ) + 2;
+                if ( capProp.AEMode < imgAEMode.Images.Count / 4 ) {
+                    lblAEMode.ImageIndex = ( (int)capProp.AEMode * 4 ) + 2;
+                }
                 itemFocus = ItemFocused.AEMode;
                 isSelected = true;
                 Is_Focused( itemFocus );
@@ -387,14 +389,16 @@ namespace RenteRo.Parts {
             else {
                 // Clicking an item that cannot take the highlight moves on to the next one: Tv,
                 // then Av, WB, image quality, ISO, metering, exposure and back to AE mode. If none
-                // of the items can take it, these calls go round in an endless loop until the
-                // stack overflows.
-                lblTv_MouseClick( sender, e );
+                // of the items can take it, nothing happens.
+                if ( lblTv.Visible || lblAv.Visible || lblWB.Visible || lblImgQ.Visible || lblISO.Visible
+                    || lblMeter.Visible || ( exposureMeter.Visible && exposureMeter.EnablePoint ) ) {
+                    lblTv_MouseClick( sender, e );
+                }
             }
         }
 
         private void lblAEMode_MouseHover ( object sender, EventArgs e ) {
-            if ( canSetAE ) {
+            if ( canSetAE && capProp.AEMode < imgAEMode.Images.Count / 4 ) {
                 if ( itemFocus != ItemFocused.AEMode ) {
                     lblAEMode.ImageIndex = ( (int)capProp.AEMode * 4 ) + 1;
                 }
@@ -402,7 +406,7 @@ namespace RenteRo.Parts {
         }
 
         private void lblAEMode_MouseLeave ( object sender, EventArgs e ) {
-            if ( canSetAE ) {
+            if ( canSetAE && capProp.AEMode < imgAEMode.Images.Count / 4 ) {
                 if ( itemFocus != ItemFocused.AEMode ) {
                     lblAEMode.ImageIndex = (int)capProp.AEMode * 4;
                 }
@@ -600,7 +604,7 @@ namespace RenteRo.Parts {
         /// set in SetCapImage.
         /// </summary>
         private void ClearFocusItem () {
-            if ( canSetAE ) {
+            if ( canSetAE && capProp.AEMode < imgAEMode.Images.Count / 4 ) {
                 lblAEMode.ImageIndex = (int)capProp.AEMode * 4;
             }
 
