@@ -35,7 +35,7 @@ namespace RenteRo.Parts
         private uint exposval = 0;
 
         private int imgShift = 0;
-        private int curentimg = 0;
+        private int curentimg = -1;
 
         public ExposureCompensation()
         {
@@ -109,8 +109,8 @@ namespace RenteRo.Parts
             int x = GetPosition(exposval);
             if (scaleLenght == ScaleLength.Scale2)
             {
-                // Scale2 swaps the background only when the shift changes. curentimg starts at 0,
-                // so a shift of 0 never sets the image here.
+                // Scale2 swaps the background only when the image shown changes. curentimg starts at -1,
+                // so the first call always sets the image here.
                 if (curentimg != imgShift)
                 {
                     this.BackgroundImage = imgScale.Images[imgShift];
@@ -121,6 +121,7 @@ namespace RenteRo.Parts
             else
             {
                 this.BackgroundImage = imgScale.Images[3 + imgShift];
+                curentimg = 3 + imgShift;
                 picPoint.Location = new Point(x - 2, 9);
             }
         }
