@@ -28,6 +28,7 @@ namespace TCPConnect.Slave
         Socket Slavesocket; // Acceps peer connection socket
         Socket clientsock; // The client that is communicating
         Socket sock;
+        AutoResetEvent sockTaken = new AutoResetEvent(false); // Set once a receive thread has taken its socket
         string ipHostEntry;
         string local_shared_dir;
         string Slave;
@@ -137,6 +138,7 @@ namespace TCPConnect.Slave
                         thComunicate = new Thread(new ThreadStart(this.comunicate));
                         thComunicate.IsBackground = true;
                         thComunicate.Start();
+                        sockTaken.WaitOne();
                     }
                 }
             }
@@ -154,14 +156,15 @@ namespace TCPConnect.Slave
         private void comunicate()
         {
             string data;
-            sock = clientsock;
-            // Send our name as communication is established
-            string msgstr = this.Slave;
-            // The first message to every peer is "slave=" followed by the host name in ASCII.
-            Byte[] buff = System.Text.Encoding.ASCII.GetBytes("slave=" + msgstr);
-            sock.Send(buff, buff.Length, 0);
+            Socket sock = clientsock;
+            sockTaken.Set();
             try
             {
+                // Send our name as communication is established
+                string msgstr = this.Slave;
+                // The first message to every peer is "slave=" followed by the host name in ASCII.
+                Byte[] buff = System.Text.Encoding.ASCII.GetBytes("slave=" + msgstr);
+                sock.Send(buff, buff.Length, 0);
                 // Loop till shut down of peer
                 while (sock != null)
                 {
