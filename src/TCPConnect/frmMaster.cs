@@ -61,6 +61,11 @@ namespace TCPConnect
         /// overwritten on every shot.
         /// </summary>
         private string fileName = "shoot";
+        // Delegates handed to the SDK are kept here so they live as long as the form.
+        private EDSDK.EdsPropertyEventHandler propertyEventHandler;
+        private EDSDK.EdsObjectEventHandler objectEventHandler;
+        private EDSDK.EdsStateEventHandler stateEventHandler;
+        private EDSDK.EdsProgressCallback progressCallback;
 
         protected override void Dispose(bool disposing)
         {
@@ -72,6 +77,10 @@ namespace TCPConnect
         public frmMaster()
         {
             this.InitializeComponent();
+            this.propertyEventHandler = this.handlePropertyEvent;
+            this.objectEventHandler = this.handleObjectEvent;
+            this.stateEventHandler = this.handleStateEvent;
+            this.progressCallback = this.ProgressFunc;
         }
 
         private void frmMaster_Load(object sender, EventArgs e)
@@ -120,9 +129,11 @@ namespace TCPConnect
         {
             // Stays disabled until tmLoadPic_Tick shows the downloaded image, so a second shot
             // cannot start during a transfer.
-            this.btnCap.Enabled = false;
             if (this.masterControl1.Connected)
+            {
+                this.btnCap.Enabled = false;
                 this.masterControl1.SendCommand(MasterCommand.MasterCapture, "c:/capture");
+            }
         }
 
 
@@ -154,6 +165,7 @@ namespace TCPConnect
         private void AddCamera()
         {
             int cameraCount = 0;
+            IntPtr previousCamera = this.Camera;
 
             err = EDSDK.EdsGetCameraList(out CameraList);
             err = EDSDK.EdsGetChildCount(CameraList, out cameraCount);
@@ -171,6 +183,8 @@ namespace TCPConnect
                 CamInfo = new EDSDK.EdsDeviceInfo();
                 deviceNames = "Camera Not Connected";
             }
+            if (this.Camera != previousCamera)
+                opensession = false;
             this.lblCameraName.Text = deviceNames;            
         }
         /// <summary>
@@ -202,13 +216,13 @@ namespace TCPConnect
                 IntPtr parentwindros = this.Handle;
                 // The form handle is passed as the callback context, so it comes back as inContext
                 // in the handlers.
-                err = EDSDK.EdsSetPropertyEventHandler(this.Camera, EDSDK.PropertyEvent_All, this.handlePropertyEvent, parentwindros);
+                err = EDSDK.EdsSetPropertyEventHandler(this.Camera, EDSDK.PropertyEvent_All, this.propertyEventHandler, parentwindros);
                 if (err == EDSDK.EDS_ERR_OK)
                 {
-                    err = EDSDK.EdsSetObjectEventHandler(this.Camera, EDSDK.ObjectEvent_All, this.handleObjectEvent, parentwindros);
+                    err = EDSDK.EdsSetObjectEventHandler(this.Camera, EDSDK.ObjectEvent_All, this.objectEventHandler, parentwindros);
                     if (err == EDSDK.EDS_ERR_OK)
                     {
-                        err = EDSDK.EdsSetCameraStateEventHandler(this.Camera, EDSDK.StateEvent_All, this.handleStateEvent, parentwindros);
+                        err = EDSDK.EdsSetCameraStateEventHandler(this.Camera, EDSDK.StateEvent_All, this.stateEventHandler, parentwindros);
                         if (err == EDSDK.EDS_ERR_OK)
                         {
                             if (!this.opensession)
@@ -298,7 +312,7 @@ namespace TCPConnect
             err = EDSDK.EdsCreateFileStream(fileName, EDSDK.EdsFileCreateDisposition.CreateAlways, EDSDK.EdsAccess.ReadWrite, out stream);
             if (err == EDSDK.EDS_ERR_OK)
             {
-                err = EDSDK.EdsSetProgressCallback(stream, this.ProgressFunc, EDSDK.EdsProgressOption.Periodically, inContext);
+                err = EDSDK.EdsSetProgressCallback(stream, this.progressCallback, EDSDK.EdsProgressOption.Periodically, inContext);
                 if (err == EDSDK.EDS_ERR_OK)
                 {
                     err = EDSDK.EdsDownload(ref2, inDirItemInfo.Size, stream);
