@@ -181,6 +181,7 @@ namespace ThumbPagesControl
             thumbBuf = new dThumb();
             thumbBufArr = new List<dThumb>();
             InitializeComponent();
+            fileListMan = new FileListManage();
         }
         public CaptureThumb(System.ComponentModel.IContainer container)
         {
@@ -210,7 +211,7 @@ namespace ThumbPagesControl
             set
             {
                 nameProp = value;
-                if (books.Count > 0)
+                if (books.Count > 0 && currentThumb != null)
                 {
                     int number = books[0].Thumb.IndexOf(currentThumb) * 2 + nameProp.Start;
                     SetPropertiesThumb(currentThumb, number);
@@ -241,10 +242,10 @@ namespace ThumbPagesControl
         public string FileNaming(int number)
         {
             string file_name = Naming(number);
-            if (nameProp.Destination != null)
+            if (!string.IsNullOrEmpty(nameProp.Destination))
             {
                 // Appends a trailing backslash to Destination once, changing the stored property.
-                // An empty Destination would throw here.
+                // An empty Destination is left as it is.
                 if (nameProp.Destination.Substring(nameProp.Destination.Length - 1) != "\\")
                 {
                     nameProp.Destination += "\\";
@@ -452,7 +453,7 @@ namespace ThumbPagesControl
             book.Bar.TitleName = "Book " + (books.Count + 1).ToString("N0");
             book.Bar.Visible = false;
             books.Add(book);
-            this.BeginInvoke(new InvokeDelegate(this.CreateBook));
+            this.BeginInvoke(new InvokeDelegate(delegate { this.Controls.Add(book.Bar); }));
             ds(book.Bar, null);
         }
         public void CreateBook(){
@@ -511,9 +512,8 @@ namespace ThumbPagesControl
             chld.MouseClick+=new MouseEventHandler(ct_MouseClick);
             books[book_index].Thumb.Add(chld);
             // thumbBuf hands the new spread to AddChildThumb, which runs later through
-            // BeginInvoke; a second AddThumb before it runs replaces the buffer.
-            thumbBuf = (books[book_index].Thumb[books[book_index].Thumb.Count-1]);
-            this.BeginInvoke(new InvokeDelegate(this.AddChildThumb));
+            // BeginInvoke; each posted call sets the buffer to its own spread first.
+            this.BeginInvoke(new InvokeDelegate(delegate { thumbBuf = chld; AddChildThumb(); }));
         }
         protected override void OnScroll(ScrollEventArgs se)
         {
@@ -689,8 +689,8 @@ namespace ThumbPagesControl
             ReLocation();
             bookLoading = book_index;
             this.BeginInvoke(new InvokeDelegate(AddChildThumbList));
-            // SetThumbList(object) runs off the UI thread and raises the progress events and calls
-            // SetScroll from there.
+            // SetThumbList(object) runs off the UI thread and raises the progress events from
+            // there; thumbnail and scroll work is invoked on the UI thread.
             Thread t = new Thread(new ParameterizedThreadStart(SetThumbList));
             t.Start(fileList);
         }
@@ -769,11 +769,11 @@ namespace ThumbPagesControl
                 if (((i << 1) + 1) < fileList.Length) {
                     lastFileR = fileList[(i << 1) + 1];
                 }
-                SetThumb(books[bookLoading].Thumb[i],lastFileL, lastFileR);
+                this.Invoke(new InvokeDelegate(delegate { SetThumb(books[bookLoading].Thumb[i], lastFileL, lastFileR); }));
             }
             dq(this, null);
 
-            SetScroll();
+            this.Invoke(new InvokeDelegate(SetScroll));
         }
         /// <summary>
         /// Worker for the BothPages overload; regenerates thumbnails from the file names already
@@ -791,13 +791,16 @@ namespace ThumbPagesControl
                     proc = new ProgressChangedEventArgs(PercentProgress, null);
                     dp(this, proc);
                 }
-                SetThumb(books[0].Thumb[i], books[0].Thumb[i].FileLeft, books[0].Thumb[i].FileRight);
+                this.Invoke(new InvokeDelegate(delegate { SetThumb(books[0].Thumb[i], books[0].Thumb[i].FileLeft, books[0].Thumb[i].FileRight); }));
             }
             dq(this, null);
             // Setting CapMode to New goes through changeMode and appends the empty spread for the
             // next capture.
-            CapMode = CaptureMode.New;
-            haveNewThumb = true;
+            this.Invoke(new InvokeDelegate(delegate
+            {
+                CapMode = CaptureMode.New;
+                haveNewThumb = true;
+            }));
         }
         public void SetThumb()
         {
@@ -988,6 +991,7 @@ namespace ThumbPagesControl
                             if (haveNewThumb)
                             {
                                 RemoveThumb(0, currentThumb.Index);
+                                haveNewThumb = false;
                             }
                             break;
                         case CaptureMode.New:
@@ -1299,15 +1303,18 @@ namespace ThumbPagesControl
                     }
                     if (capMode == CaptureMode.Insert)
                     {
-                        // Only when the empty spread is already second to last is New mode
-                        // entered, after it is swapped to the end.
+                        // Only when the empty spread is already second to last or last is New
+                        // mode entered, after it is moved to the end.
                         if (books[0].Thumb.IndexOf(currentThumb) < books[0].Thumb.Count - 2)
                         {
                             increment_insert_cmd();
                         }
                         else
                         {
-                            increment_insert_cmd();
+                            if (books[0].Thumb.IndexOf(currentThumb) < books[0].Thumb.Count - 1)
+                            {
+                                increment_insert_cmd();
+                            }
                             changeMode(CaptureMode.New);
                         }
                     }

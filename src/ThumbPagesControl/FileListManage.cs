@@ -38,9 +38,8 @@ namespace ThumbPagesControl
 				{
 					destination = value;
 					// Appends the separator only when missing, so the list file name joins onto
-					// the folder path correctly. An empty string here throws, since Substring gets
-					// a negative start.
-					if (destination.Substring(destination.Length - 1, 1) != StringDecoder.Decode(100366))
+					// the folder path correctly. An empty string is left as it is.
+					if (destination.Length > 0 && destination.Substring(destination.Length - 1, 1) != StringDecoder.Decode(100366))
 					{
 						destination = destination + StringDecoder.Decode(100372);
 					}
