@@ -152,12 +152,13 @@ namespace ThumbPagesControl
         {
             click++;
 
-            if (click > 1)
+            if (click > 1 && !renaming)
                 renameToolStripMenuItem_Click(sender, e);
         }
         private void txtEdit_DoubleClick(object sender, EventArgs e)
         {
-            renameToolStripMenuItem_Click(sender, e);
+            if (!renaming)
+                renameToolStripMenuItem_Click(sender, e);
         }
         private void txtEdit_Leave(object sender, EventArgs e)
         {
