@@ -98,6 +98,7 @@ namespace ThumbPagesControl
 
     cThumb thumbBuf;
     int bookLoading;
+    List<cThumb> thumbLoading;
     public struct BookStruct
     {
         /// <summary>
@@ -300,9 +301,8 @@ namespace ThumbPagesControl
         books.Add(newbook);
 
         // Adding the bar to Controls is posted through BeginInvoke, so the bar is appended after
-        // the current message is handled. CreateBook always takes the last book, so it relies on
-        // no other book being added or removed before it runs.
-        this.BeginInvoke(new InvokeDelegate(CreateBook));
+        // the current message is handled. The posted call adds this book's own bar.
+        this.BeginInvoke(new InvokeDelegate(delegate { Controls.Add(newbook.Bar); }));
 
         AddBooks(newbook.Bar, null);
     }
@@ -370,11 +370,11 @@ namespace ThumbPagesControl
         Thumb.MouseClick += new MouseEventHandler(ct_MouseClick);
         books[book_index].Thumb.Add(Thumb);
 
-        // thumbBuf holds one pending control for AddChildThumb. Two AddThumb calls before the
-        // posted add runs would add the second thumb twice and never add the first.
+        // thumbBuf holds the last added row. The posted add uses this call's own row, so several
+        // AddThumb calls before it runs each add their own thumb.
         thumbBuf = books[book_index].Thumb[books[book_index].Thumb.Count - 1];
 
-        this.BeginInvoke(new InvokeDelegate(AddChildThumb));
+        this.BeginInvoke(new InvokeDelegate(delegate { Controls.Add(Thumb); }));
     }
 
     void AddChildThumb()
@@ -454,6 +454,7 @@ namespace ThumbPagesControl
         this.ReLocation();
 
         bookLoading = book_index;
+        thumbLoading = books[book_index].Thumb;
 
         this.BeginInvoke(new InvokeDelegate(AddChildThumbList));
 
@@ -497,6 +498,7 @@ namespace ThumbPagesControl
         this.ReLocation();
 
         bookLoading = book_index;
+        thumbLoading = books[book_index].Thumb;
 
         this.BeginInvoke(new InvokeDelegate(AddChildThumbList));
 
@@ -540,6 +542,7 @@ namespace ThumbPagesControl
         this.ReLocation();
 
         bookLoading = book_index;
+        thumbLoading = books[book_index].Thumb;
 
         this.BeginInvoke(new InvokeDelegate(AddChildThumbList));
 
@@ -553,9 +556,9 @@ namespace ThumbPagesControl
     }
 
     /// <summary>
-    /// Runs on a worker thread started by AddThumbList. It reads books[bookLoading], which is set
-    /// just before the thread starts, so starting another load before this one ends changes which
-    /// book later rows are written to. LoadStart, LoadProgressChanged and LoadCompleted are raised
+    /// Runs on a worker thread started by AddThumbList. It writes into the row list held in
+    /// thumbLoading, which is set just before the thread starts and read once when it begins.
+    /// LoadStart, LoadProgressChanged and LoadCompleted are raised
     /// on this thread and are invoked without a null check, so a handler must be attached before
     /// any load and must marshal to the UI thread itself.
     /// </summary>
@@ -563,6 +566,7 @@ namespace ThumbPagesControl
     {
         LoadStart(this, null, (int)0);
         string[] fileList = (string[])sender;
+        List<cThumb> rows = thumbLoading;
         // This must match the row count built in AddThumbList, or Thumb[i] would index past the
         // rows created for this book.
         int new_list_cnt = fileList.Length >> 1;
@@ -589,20 +593,21 @@ namespace ThumbPagesControl
             {
                 right_file = fileList[(i << 1) + 1];
             }
-            SetThumb(books[bookLoading].Thumb[i], left_file, right_file);
+            SetThumb(rows[i], left_file, right_file);
         }
         LoadCompleted(this, null);
         isLoadRaw = false;
     }
 
     /// <summary>
-    /// Each file fills the left side of row i and writes an empty string to the right side, which
-    /// replaces any right page already set on that row.
+    /// Each file fills the left side of row i. The empty string passed for the right side is
+    /// ignored by cThumb, so a right page already set on that row stays.
     /// </summary>
     private void SetThumbListLeft(object sender)
     {
         LoadStart(this, null, (int)0);
         string[] fileList = (string[])sender;
+        List<cThumb> rows = thumbLoading;
         int new_list_cnt = fileList.Length;
         ProgressChangedEventArgs ee = new ProgressChangedEventArgs(0, null);
         int curProgress = 0;
@@ -615,20 +620,20 @@ namespace ThumbPagesControl
                 LoadProgressChanged(this, ee);
             }
             string left_file = fileList[i];
-            SetThumb(books[bookLoading].Thumb[i], left_file, "");
+            SetThumb(rows[i], left_file, "");
         }
         LoadCompleted(this, null);
         isLoadRaw = false;
     }
 
     /// <summary>
-    /// Mirror of SetThumbListLeft: each file fills the right side of row i and clears the left side
-    /// to an empty string.
+    /// Mirror of SetThumbListLeft: each file fills the right side of row i and the left side stays.
     /// </summary>
     private void SetThumbListRight(object sender)
     {
         LoadStart(this, null, (int)0);
         string[] fileList = (string[])sender;
+        List<cThumb> rows = thumbLoading;
         int new_list_cnt = fileList.Length;
         ProgressChangedEventArgs ee = new ProgressChangedEventArgs(0, null);
         int curProgress = 0;
@@ -641,7 +646,7 @@ namespace ThumbPagesControl
                 LoadProgressChanged(this, ee);
             }
             string right_file = fileList[i];
-            SetThumb(books[bookLoading].Thumb[i], "", right_file);
+            SetThumb(rows[i], "", right_file);
         }
         LoadCompleted(this, null);
 
