@@ -85,6 +85,7 @@ namespace ThumbPagesControl
         
             // This call is required by the designer.
             this.InitializeComponent();
+            fileList = new FileListManage();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ThumbPages(System.ComponentModel.IContainer container) : base()
@@ -257,7 +258,10 @@ namespace ThumbPagesControl
                 this.operater = mode;
                 // operateChanged fires only when the mode really changes. Calling Operate again
                 // with the same mode still runs the switch, which rebuilds the placeholder row.
-                this.dl(this.operater, null);
+                if (this.dl != null)
+                {
+                    this.dl(this.operater, null);
+                }
             }
             ;
             switch (this.operater)
@@ -534,7 +538,10 @@ namespace ThumbPagesControl
             this.Controls.Add(this.Thumb[Thumb.Count - 1]);
             this.SelectedIndex = this.Thumb[this.Thumb.Count - 1].Index;
             this.ResizePanel();
-            this.dm(this.Thumb.Count - 1, null);
+            if (this.dm != null)
+            {
+                this.dm(this.Thumb.Count - 1, null);
+            }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         //Insert thumbnail process
@@ -855,9 +862,8 @@ namespace ThumbPagesControl
         private void ThumbItem_Click(object sender, EventArgs e)
         {
             this.Selected = true;
-            // These delegate fields are called without a null check, so clicking throws if no
+            // The selection delegate is called without a null check, so clicking throws if no
             // handler is attached to that event.
-            this.dn(this, null);
             var current = (cThumb)sender;
             this.SelectedIndex = current.Index;
             this.dk(current.FileLeft, current.FileRight, e);
@@ -911,7 +917,10 @@ namespace ThumbPagesControl
                     break;
             }
             ;
-            this.dm(returnValue, null);
+            if (this.dm != null)
+            {
+                this.dm(returnValue, null);
+            }
 
             return returnValue;
         }
@@ -942,7 +951,10 @@ namespace ThumbPagesControl
                     break;
             }
             ;
-            this.dm(returnValue, null);
+            if (this.dm != null)
+            {
+                this.dm(returnValue, null);
+            }
 
             return returnValue;
         }
@@ -986,12 +998,11 @@ namespace ThumbPagesControl
                         Thumb[i].PageLeftNumber = newCounter;
                         Thumb[i].PageLeftName = this.Naming(newCounter);
 
-                        destricLeftFile.Add(leftFile);
-
                     }
                     ;
                 }
                 ;
+                destricLeftFile.Add(leftFile);
 
                 if (Thumb[i].FileRight != null)
                 {
@@ -1011,12 +1022,11 @@ namespace ThumbPagesControl
                         Thumb[i].PageRightNumber = (newCounter + 1);
                         Thumb[i].PageRightName = this.Naming((newCounter + 1));
 
-                        destricRightFile.Add(rightFile);
-
                     }
                     ;
                 }
                 ;
+                destricRightFile.Add(rightFile);
             }
             ;
             //Files are given a new number
@@ -1059,6 +1069,7 @@ namespace ThumbPagesControl
             // Marks the renamed rows so that the next ReColor call turns them from red back to
             // black.
             this.afterInsert = true;
+            this.haveInsert = false;
             var fL = recentOld;
             //files are record in file
             for (var k = 0; k < this.Thumb.Count - 1; k++)
@@ -1075,10 +1086,9 @@ namespace ThumbPagesControl
                 fnameleft = fileleft.Name;
                 if ((this.Thumb[k].FileRight != null))
                 {
-                    fileleft = new FileInfo(Thumb[k].FileRight);
+                    fnameright = this.GetFileName(this.Thumb[k].FileRight);
                 }
                 ;
-                fnameright = fileleft.Name;
                 fL.Add(new FileListManage.BothPages(fnameleft, fnameright));
             }
             this.fileList.AddBothList(fL);
@@ -1098,7 +1108,6 @@ namespace ThumbPagesControl
         {
             base.OnClick(e);
             this.Selected = true;
-            this.dn(this, null);
         }
         //After clicked the thumbnail form panel
         public event SelectedIndexChanged selectedIndexChanged
