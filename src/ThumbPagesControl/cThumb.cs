@@ -353,6 +353,7 @@ namespace ThumbPagesControl {
                         // GetThumbnail(Bitmap) has already disposed it, so this second Dispose has
                         // no further effect.
                         bmpLeft.Dispose();
+                        bmpLeft = null;
                         if (leftRotate != RotateFlipType.RotateNoneFlipNone)
                             pageLeft.ThumbBitmap.RotateFlip(leftRotate);
                     }
@@ -369,6 +370,7 @@ namespace ThumbPagesControl {
                     {
                         pageRight.ThumbBitmap = c.GetThumbnail(bmpRight);
                         bmpRight.Dispose();
+                        bmpRight = null;
                         if (rightRotate != RotateFlipType.RotateNoneFlipNone)
                             pageRight.ThumbBitmap.RotateFlip(rightRotate);
                     }
@@ -560,9 +562,12 @@ namespace ThumbPagesControl {
 
         /// <summary>
         /// Keeps the first 2 characters, then "...", then the last maxLabel - 5 characters. With
-        /// maxLabel 15 and "scan_page_000123.jpg", this gives "sc...000123.jpg".
+        /// maxLabel 15 and "scan_page_000123.jpg", this gives "sc...000123.jpg". Shorter names
+        /// are returned unchanged.
         /// </summary>
         private string LabelCut(string inString, Font font, int maxLabel) {
+            if (maxLabel < 5 || inString.Length < maxLabel - 3)
+                return inString;
             string outString = inString.Substring(0, 2)
                 + "..."
                 + inString.Substring(inString.Length - maxLabel + 5, maxLabel - 5);
