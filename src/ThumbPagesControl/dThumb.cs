@@ -394,6 +394,7 @@ namespace ThumbPagesControl
 						// The clone taken by BmpLeft is disposed once the thumbnail has been made
 						// from it.
 						bmpLeft.Dispose();
+						bmpLeft=null;
 						// The rotation is applied to the finished thumbnail, not to the source
 						// image.
 						if (leftRotate!=RotateFlipType.RotateNoneFlipNone)
@@ -418,6 +419,7 @@ namespace ThumbPagesControl
 					{
 						pageRight.ThumbBitmap = thumbCreater.GetThumbnail(bmpRight);
 						bmpRight.Dispose();
+						bmpRight=null;
 						if (rightRotate!=RotateFlipType.RotateNoneFlipNone)
 						{
 							pageRight.ThumbBitmap.RotateFlip(rightRotate);
