@@ -161,6 +161,15 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ChannelBoxesCanBeUntickedBeforeAnImageIsOpen()
+		{
+			HistogramControl histogram = Field<HistogramControl>("histogram");
+			CheckBox red = (CheckBox)typeof(HistogramControl).GetField("chkR", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(histogram);
+			red.Checked = false;
+			Assert.Null(histogram.ImageSource);
+		}
+
+		[Fact]
 		public void OpenCr2GoesThroughTheSimulatedCanonSdk()
 		{
 			ClickAndChoose("openToolStripMenuItem", Save(Photo(), "IMG_0001.CR2", ImageFormat.Jpeg));

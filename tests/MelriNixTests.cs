@@ -110,4 +110,27 @@ public class MelriNixTests
 			MelriNixBox.focusShow = true;
 		}
 	}
+
+	[Fact]
+	public void ShadeSurroundsTheFrameWhenTheImageSitsLowerInTheBox()
+	{
+		MelriNixBox.focusShow = false;
+		try
+		{
+			using (Bitmap bmp = new Bitmap(200, 200))
+			using (Graphics g = Graphics.FromImage(bmp))
+			{
+				// The image fills y 40..159 of the box; the frame spans y 60..120.
+				new DrawRectangle(50, 60, 100, 60).Draw(g, new Rectangle(0, 40, 200, 120));
+				Assert.Equal(0, bmp.GetPixel(100, 90).A);        // inside the frame: not dimmed
+				Assert.NotEqual(0, bmp.GetPixel(100, 50).A);     // above it
+				Assert.NotEqual(0, bmp.GetPixel(100, 150).A);    // below it, down to the image bottom
+				Assert.NotEqual(0, bmp.GetPixel(20, 115).A);     // left of it, the frame's full height
+			}
+		}
+		finally
+		{
+			MelriNixBox.focusShow = true;
+		}
+	}
 }

@@ -29,6 +29,23 @@ namespace Tests
             XCloseDisplay(display);
         }
 
+        [Fact]
+        public void TabOnAnLcdWhoseCameraIsGoneDoesNothing()
+        {
+            using (Form form = new Form())
+            {
+                RenteRo.Parts.CameraLCD lcd = new RenteRo.Parts.CameraLCD();
+                form.Controls.Add(lcd);
+                form.Show();
+                lcd.Is_Focused += f => { };
+                RenteRoNet.Raise(Field<Label>(lcd, "lblTv"), "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                Assert.True(lcd.IsSelected);
+                lcd.SetEnable(false);      // the camera was unplugged
+                lcd.CircleSelect();        // Tab
+                Assert.True(lcd.IsSelected);
+            }
+        }
+
         internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
