@@ -277,4 +277,18 @@ public class ProcessTests
 			Assert.True(At(edges, 15, 10) > 128 || At(edges, 15, 9) > 128, detector.GetType().Name);
 		}
 	}
+
+	[Fact]
+	public void BackgroundRemovalTreatsA32BitPageLikeA24BitOne()
+	{
+		// BravoLio opens PNG pages as 32bpp ARGB: unevenly lit paper with blocks of dark text.
+		Func<int, int, Color> page = (x, y) => x % 9 < 3 && y % 7 < 3 ? Color.FromArgb(20, 20, 20) : Color.FromArgb(150 + x, 150 + y, 140 + x);
+		Bitmap rgb = new BackgroundRemoval().Apply(Rgb(90, 90, page));
+		Bitmap argb = new BackgroundRemoval().Apply(new Bitmap(Rgb(90, 90, page)));
+		Assert.Equal(PixelFormat.Format32bppArgb, argb.PixelFormat);
+		Assert.Equal(Color.White.ToArgb(), rgb.GetPixel(80, 80).ToArgb());
+		for (int y = 0; y < 90; y++)
+			for (int x = 0; x < 90; x++)
+				Assert.Equal(rgb.GetPixel(x, y).ToArgb(), argb.GetPixel(x, y).ToArgb());
+	}
 }
