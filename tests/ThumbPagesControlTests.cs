@@ -332,5 +332,62 @@ namespace Tests
 			Same(Colours[3], TileRight(Thumbs[1]));
 			Assert.Equal("pg0005", cap.LeftName);
 		}
+
+		// RenteRo's CaptureModeChanged handler sets its buttons, so the New raised at the end of a
+		// resume must come on the UI thread, not on the loading thread.
+		[Fact]
+		public void AddThumbListRaisesTheModeChangeOnTheUiThread()
+		{
+			Book(2);
+			List<FileListManage.BothPages> pairs = new List<FileListManage.BothPages>
+			{
+				new FileListManage.BothPages("pg0001.png", "pg0002.png"),
+				new FileListManage.BothPages("pg0003.png", "pg0004.png")
+			};
+			cap.ClearThumb(0);
+			List<int> threads = new List<int>();
+			cap.CaptureModeChanged += (mode, e) => threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId);
+
+			cap.AddThumbList(0, pairs);
+			Pump(() => loaded && Thumbs.Count == 3);
+			Settle();
+
+			Assert.Equal(new[] { System.Threading.Thread.CurrentThread.ManagedThreadId }, threads.ToArray());
+			Assert.Equal(CaptureThumb.CaptureMode.New, cap.CapMode);
+		}
+
+		// A new book holds only the empty spread: Down in Insert goes back to New.
+		[Fact]
+		public void IncrementInInsertOnANewBookGoesBackToNew()
+		{
+			cap.CapMode = CaptureThumb.CaptureMode.Insert;
+			cap.Increment();
+			Settle();
+
+			Assert.Equal(CaptureThumb.CaptureMode.New, cap.CapMode);
+			Assert.Single(Thumbs);
+			Assert.Same(Thumbs[0], cap.CurrentThumb);
+			Assert.Equal("pg0001", cap.LeftName);
+		}
+
+		// Retaking only the right page passes no left bitmap; the tile is rebuilt all the same.
+		[Fact]
+		public void ReplacingOnlyTheRightPageRedrawsTheSpread()
+		{
+			Book(1);
+			cap.CapMode = CaptureThumb.CaptureMode.Replace;
+			string right = Path.Combine(dir, "pg0002.png");
+			using (Bitmap r = Page(Colours[9]))
+			{
+				r.Save(right, ImageFormat.Png);
+				cap.FileLeft = Path.Combine(dir, "pg0001.png");
+				cap.FileRight = right;
+				cap.SetThumb(null, r);
+			}
+			Settle();
+
+			Same(Colours[0], TileLeft(Thumbs[0]));
+			Same(Colours[9], TileRight(Thumbs[0]));
+		}
 	}
 }
