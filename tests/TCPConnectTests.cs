@@ -224,6 +224,26 @@ namespace Tests
         }
 
         [Fact]
+        public void PeersClosingAtOnce_SlaveKeepsServing()
+        {
+            // Peers that connect and close straight away (port checks) leave the slave up.
+            for (int i = 0; i < 5; i++)
+            {
+                using (var probe = new TcpClient("127.0.0.1", 8090))
+                {
+                }
+                System.Threading.Thread.Sleep(200);
+            }
+            System.Threading.Thread.Sleep(1000);
+            Assert.True(TCPConnectSlave.Listening(), "the slave stopped listening");
+            using (var master = new TCPConnectMaster())
+            {
+                master.ConnectAll();
+                Assert.True(master.Control.Connected);
+            }
+        }
+
+        [Fact]
         public void Connect_NothingListening_ReportsDisconnected()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
