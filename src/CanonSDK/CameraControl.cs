@@ -126,7 +126,7 @@ namespace CanonSDK
         /// <summary>
         /// Represents device status.
         /// </summary>
-        private Device_Status bf;
+        private Device_Status deviceStatusHandler;
         /// <summary>
         /// The backing fields are invoked without a null check, so handlers must be attached before
         /// any method that raises them runs. DeviceStatus, DeviceChange, DeviceError and
@@ -135,98 +135,98 @@ namespace CanonSDK
         /// </summary>
         public event Device_Status DeviceStatus
         {
-            add { bf = (Device_Status)Delegate.Combine(bf, value); }
-            remove { bf = (Device_Status)Delegate.Remove(bf, value); }
+            add { deviceStatusHandler = (Device_Status)Delegate.Combine(deviceStatusHandler, value); }
+            remove { deviceStatusHandler = (Device_Status)Delegate.Remove(deviceStatusHandler, value); }
         }
 
         /// <summary>
         /// Represents dtatus change of device.
         /// </summary>
-        private Device_Change bh;
+        private Device_Change deviceChangeHandler;
         public event Device_Change DeviceChange
         {
-            add { bh = (Device_Change)Delegate.Combine(bh, value); }
-            remove { bh = (Device_Change)Delegate.Remove(bh, value); }
+            add { deviceChangeHandler = (Device_Change)Delegate.Combine(deviceChangeHandler, value); }
+            remove { deviceChangeHandler = (Device_Change)Delegate.Remove(deviceChangeHandler, value); }
         }
 
         /// <summary>
         /// Represents device error.
         /// </summary>
-        private Device_Error bi;
+        private Device_Error deviceErrorHandler;
         public event Device_Error DeviceError
         {
-            add { bi = (Device_Error)Delegate.Combine(bi, value); }
-            remove { bi = (Device_Error)Delegate.Remove(bi, value); }
+            add { deviceErrorHandler = (Device_Error)Delegate.Combine(deviceErrorHandler, value); }
+            remove { deviceErrorHandler = (Device_Error)Delegate.Remove(deviceErrorHandler, value); }
         }
 
         /// <summary>
         /// Represents device warning.
         /// </summary>
-        private Device_Warning bj;
+        private Device_Warning deviceWarningHandler;
         public event Device_Warning DeviceWarning
         {
-            add { bj = (Device_Warning)Delegate.Combine(bj, value); }
-            remove { bj = (Device_Warning)Delegate.Remove(bj, value); }
+            add { deviceWarningHandler = (Device_Warning)Delegate.Combine(deviceWarningHandler, value); }
+            remove { deviceWarningHandler = (Device_Warning)Delegate.Remove(deviceWarningHandler, value); }
         }
 
         /// <summary>
         /// Represents device's progress.
         /// </summary>
-        private Load_ProgressChanged bk;
+        private Load_ProgressChanged loadProgressChangedHandler;
         public event Load_ProgressChanged LoadProgressChanged
         {
-            add { bk = (Load_ProgressChanged)Delegate.Combine(bk, value); }
-            remove { bk = (Load_ProgressChanged)Delegate.Remove(bk, value); }
+            add { loadProgressChangedHandler = (Load_ProgressChanged)Delegate.Combine(loadProgressChangedHandler, value); }
+            remove { loadProgressChangedHandler = (Load_ProgressChanged)Delegate.Remove(loadProgressChangedHandler, value); }
         }
 
         /// <summary>
         /// Represents device's progress completed message.
         /// </summary>
-        private Load_Completed bl;
+        private Load_Completed loadCompletedHandler;
         public event Load_Completed LoadCompleted
         {
-            add { bl = (Load_Completed)Delegate.Combine(bl, value); }
-            remove { bl = (Load_Completed)Delegate.Remove(bl, value); }
+            add { loadCompletedHandler = (Load_Completed)Delegate.Combine(loadCompletedHandler, value); }
+            remove { loadCompletedHandler = (Load_Completed)Delegate.Remove(loadCompletedHandler, value); }
         }
 
         /// <summary>
         /// Represents properties of camera and picture's size.
         /// </summary>
-        private PropertyChanged bm;
+        private PropertyChanged propertyChangedHandler;
         public event PropertyChanged Property_Changed
         {
-            add { bm = (PropertyChanged)Delegate.Combine(bm, value); }
-            remove { bm = (PropertyChanged)Delegate.Remove(bm, value); }
+            add { propertyChangedHandler = (PropertyChanged)Delegate.Combine(propertyChangedHandler, value); }
+            remove { propertyChangedHandler = (PropertyChanged)Delegate.Remove(propertyChangedHandler, value); }
         }
 
         /// <summary>
         /// Represents properties data.
         /// </summary>
-        private PropertyDescChanged bn;
+        private PropertyDescChanged propertyDescChangedHandler;
         public event PropertyDescChanged Property_Desc_Changed
         {
-            add { bn = (PropertyDescChanged)Delegate.Combine(bn, value); }
-            remove { bn = (PropertyDescChanged)Delegate.Remove(bn, value); }
+            add { propertyDescChangedHandler = (PropertyDescChanged)Delegate.Combine(propertyDescChangedHandler, value); }
+            remove { propertyDescChangedHandler = (PropertyDescChanged)Delegate.Remove(propertyDescChangedHandler, value); }
         }
 
         /// <summary>
         /// Represents EVF data.
         /// </summary>
-        private Device_EvfDataChanged bo;
+        private Device_EvfDataChanged deviceEvfDataChangedHandler;
         public event Device_EvfDataChanged DeviceEvfDataChanged
         {
-            add { bo = (Device_EvfDataChanged)Delegate.Combine(bo, value); }
-            remove { bo = (Device_EvfDataChanged)Delegate.Remove(bo, value); }
+            add { deviceEvfDataChangedHandler = (Device_EvfDataChanged)Delegate.Combine(deviceEvfDataChangedHandler, value); }
+            remove { deviceEvfDataChangedHandler = (Device_EvfDataChanged)Delegate.Remove(deviceEvfDataChangedHandler, value); }
         }
 
         /// <summary>
         /// Represents camera's EVF capability.
         /// </summary>
-        private Device_EvfCompatible bp;
+        private Device_EvfCompatible deviceEvfCompatibleHandler;
         public event Device_EvfCompatible DeviceEvfCompatible
         {
-            add { bp = (Device_EvfCompatible)Delegate.Combine(bp, value); }
-            remove { bp = (Device_EvfCompatible)Delegate.Remove(bp, value); }
+            add { deviceEvfCompatibleHandler = (Device_EvfCompatible)Delegate.Combine(deviceEvfCompatibleHandler, value); }
+            remove { deviceEvfCompatibleHandler = (Device_EvfCompatible)Delegate.Remove(deviceEvfCompatibleHandler, value); }
         }
         #endregion
 
@@ -284,7 +284,7 @@ namespace CanonSDK
         {
             this.tmWating.Enabled = false;
             // The control is the sender and the event args are null.
-            bl(this, null);
+            loadCompletedHandler(this, null);
         }
         #endregion
 
@@ -298,7 +298,7 @@ namespace CanonSDK
             StartControl();
             if (controller != null)
             {
-                bf("Start take picture", null);
+                deviceStatusHandler("Start take picture", null);
                 FileName = filepath;
                 controller.actionPerformed("TakePicture");
             }
@@ -312,7 +312,7 @@ namespace CanonSDK
             StartControl();
             if (controller != null)
             {
-                bf("Try Start Zoom Mode", null);
+                deviceStatusHandler("Try Start Zoom Mode", null);
                 controller.actionPerformed("PressShutterButton");
             }
         }
@@ -326,7 +326,7 @@ namespace CanonSDK
             // connect.
             if (controller != null)
             {
-                bf("Download image ", null);
+                deviceStatusHandler("Download image ", null);
                 controller.actionPerformed("DownloadFile");
             }
         }
@@ -525,12 +525,12 @@ namespace CanonSDK
                 if (err == EDSDK.EDS_ERR_OK)
                 {
                     // The device description is passed as the sender.
-                    bh(edsDeviceInfo.szDeviceDescription, null);
+                    deviceChangeHandler(edsDeviceInfo.szDeviceDescription, null);
                 }
             }
             if (err != EDSDK.EDS_ERR_OK)
             {
-                bh("No device", null);
+                deviceChangeHandler("No device", null);
             }
             // Runs whether or not a camera was found. With a null controller ClearEvfFile throws,
             // and the empty catch absorbs it.
@@ -687,21 +687,21 @@ namespace CanonSDK
                 {
                     case 0: // device error
                         // The error code is passed as the sender.
-                        bi(data, null);
+                        deviceErrorHandler(data, null);
                         break;
                     case 1:
                     case 3:
                         break;
                     case 2: // progress report
                         eve = new ProgressChangedEventArgs(data, null);
-                        bk(this, eve);
+                        loadProgressChangedHandler(this, eve);
                         break;
                     case 4: // start waiting timer
                         // LoadCompleted follows on the timer's next tick.
                         tmWating.Enabled = true;
                         break;
                     case 5: // device warning
-                        bj(data, null);
+                        deviceWarningHandler(data, null);
                         break;
                     case 6: // property value changed
                         if (CameraControl.model != null)
@@ -733,7 +733,7 @@ namespace CanonSDK
                             {
                                 // The sender is the controller's evfPrevious value. Exceptions
                                 // from handlers are swallowed.
-                                bo(controller.evfPrevious, null, bmp);
+                                deviceEvfDataChangedHandler(controller.evfPrevious, null, bmp);
                             }
                             catch { }
                         }
@@ -754,7 +754,7 @@ namespace CanonSDK
                             }
                             try
                             {
-                                bp(evfCompatible, null);
+                                deviceEvfCompatibleHandler(evfCompatible, null);
                             }
                             catch { }
                         }
@@ -794,7 +794,7 @@ namespace CanonSDK
             }
             try
             {
-                bm(camSetProp, capProp, null);
+                propertyChangedHandler(camSetProp, capProp, null);
             }
             catch { }
         }
@@ -842,7 +842,7 @@ namespace CanonSDK
                 if (camPropDest.AEMode != null && camPropDest.ISOSpeed != null && camPropDest.MeteringMode != null && camPropDest.Av != null &&
                     camPropDest.Tv != null && camPropDest.ExposureCompensation != null && camPropDest.WhiteBalance != null)
                 {
-                    bn(camPropDest, null);
+                    propertyDescChangedHandler(camPropDest, null);
                 }
             }
             catch { }

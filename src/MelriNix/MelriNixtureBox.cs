@@ -40,12 +40,12 @@ namespace MelriNix
         /// <summary>
         /// Raised with the box as sender on every drag step and once when a mark is released.
         /// </summary>
-        private event markMove eo;
+        private event markMove markMoveHandler;
 
         public event markMove markMoveEvent
         {
-            add { eo += value; }
-            remove { eo -= value; }
+            add { markMoveHandler += value; }
+            remove { markMoveHandler -= value; }
         }
 
         public void line()
@@ -414,9 +414,9 @@ namespace MelriNix
 
                 Point _point = new Point(mx, my);
                 mpBravoLioControl.Location = _point;
-                if (eo != null)
+                if (markMoveHandler != null)
                 {
-                    eo(this, e);
+                    markMoveHandler(this, e);
                 }
             } // end if(isSelected
         } // end Mark_MouseMove
@@ -427,9 +427,9 @@ namespace MelriNix
             isSelected = false;
             // Pairs with SuspendLayout in Mark_MouseDown.
             this.ResumeLayout();
-            if (eo != null)
+            if (markMoveHandler != null)
             {
-                eo(this, e);
+                markMoveHandler(this, e);
             }
 
         }

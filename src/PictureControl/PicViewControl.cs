@@ -432,11 +432,12 @@ namespace PictureControl
 		/// </summary>
 		private int cropDistanceY = 0;
 		/// <summary>
-		/// cd receives eyedropper points, ce the source crop rectangle, cf image loads, ch
-		/// live-view toggles. The point or value travels as the sender argument.
+		/// pointChangeHandler receives eyedropper points, cropPointChangeHandler the source crop
+		/// rectangle, imageChangedHandler image loads, liveViewChangedHandler live-view toggles.
+		/// The point or value travels as the sender argument.
 		/// </summary>
-		private ActualPointChange cd;
-		private CropPoint_Change ce;
+		private ActualPointChange pointChangeHandler;
+		private CropPoint_Change cropPointChangeHandler;
 
 		#endregion
 
@@ -518,8 +519,8 @@ namespace PictureControl
 
 		#endregion
 
-		private Image_Changed cf;
-		private LiveView_Changed ch;
+		private Image_Changed imageChangedHandler;
+		private LiveView_Changed liveViewChangedHandler;
 
 		#region Mag Tool Box
 
@@ -608,7 +609,7 @@ namespace PictureControl
 				srcImgProcess = ImageProcess.Clone(bmp);
 				try
 				{
-					cf(this, null);
+					imageChangedHandler(this, null);
 				}
 				catch { }
 			}
@@ -682,7 +683,7 @@ namespace PictureControl
 			// exception is ignored.
 			try
 			{
-				cf(this, null);
+				imageChangedHandler(this, null);
 			}
 			catch {}
 		}
@@ -1779,7 +1780,7 @@ namespace PictureControl
 			selected = false;
 			try{
 				ViewScreen();
-				this.ce( cropRectSource, null );
+				this.cropPointChangeHandler( cropRectSource, null );
 			}
 			catch { }
 		}
@@ -2064,7 +2065,7 @@ namespace PictureControl
 							if ( actualImagePoint.X >= 0 && actualImagePoint.X < srcImgProcess.Width &&
 								actualImagePoint.Y >= 0 && actualImagePoint.Y < srcImgProcess.Height )
 							{
-								this.cd( actualImagePoint, null );
+								this.pointChangeHandler( actualImagePoint, null );
 							}
 						}
 						catch {}
@@ -2316,7 +2317,7 @@ namespace PictureControl
 							ViewScreen();
 							try
 							{
-								this.ce( cropRectSource, null );
+								this.cropPointChangeHandler( cropRectSource, null );
 							}
 							catch {}
 						}
@@ -2337,13 +2338,13 @@ namespace PictureControl
 		}
 		public event ActualPointChange Point_Change
 		{
-			add { cd += value; }
-			remove { cd -= value; }
+			add { pointChangeHandler += value; }
+			remove { pointChangeHandler -= value; }
 		}
 		public event CropPoint_Change CropPointChange
 		{
-			add { ce += value; }
-			remove { ce -= value; }
+			add { cropPointChangeHandler += value; }
+			remove { cropPointChangeHandler -= value; }
 		}
 		/// <summary>
 		/// These delegate types are declared nested in the control. The crop event passes the
@@ -3368,7 +3369,7 @@ namespace PictureControl
 		{
 			isLiveView = !isLiveView;
 			// The new live state is passed as the sender, to the listener if there is one.
-			ch?.Invoke(isLiveView, null);
+			liveViewChangedHandler?.Invoke(isLiveView, null);
 			if (isLiveView)
 				lblLive.ImageIndex = 1;
 			else
@@ -3378,14 +3379,14 @@ namespace PictureControl
 
 		public event Image_Changed ImageChanged
 		{
-			add { cf += value; }
-			remove { cf -= value; }
+			add { imageChangedHandler += value; }
+			remove { imageChangedHandler -= value; }
 		}
 
 		public event LiveView_Changed LiveViewChanged
 		{
-			add { ch += value; }
-			remove { ch -= value; }
+			add { liveViewChangedHandler += value; }
+			remove { liveViewChangedHandler -= value; }
 		}
 		public delegate void Image_Changed(object sender, EventArgs e);
 		public delegate void LiveView_Changed(object sender, EventArgs e);

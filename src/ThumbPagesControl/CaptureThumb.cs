@@ -67,108 +67,108 @@ namespace ThumbPagesControl
         public delegate void InvokeDelegate();
         #region declare events
         public delegate void loadProgressChanged(object sender, ProgressChangedEventArgs e);
-        private loadProgressChanged dp;
+        private loadProgressChanged loadProgressChangedHandler;
         public event loadProgressChanged LoadProgressChanged {
             add {
-                dp += value;
+                loadProgressChangedHandler += value;
             }
             remove {
-                dp -= value;
+                loadProgressChangedHandler -= value;
             }
         }
         public delegate void loadCompleted(object sender, EventArgs e);
-        private loadCompleted dq;
+        private loadCompleted loadCompletedHandler;
         public event loadCompleted LoadCompleted {
             add {
-                dq += value;
+                loadCompletedHandler += value;
             }
             remove {
-                dq -= value;
+                loadCompletedHandler -= value;
             }
         }
         public delegate void itemSelect(object sender, EventArgs e);
-        private itemSelect dr;
+        private itemSelect itemSelectedHandler;
         public event itemSelect ItemSelected {
             add {
-                dr += value;
+                itemSelectedHandler += value;
             }
             remove {
-                dr -= value;
+                itemSelectedHandler -= value;
             }
         }
         public delegate void addBooks(object sender, EventArgs e);
-        private addBooks ds;
+        private addBooks addBooksHandler;
         public event addBooks AddBooks {
             add {
-                ds += value;
+                addBooksHandler += value;
             }
             remove {
-                ds -= value;
+                addBooksHandler -= value;
             }
         }
         public delegate void removeBooks(object sender, EventArgs e, int index);
-        private removeBooks dt;
+        private removeBooks removeBooksHandler;
         public event removeBooks RemoveBooks {
             add {
-                dt += value;
+                removeBooksHandler += value;
             }
             remove {
-                dt -= value;
+                removeBooksHandler -= value;
             }
         }
 
         public delegate void loadStart(object sender, EventArgs e, int index);
-        private loadStart du;
+        private loadStart loadStartHandler;
         public event loadStart LoadStart
         {
             add {
-                du += value;
+                loadStartHandler += value;
             }
             remove {
-                du -= value;
+                loadStartHandler -= value;
             }
         }
 
         public delegate void commandSetting(object sender, EventArgs e, int index);
-        private commandSetting dv;
+        private commandSetting commandSettingHandler;
         public event commandSetting CommandSetting {
             add {
-                dv += value;
+                commandSettingHandler += value;
             }
             remove {
-                dv -= value;
+                commandSettingHandler -= value;
             }
         }
         public delegate void commandBookRename(object sender, EventArgs e, int index);
-        private commandBookRename dw;
+        private commandBookRename commandBookRenameHandler;
         public event commandBookRename CommandBookRename {
             add
             {
-                dw += value;
+                commandBookRenameHandler += value;
             }
             remove
             {
-                dw -= value;
+                commandBookRenameHandler -= value;
             }
         }
         public delegate void captureModeChanged(CaptureMode mode, EventArgs e);
-        private captureModeChanged dx;
+        private captureModeChanged captureModeChangedHandler;
         public event captureModeChanged CaptureModeChanged {
             add {
-                dx += value;
+                captureModeChangedHandler += value;
             }
             remove {
-                dx -= value;
+                captureModeChangedHandler -= value;
             }
         }
         public delegate void captureEnabled(object sender, EventArgs e);
-        private captureEnabled dy;
+        private captureEnabled captureEnabledHandler;
         public event captureEnabled CaptureEnabled {
             add {
-                dy += value;
+                captureEnabledHandler += value;
             }
             remove {
-                dy -= value;
+                captureEnabledHandler -= value;
             }
         }
         #endregion
@@ -424,7 +424,8 @@ namespace ThumbPagesControl
         /// <summary>
         /// A new book's bar goes below the last thumbnail of the previous book when that book is
         /// expanded and has spreads, otherwise just below its bar. The bar is hidden and added to
-        /// Controls later through BeginInvoke; ds is raised right away and must have a subscriber.
+        /// Controls later through BeginInvoke; addBooksHandler is raised right away and must have a
+        /// subscriber.
         /// </summary>
         public void AddBook()
         {
@@ -454,7 +455,7 @@ namespace ThumbPagesControl
             book.Bar.Visible = false;
             books.Add(book);
             this.BeginInvoke(new InvokeDelegate(delegate { this.Controls.Add(book.Bar); }));
-            ds(book.Bar, null);
+            addBooksHandler(book.Bar, null);
         }
         public void CreateBook(){
             this.Controls.Add(books[books.Count - 1].Bar);
@@ -745,22 +746,23 @@ namespace ThumbPagesControl
         }
         /// <summary>
         /// Worker for the string[] overload; progress is raised only when the whole percent
-        /// changes, and ends with dq. It assumes du, dp and dq have subscribers.
+        /// changes, and ends with loadCompletedHandler. It assumes loadStartHandler,
+        /// loadProgressChangedHandler and loadCompletedHandler have subscribers.
         /// </summary>
         private void SetThumbList(object sender) {
-            du(this, null, 0);
+            loadStartHandler(this, null, 0);
             string[] fileList = (string[])sender;
 
             int halfLength = (fileList.Length >> 1) + (fileList.Length % 2);
             ProgressChangedEventArgs proc = new ProgressChangedEventArgs(0, null);
             int PercentProgress = 0;
             for (int i = 0; i < halfLength; i++) {
-                // i/halfLength*100 never reaches 100 here; completion is signalled by dq.
+                // i/halfLength*100 never reaches 100 here; completion is signalled by loadCompletedHandler.
                 PercentProgress = (int)(((float)i / (float)halfLength) * 100);
                 if (PercentProgress != proc.ProgressPercentage)
                 {
                     proc = new ProgressChangedEventArgs(PercentProgress, null);
-                    dp(this, proc);
+                    loadProgressChangedHandler(this, proc);
                 }
 
                 // Spread i takes files 2i and 2i+1.
@@ -771,7 +773,7 @@ namespace ThumbPagesControl
                 }
                 this.Invoke(new InvokeDelegate(delegate { SetThumb(books[bookLoading].Thumb[i], lastFileL, lastFileR); }));
             }
-            dq(this, null);
+            loadCompletedHandler(this, null);
 
             this.Invoke(new InvokeDelegate(SetScroll));
         }
@@ -780,7 +782,7 @@ namespace ThumbPagesControl
         /// set on book 0.
         /// </summary>
         private void SetThumbList() {
-            du(this, null, 0);
+            loadStartHandler(this, null, 0);
             ProgressChangedEventArgs proc = new ProgressChangedEventArgs(0, null);
             int PercentProgress = 0;
             for (int i = 0; i < books[0].Thumb.Count; i++)
@@ -789,11 +791,11 @@ namespace ThumbPagesControl
                 if (PercentProgress != proc.ProgressPercentage)
                 {
                     proc = new ProgressChangedEventArgs(PercentProgress, null);
-                    dp(this, proc);
+                    loadProgressChangedHandler(this, proc);
                 }
                 this.Invoke(new InvokeDelegate(delegate { SetThumb(books[0].Thumb[i], books[0].Thumb[i].FileLeft, books[0].Thumb[i].FileRight); }));
             }
-            dq(this, null);
+            loadCompletedHandler(this, null);
             // Setting CapMode to New goes through changeMode and appends the empty spread for the
             // next capture.
             this.Invoke(new InvokeDelegate(delegate
@@ -922,7 +924,7 @@ namespace ThumbPagesControl
             }
             selectedThumb = ct;
             selected = true;
-            dr(sender, null);
+            itemSelectedHandler(sender, null);
 
         }
         /// <summary>
@@ -1010,10 +1012,11 @@ namespace ThumbPagesControl
                             AddThumb(0);
 
                             haveNewThumb = true;
-                            // Stored before dx, so a handler that sets CapMode back to New (as
-                            // FormCapture's radio buttons do) finds nothing to change.
+                            // Stored before captureModeChangedHandler, so a handler that sets
+                            // CapMode back to New (as FormCapture's radio buttons do) finds nothing
+                            // to change.
                             capMode = mode;
-                            dx(CaptureMode.New, null);
+                            captureModeChangedHandler(CaptureMode.New, null);
                             break;
                         case CaptureMode.Insert:
                             // capMode is set early here because AddThumb and Decrement below read
@@ -1034,7 +1037,7 @@ namespace ThumbPagesControl
                             // Decrement swaps the empty spread one place up, so the insertion
                             // point starts before the spread that was last.
                             Decrement();
-                            dx(CaptureMode.Insert, null);
+                            captureModeChangedHandler(CaptureMode.Insert, null);
                             break;
                         case CaptureMode.Replace:
                             // Replace starts at the spread before the current one, after the
@@ -1169,7 +1172,7 @@ namespace ThumbPagesControl
                             // back to black.
                             currentThumb.ForeColor = Color.Red;
                             insertThumb();
-                            dx(CaptureMode.Insert, null);
+                            captureModeChangedHandler(CaptureMode.Insert, null);
                             break;
                         case CaptureMode.Replace:
                             // Replace moves on to the next spread; past the last one it falls back
@@ -1188,16 +1191,16 @@ namespace ThumbPagesControl
                             else
                             {
                                 changeMode(CaptureMode.New);
-                                dx(CaptureMode.New, null);
+                                captureModeChangedHandler(CaptureMode.New, null);
                             }
                             break;
                     }
-                    // The dy call is wrapped because the event may have no subscribers, making dy
-                    // null.
+                    // The captureEnabledHandler call is wrapped because the event may have no
+                    // subscribers, making captureEnabledHandler null.
                     SetScroll();
                     try
                     {
-                        dy(currentThumb.EnableCapture, null);
+                        captureEnabledHandler(currentThumb.EnableCapture, null);
                     }
                     catch { }
                 }

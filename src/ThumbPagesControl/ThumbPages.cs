@@ -49,10 +49,10 @@ namespace ThumbPagesControl
         private bool haveInsert;
         private bool isLoadOnly;
         private bool afterInsert;
-        private SelectedIndexChanged dk;
-        private OperateChanged dl;
-        private ItemFocusChanged dm;
-        private IsFocused dn;
+        private SelectedIndexChanged selectedIndexChangedHandler;
+        private OperateChanged operateChangedHandler;
+        private ItemFocusChanged itemFocusChangedHandler;
+        private IsFocused isFocusedHandler;
         private System.ComponentModel.IContainer components;
 
         public enum OperaterMode
@@ -258,9 +258,9 @@ namespace ThumbPagesControl
                 this.operater = mode;
                 // operateChanged fires only when the mode really changes. Calling Operate again
                 // with the same mode still runs the switch, which rebuilds the placeholder row.
-                if (this.dl != null)
+                if (this.operateChangedHandler != null)
                 {
-                    this.dl(this.operater, null);
+                    this.operateChangedHandler(this.operater, null);
                 }
             }
             ;
@@ -538,9 +538,9 @@ namespace ThumbPagesControl
             this.Controls.Add(this.Thumb[Thumb.Count - 1]);
             this.SelectedIndex = this.Thumb[this.Thumb.Count - 1].Index;
             this.ResizePanel();
-            if (this.dm != null)
+            if (this.itemFocusChangedHandler != null)
             {
-                this.dm(this.Thumb.Count - 1, null);
+                this.itemFocusChangedHandler(this.Thumb.Count - 1, null);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -866,7 +866,7 @@ namespace ThumbPagesControl
             // handler is attached to that event.
             var current = (cThumb)sender;
             this.SelectedIndex = current.Index;
-            this.dk(current.FileLeft, current.FileRight, e);
+            this.selectedIndexChangedHandler(current.FileLeft, current.FileRight, e);
 
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -874,7 +874,7 @@ namespace ThumbPagesControl
         {
             try
             {
-                this.dn(this, null);
+                this.isFocusedHandler(this, null);
             }
             catch
             {
@@ -917,9 +917,9 @@ namespace ThumbPagesControl
                     break;
             }
             ;
-            if (this.dm != null)
+            if (this.itemFocusChangedHandler != null)
             {
-                this.dm(returnValue, null);
+                this.itemFocusChangedHandler(returnValue, null);
             }
 
             return returnValue;
@@ -951,9 +951,9 @@ namespace ThumbPagesControl
                     break;
             }
             ;
-            if (this.dm != null)
+            if (this.itemFocusChangedHandler != null)
             {
-                this.dm(returnValue, null);
+                this.itemFocusChangedHandler(returnValue, null);
             }
 
             return returnValue;
@@ -1117,12 +1117,12 @@ namespace ThumbPagesControl
             [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
             add
             {
-                dk += value;
+                selectedIndexChangedHandler += value;
             }
             [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
             remove
             {
-                dk -= value;
+                selectedIndexChangedHandler -= value;
             }
         }
         //Operater change after teh processing is done
@@ -1131,12 +1131,12 @@ namespace ThumbPagesControl
             [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
             add
             {
-                dl += value;
+                operateChangedHandler += value;
             }
             [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
             remove
             {
-                dl -= value;
+                operateChangedHandler -= value;
             }
         }
         public event ItemFocusChanged itemFocusChanged
@@ -1144,12 +1144,12 @@ namespace ThumbPagesControl
             [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
             add
             {
-                dm += value;
+                itemFocusChangedHandler += value;
             }
             [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
             remove
             {
-                dm -= value;
+                itemFocusChangedHandler -= value;
             }
         }
 
@@ -1158,12 +1158,12 @@ namespace ThumbPagesControl
             [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
             add
             {
-                dn += value;
+                isFocusedHandler += value;
             }
             [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
             remove
             {
-                dn -= value;
+                isFocusedHandler -= value;
             }
         }
 

@@ -118,7 +118,7 @@ namespace RenteRo.Dialog.uistartup
             foreColor = lbsender.ForeColor;
             lbsender.ForeColor = Color.White;
             lbsender.Image = imgBarSelect;
-            try { am( lbsender.TabIndex);}
+            try { recentSelectedHandler( lbsender.TabIndex);}
             catch { }
         }
 
@@ -131,8 +131,8 @@ namespace RenteRo.Dialog.uistartup
             }
         }
         public delegate void Recent_Selected(int RecentIndex); 
-        Recent_Selected am;
-        public event Recent_Selected RecentSelected { add { am += value; } remove { am -= value; } }
+        Recent_Selected recentSelectedHandler;
+        public event Recent_Selected RecentSelected { add { recentSelectedHandler += value; } remove { recentSelectedHandler -= value; } }
 
         /// <summary>
         /// Setting this to false clears the highlight and resets the selection to -1.
