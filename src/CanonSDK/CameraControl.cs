@@ -685,25 +685,25 @@ namespace CanonSDK
                 // command errors other than busy, which the commands send as 1, reach no handler.
                 switch (msg)
                 {
-                    case 0: // device error
+                    case commandName.Error: // device error
                         // The error code is passed as the sender.
                         deviceErrorHandler(data, null);
                         break;
                     case 1:
-                    case 3:
+                    case commandName.StartDownload:
                         break;
-                    case 2: // progress report
+                    case commandName.Progress: // progress report
                         eve = new ProgressChangedEventArgs(data, null);
                         loadProgressChangedHandler(this, eve);
                         break;
-                    case 4: // start waiting timer
+                    case commandName.Completed: // start waiting timer
                         // LoadCompleted follows on the timer's next tick.
                         tmWating.Enabled = true;
                         break;
-                    case 5: // device warning
+                    case commandName.Warning: // device warning
                         deviceWarningHandler(data, null);
                         break;
-                    case 6: // property value changed
+                    case commandName.UpdateProperty: // property value changed
                         if (CameraControl.model != null)
                         {
                             // data carries the property ID, and the current value is read back
@@ -713,7 +713,7 @@ namespace CanonSDK
                             this.UpdateProperty(propertyID, dataValue);
                         }
                         break;
-                    case 7: // property description changed
+                    case commandName.UpdatePropertyList: // property description changed
                         if (CameraControl.model != null)
                         {
                             propertyID = (int)data;
@@ -721,7 +721,7 @@ namespace CanonSDK
                             this.UpdatePropertyDesc(propertyID, ds);
                         }
                         break;
-                    case 8: // EVF data changed
+                    case commandName.EvfDataChanged: // EVF data changed
                         if (CameraControl.controller != null && from == CameraControl.model)
                         {
                             controller.actionPerformed("DevEVFProcess");
@@ -739,7 +739,7 @@ namespace CanonSDK
                         }
                         break;
 
-                    case 9: // EVF availability
+                    case commandName.EvfCheckCompatible: // EVF availability
                         if (CameraControl.model != null)
                         {
                             Boolean evfCompatible = false;

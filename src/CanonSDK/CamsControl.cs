@@ -495,12 +495,12 @@ namespace CanonSDK
                 switch (msg)
                 {
                     // Error when downloading 
-                    case 0:
+                    case commandName.Error:
                         // The boxed error code is passed as sender.
                         DeviceError(data, null);
                         break;
                     // Update download progress
-                    case 2:
+                    case commandName.Progress:
                         {
                             // data is the percent from the SDK progress callback.
                             ProgressChangedEventArgs e = new ProgressChangedEventArgs(data, null);
@@ -508,20 +508,20 @@ namespace CanonSDK
                         }
                         break;
                     // Notify specific operation complete.
-                    case 4: // for wating.
+                    case commandName.Completed: // for wating.
                         {
                             // LoadCompleted is raised on the next timer tick, not here.
                             tmWating.Enabled = true;
                         }
                         break;
                     //Error message in the CameraModel set is received (HTTP server error message, etc.).
-                    case 5:
+                    case commandName.Warning:
                         {
                             DeviceWarning(data, null);
                         }
                         break;
                     // Property update
-                    case 6:
+                    case commandName.UpdateProperty:
                         {
                             // Retrieves the value and updates the window
                             if (model != null)
@@ -535,7 +535,7 @@ namespace CanonSDK
                         }
                         break;
                     // EDS_PROP_CHANGED, but the condition is different.
-                    case 7:
+                    case commandName.UpdatePropertyList:
                         {
                             // Retrieves the value and updates the window
                             if (model != null)
@@ -547,7 +547,7 @@ namespace CanonSDK
                         }
                         break;
                     // Update EVF image file 이미지 파일 갱신
-                    case 8:
+                    case commandName.EvfDataChanged:
                         {
                             if (controller != null)
                             {
@@ -565,7 +565,7 @@ namespace CanonSDK
                         }
                         break;
                     // EVF 기능 이용하기
-                    case 9:
+                    case commandName.EvfCheckCompatible:
                         {
                             if (model != null)
                             {

@@ -35,7 +35,7 @@ namespace CanonSDK.Command
             if (err == EDSDK.EDS_ERR_OK)
             {
                 // Start is signalled only after the item info was read.
-                CameraControl.model.notifyObservers(3, 0);
+                CameraControl.model.notifyObservers(commandName.StartDownload, 0);
                 
             }
             //Get file stream
@@ -94,7 +94,7 @@ namespace CanonSDK.Command
 
             if (err == EDSDK.EDS_ERR_OK)
             {
-                model.notifyObservers(4, 0);
+                model.notifyObservers(commandName.Completed, 0);
                 
             }
             if (err != EDSDK.EDS_ERR_OK)
@@ -118,7 +118,7 @@ namespace CanonSDK.Command
         /// </summary>
         public static uint ProgressFunc(uint inPercent, IntPtr inContext, ref bool outCancel)
         {
-            CameraControl.model.notifyObservers(2, (int)inPercent);
+            CameraControl.model.notifyObservers(commandName.Progress, (int)inPercent);
             return EDSDK.EDS_ERR_OK;
         }
    

@@ -41,7 +41,7 @@ namespace CanonSDK.Command
 
             if (err == EDSDK.EDS_ERR_OK)
             {
-                CameraControl.model.notifyObservers(3, 0);
+                CameraControl.model.notifyObservers(commandName.StartDownload, 0);
             }
             if (err == EDSDK.EDS_ERR_OK)
             {
@@ -81,7 +81,7 @@ namespace CanonSDK.Command
 
             if (err == EDSDK.EDS_ERR_OK)
             {
-                model.notifyObservers(4, 0);
+                model.notifyObservers(commandName.Completed, 0);
             }
             if (err != EDSDK.EDS_ERR_OK)
             {
@@ -107,7 +107,7 @@ namespace CanonSDK.Command
         {
             // Static, so the context handle is not used; progress goes out as message 2 and
             // outCancel is never set, so a download is never cancelled.
-            CameraControl.model.notifyObservers(2, (int)inPercent);
+            CameraControl.model.notifyObservers(commandName.Progress, (int)inPercent);
             return EDSDK.EDS_ERR_OK;
         }
 

@@ -65,7 +65,7 @@ namespace CanonSDK.Command
                 // return true.
                 if ((err & 0xFFFF) == EDSDK.EDS_ERR_DEVICE_BUSY)
                 {
-                    model.notifyObservers(5, (int)err);
+                    model.notifyObservers(commandName.Warning, (int)err);
                     return false;
                 }
                 model.notifyObservers(1, (int)err);
@@ -133,7 +133,7 @@ namespace CanonSDK.Command
             }
             if (err == EDSDK.EDS_ERR_OK)
             {
-                model.notifyObservers(7, (int)id);
+                model.notifyObservers(commandName.UpdatePropertyList, (int)id);
             }
             return err;
         }

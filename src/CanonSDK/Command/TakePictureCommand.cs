@@ -60,7 +60,7 @@ namespace CanonSDK.Command
             {
                 if (err == EDSDK.EDS_ERR_DEVICE_BUSY)
                 {
-                    this.model.notifyObservers(5, (int)err);
+                    this.model.notifyObservers(commandName.Warning, (int)err);
                     return true;
                 }
                 this.model.notifyObservers(1, (int)err);

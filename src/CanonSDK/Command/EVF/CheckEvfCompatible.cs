@@ -29,7 +29,7 @@ namespace CanonSDK.Command.EVF
             }
             
             // When the mode was already non-zero, err stays 0 and the check reports success.
-            model.notifyObservers(9, (int)err);
+            model.notifyObservers(commandName.EvfCheckCompatible, (int)err);
             return true;
         }
     }

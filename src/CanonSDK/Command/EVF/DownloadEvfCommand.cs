@@ -115,7 +115,7 @@ namespace CanonSDK.Command.EVF
             evfImage = new IntPtr();
             if (err == EDSDK.EDS_ERR_OK)
             {
-                model.notifyObservers(8, 0, bmp);
+                model.notifyObservers(commandName.EvfDataChanged, 0, bmp);
             }
             // Not ready returns false silently, busy returns false with code 5; any other error
             // sends code 0 and returns true.
@@ -128,10 +128,10 @@ namespace CanonSDK.Command.EVF
 
                 if (err == EDSDK.EDS_ERR_DEVICE_BUSY)
                 {
-                    model.notifyObservers(5, (int)err);
+                    model.notifyObservers(commandName.Warning, (int)err);
                     return false;
                 }
-                model.notifyObservers(0, (int)err);
+                model.notifyObservers(commandName.Error, (int)err);
             }
             return true;
 
