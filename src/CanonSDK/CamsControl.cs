@@ -604,33 +604,33 @@ namespace CanonSDK
             // IDs not listed leave both snapshots unchanged, but Property_Changed is still raised.
             switch ((uint)propertyID)
             {
-                case 0x400: // AE_MODE
+                case EDSDK.PropID_AEMode:
                     this.capProp.AEMode = (uint)data;
                     break;
-                case 0x402: // ISO_Speed
+                case EDSDK.PropID_ISOSpeed:
                     this.capProp.ISOSpeed = (uint)data;
                     break;
-                case 0x403: // meteringmode
+                case EDSDK.PropID_MeteringMode:
                     this.capProp.MeteringMode = (uint)data;
                     break;
-                case 0x405: // AV
+                case EDSDK.PropID_Av:
                     this.capProp.Av = (uint)data;
                     break;
-                case 0x406: // TV
+                case EDSDK.PropID_Tv:
                     this.capProp.Tv = (uint)data;
                     break;
-                case 0x407: // exposurecompensation
+                case EDSDK.PropID_ExposureCompensation:
                     this.capProp.ExposureCompensation = (uint)data;
                     break;
-                case 0x100: // imagequality
+                case EDSDK.PropID_ImageQuality:
                     this.camSetProp.ImageQuality = (uint)data;
                     break;
-                case 0x008: // batterylevel
+                case EDSDK.PropID_BatteryLevel:
                     // Battery level and white balance are stored as int, unlike the uint fields
                     // above.
                     this.camSetProp.BatteryLevel = (int)data;
                     break;
-                case 0x106: // whitebalance
+                case EDSDK.PropID_WhiteBalance:
                     this.camSetProp.WhiteBalance = (int)data;
                     break;
             }
@@ -661,28 +661,28 @@ namespace CanonSDK
             }
             switch ((uint)propertyID)
             {
-                case 0x400: // AEMode
+                case EDSDK.PropID_AEMode:
                     this.camPropDest.AEMode = new List<int>(data);
                     break;
-                case 0x402: // ISOSpeed
+                case EDSDK.PropID_ISOSpeed:
                     this.camPropDest.ISOSpeed = new List<int>(data);
                     break;
-                case 0x403: // MeteringMode
+                case EDSDK.PropID_MeteringMode:
                     this.camPropDest.MeteringMode = new List<int>(data);
                     break;
-                case 0x405: // Av
+                case EDSDK.PropID_Av:
                     this.camPropDest.Av = new List<int>(data);
                     break;
-                case 0x406: // Tv
+                case EDSDK.PropID_Tv:
                     this.camPropDest.Tv = new List<int>(data);
                     break;
-                case 0x407: // ExposureCompensation
+                case EDSDK.PropID_ExposureCompensation:
                     this.camPropDest.ExposureCompensation = new List<int>(data);
                     break;
-                case 0x100: // ImageQuality
+                case EDSDK.PropID_ImageQuality:
                     this.camPropDest.ImageQuality = new List<int>(data);
                     break;
-                case 0x106: // WhiteBalance
+                case EDSDK.PropID_WhiteBalance:
                     this.camPropDest.WhiteBalance = new List<int>(data);
                     break;
                 // Drive mode and AF mode descriptions arrive but are not stored.

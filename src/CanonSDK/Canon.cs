@@ -15,8 +15,8 @@ namespace CanonSDK
         {
                      
             uint err = EDSDK.EdsInitializeSDK();
-            // Zero is EDS_ERR_OK; isLoadSDK is set only on success.
-            if (err == 0)
+            // isLoadSDK is set only on success.
+            if (err == EDSDK.EDS_ERR_OK)
             {
                 isLoadSDK = true;
             }
@@ -55,7 +55,7 @@ namespace CanonSDK
         public uint StopSDK()
         {
             uint err = EDSDK.EdsTerminateSDK();
-            if(err== 0)
+            if(err== EDSDK.EDS_ERR_OK)
             {
                 // The flag stays true if termination fails.
                 isLoadSDK = false;
