@@ -268,7 +268,7 @@ namespace Tests
             Field<NumericUpDown>(timer, "numDelay").Value = 1;
             Raise(Field<CheckBox>(timer, "chkTimer"), "OnClick", EventArgs.Empty);
             int countdowns = 0;
-            p.Answers["FormTimeCapture"] = f => { if (++countdowns == 2) ((Form)f).CancelButton.PerformClick(); };
+            p.Answers["FormTimeCapture"] = f => { if (++countdowns == 2) f.CancelButton.PerformClick(); };
             try
             {
                 p.Key(Keys.Enter);

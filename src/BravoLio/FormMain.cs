@@ -65,7 +65,7 @@ namespace BravoLio
                 // The viewer gets bmpSrc itself, not a copy, so later in-place changes to bmpSrc
                 // (the 180 and 270 degree rotations) show up once it is reloaded; ClearImage is
                 // set first so the previous picture is dropped before the new one loads.
-                picView.LoadImage((Bitmap)bmpSrc);
+                picView.LoadImage(bmpSrc);
                 ShowInfo();
             }
         }
@@ -85,7 +85,7 @@ namespace BravoLio
         private void reloadImageToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Shows bmpSrc again, discarding any filter output not kept with Clone Image.
-            picView.LoadImage((Bitmap)bmpSrc);
+            picView.LoadImage(bmpSrc);
         }
 
         private void closeImageToolStripMenuItem_Click(object sender, EventArgs e)
@@ -123,7 +123,7 @@ namespace BravoLio
                 // Rotates bmpSrc in place; the view is reloaded because the control shows the same
                 // bitmap.
                 bmpSrc.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipNone);
-                picView.LoadImage((Bitmap)bmpSrc);
+                picView.LoadImage(bmpSrc);
             }
         }
 
@@ -132,7 +132,7 @@ namespace BravoLio
             if (bmpSrc != null)
             {
                 bmpSrc.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
-                picView.LoadImage((Bitmap)bmpSrc);
+                picView.LoadImage(bmpSrc);
             }
         }
 
@@ -145,7 +145,7 @@ namespace BravoLio
             var filter2 = new Process.Imaging.Filters.AutoDeskew(Process.Imaging.InterpolationMethod.Bilinear);            
             // Unlike ApplyFilter, deskew works on a clone of the image currently shown, so it does
             // stack on earlier filter results, and it leaves bmpSrc unchanged.
-            picView.LoadImage((Bitmap)filter2.Apply(Process.Imaging.Image.Clone((Bitmap)picView.ImageBitmap)));
+            picView.LoadImage(filter2.Apply(Process.Imaging.Image.Clone(picView.ImageBitmap)));
             addlog("Skew : " + filter2.skew.ToString());
             
             ClearMemory();
@@ -208,7 +208,7 @@ namespace BravoLio
         {
             // Makes the shown result the base for later filters and for Reload; the bitmap bmpSrc
             // held before is replaced without being disposed.
-            bmpSrc = Process.Imaging.Image.Clone((Bitmap)picView.ImageBitmap);
+            bmpSrc = Process.Imaging.Image.Clone(picView.ImageBitmap);
         }
 
         private void ApplyFilter(Process.Imaging.Filters.IFilter filter)
@@ -220,7 +220,7 @@ namespace BravoLio
             // menu filters do not stack; each one replaces the view with its result on the loaded
             // or last cloned image. Use Clone Image to make the shown result the new base. Throws
             // if no image is open, since bmpSrc is null.
-            picView.LoadImage((Bitmap)filter.Apply(Process.Imaging.Image.Clone(bmpSrc)));
+            picView.LoadImage(filter.Apply(Process.Imaging.Image.Clone(bmpSrc)));
             ClearMemory();
             DateTime EndTime = DateTime.Now;
             addlog("End time...... : " + EndTime.ToString("yyyy-MM-dd HH:mm:ss..fff"));
@@ -308,7 +308,7 @@ namespace BravoLio
         {
             if (saveFileDlg.ShowDialog() == DialogResult.OK)
             {
-                saveImage(saveFileDlg.FileName, (Bitmap)picView.ImageBitmap);
+                saveImage(saveFileDlg.FileName, picView.ImageBitmap);
             }
         }
 
@@ -425,11 +425,11 @@ namespace BravoLio
         {            
             // Runs detection on a clone of the shown image, then draws the page rectangle in green
             // and the content rectangle in red onto successive results.
-            pageDet = new Process.Imaging.Filters.pageDetector(Process.Imaging.Image.Clone((Bitmap)picView.ImageBitmap));
+            pageDet = new Process.Imaging.Filters.pageDetector(Process.Imaging.Image.Clone(picView.ImageBitmap));
             // Page Area
-            picView.LoadImage((Bitmap)Drawing(pageDet.getPageArea(), ((Bitmap)picView.ImageBitmap), Color.Green));
+            picView.LoadImage(Drawing(pageDet.getPageArea(), picView.ImageBitmap, Color.Green));
             // All Content
-            picView.LoadImage((Bitmap)Drawing(pageDet.getContent(), ((Bitmap)picView.ImageBitmap), Color.Red));
+            picView.LoadImage(Drawing(pageDet.getContent(), picView.ImageBitmap, Color.Red));
             addlog("page..." + pageDet.getPageArea().ToString());
             addlog("content..." + pageDet.getContent().ToString());
             addlog("OK..");            
@@ -437,7 +437,7 @@ namespace BravoLio
 
         private void contentDetectionToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            image = (Bitmap)picView.ImageBitmap;
+            image = picView.ImageBitmap;
             // A detector from an earlier run is reused, even if the shown image has changed since;
             // imageBool is likewise built once and kept.
             if (pageDet == null)
@@ -450,7 +450,7 @@ namespace BravoLio
             pageContent = pageDet.getContent();
             // Draws on the image captured above; after page detection that image already carries
             // the earlier boxes.
-            picView.LoadImage((Bitmap)Drawing(pageContent, image, Color.Green));
+            picView.LoadImage(Drawing(pageContent, image, Color.Green));
         }
 
         private void segmentToolStripMenuItem_Click(object sender, EventArgs e)

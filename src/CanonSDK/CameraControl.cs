@@ -708,7 +708,7 @@ namespace CanonSDK
                         {
                             // data carries the property ID, and the current value is read back
                             // from the model.
-                            propertyID = (int)data;
+                            propertyID = data;
                             dataValue = (int)CameraControl.model.getPropertyUInt32((uint)propertyID);
                             this.UpdateProperty(propertyID, dataValue);
                         }
@@ -716,7 +716,7 @@ namespace CanonSDK
                     case commandName.UpdatePropertyList: // property description changed
                         if (CameraControl.model != null)
                         {
-                            propertyID = (int)data;
+                            propertyID = data;
                             ds = CameraControl.model.getPropertyDesc((uint)propertyID);
                             this.UpdatePropertyDesc(propertyID, ds);
                         }
@@ -787,9 +787,9 @@ namespace CanonSDK
 
                 case EDSDK.PropID_ImageQuality: camSetProp.ImageQuality = (uint)data;
                     break;
-                case EDSDK.PropID_BatteryLevel: camSetProp.BatteryLevel = (Int32)data;
+                case EDSDK.PropID_BatteryLevel: camSetProp.BatteryLevel = data;
                     break;
-                case EDSDK.PropID_WhiteBalance: camSetProp.WhiteBalance = (Int32)data;
+                case EDSDK.PropID_WhiteBalance: camSetProp.WhiteBalance = data;
                     break;
             }
             try

@@ -71,7 +71,7 @@ namespace CanonSDK
                 // Length, and the result is the Auto text.
                 intValue = ISOSpeedCamera.Length - 1; //Auto
             }
-            return ISOSpeedCamera[(int)intValue].strVal.ToString();
+            return ISOSpeedCamera[intValue].strVal.ToString();
         }
         /// <summary>
         /// This is the reverse of GetISOSpeedCamera. It matches the display text exactly (ordinal
@@ -95,7 +95,7 @@ namespace CanonSDK
                 intValue = ISOSpeedCamera.Length - 1; //Auto
             }
 
-            return ISOSpeedCamera[(int)intValue].intVal;
+            return ISOSpeedCamera[intValue].intVal;
         }
         /// <summary>
         /// An unknown code falls back to entry 0, not to the 65535 entry at the end. So the first
@@ -115,7 +115,7 @@ namespace CanonSDK
                 intValue = 0;
             }
             
-            return ApertureValue[(int)intValue].strVal;
+            return ApertureValue[intValue].strVal;
         }
         /// <summary>
         /// This follows the same rule as GetApertureValue: a code that is not listed shows the text
@@ -135,7 +135,7 @@ namespace CanonSDK
                 intValue = 0;
             }
 
-            return ShutterSpeed[(int)intValue].strVal;
+            return ShutterSpeed[intValue].strVal;
         }
         /// <summary>
         /// Builds every table once per instance. The localized strings are read at this point, so a

@@ -628,10 +628,10 @@ namespace CanonSDK
                 case EDSDK.PropID_BatteryLevel:
                     // Battery level and white balance are stored as int, unlike the uint fields
                     // above.
-                    this.camSetProp.BatteryLevel = (int)data;
+                    this.camSetProp.BatteryLevel = data;
                     break;
                 case EDSDK.PropID_WhiteBalance:
-                    this.camSetProp.WhiteBalance = (int)data;
+                    this.camSetProp.WhiteBalance = data;
                     break;
             }
             try
@@ -656,7 +656,7 @@ namespace CanonSDK
             {
                 for (int i = 0; i < n; i++)
                 {
-                    data[i] = (int)(desc.PropDesc[i]);
+                    data[i] = desc.PropDesc[i];
                 }
             }
             switch ((uint)propertyID)

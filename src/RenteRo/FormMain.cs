@@ -1519,7 +1519,7 @@ namespace RenteRo
                         if (!isTest)
                         {
                             capThumb.MarkLastThumb();
-                            capThumb.SetThumb((Bitmap)picLeft.ImageBitmap, (Bitmap)picRight.ImageBitmap);
+                            capThumb.SetThumb(picLeft.ImageBitmap, picRight.ImageBitmap);
                             isTest = false;
                         }
                         capThumb.EnableCapture = true;
@@ -1570,7 +1570,7 @@ namespace RenteRo
                         if (!isTest)
                         {
                             capThumb.MarkLastThumb();
-                            capThumb.SetThumb((Bitmap)picLeft.ImageBitmap, (Bitmap)picRight.ImageBitmap);
+                            capThumb.SetThumb(picLeft.ImageBitmap, picRight.ImageBitmap);
                         }
                         capThumb.EnableCapture = true;
                     }
@@ -1704,7 +1704,7 @@ namespace RenteRo
             camLCDLeft.CamSetProperty = CamSetProp;
 
             camLCDLeft.CaptureProperty = CapProp;
-            if (isRawAndJpeg((uint)CamSetProp.ImageQuality))
+            if (isRawAndJpeg(CamSetProp.ImageQuality))
             {
                 isRawJpegLeft = true;
             }
@@ -1751,7 +1751,7 @@ namespace RenteRo
         {
             try
             {
-                picLeft.LoadImage((Bitmap)bmp);
+                picLeft.LoadImage(bmp);
                 
             }
             catch (Exception ex)
@@ -1864,7 +1864,7 @@ namespace RenteRo
                     if (need)
                     {
                         capThumb.MarkLastThumb();
-                        capThumb.SetThumb((Bitmap)picLeft.ImageBitmap, (Bitmap)picRight.ImageBitmap);
+                        capThumb.SetThumb(picLeft.ImageBitmap, picRight.ImageBitmap);
                     }
                     capThumb.EnableCapture = true;
                 picRight.ShowCrop = showMarker;
@@ -1908,7 +1908,7 @@ namespace RenteRo
             batCamRight.BatteryLevel = CamSetProp.BatteryLevel;
             camLCDRight.CamSetProperty = CamSetProp;
             camLCDRight.CaptureProperty = CapProp;
-            if (isRawAndJpeg((uint)CamSetProp.ImageQuality))
+            if (isRawAndJpeg(CamSetProp.ImageQuality))
             {
                 isRawJpegRight = true;
             }
@@ -2239,7 +2239,7 @@ namespace RenteRo
             {
                 try
                 {
-                    if (isRawAndJpeg((uint)CamSetProp.ImageQuality))
+                    if (isRawAndJpeg(CamSetProp.ImageQuality))
                     {
                         isRawJpegRight = true;
                     }
@@ -2426,7 +2426,7 @@ namespace RenteRo
                     if (!isTest)
                     {
                         capThumb.MarkLastThumb();
-                        capThumb.SetThumb((Bitmap)picLeft.ImageBitmap, (Bitmap)picRight.ImageBitmap);
+                        capThumb.SetThumb(picLeft.ImageBitmap, picRight.ImageBitmap);
                     }
                     capThumb.EnableCapture = true;
 
@@ -3343,7 +3343,7 @@ namespace RenteRo
                         Process.Imaging.Filters.Crop cropL = new Process.Imaging.Filters.Crop(rCrLeft);
                         Bitmap imgL = cropL.Apply(bmpLeft);
                         picLeft.ShowCropMark = false;
-                        picLeft.LoadImage((Bitmap)imgL);
+                        picLeft.LoadImage(imgL);
                         fLeft = cr2jpg(fLeft);
                         SaveCrop(imgL, fLeft);
                         imgL.Dispose();
@@ -3355,7 +3355,7 @@ namespace RenteRo
                         fLeft = picLeft.FileName;
                         Bitmap bmLeft = cLeft.Apply(picLeft.ImageBitmap);
                         picLeft.ShowCropMark = false;
-                        picLeft.LoadImage((Bitmap)bmLeft);
+                        picLeft.LoadImage(bmLeft);
                         fLeft = cr2jpg(fLeft);
                         SaveCrop(bmLeft, fLeft);
                         bmLeft.Dispose();
@@ -3390,7 +3390,7 @@ namespace RenteRo
                         Process.Imaging.Filters.Crop cropR = new Process.Imaging.Filters.Crop(rCrRgt);
                         Bitmap imgR = cropR.Apply(bmpRight);
                         picRight.ShowCropMark = false;
-                        picRight.LoadImage((Bitmap)imgR);
+                        picRight.LoadImage(imgR);
                         fRight = cr2jpg(fRight);
                         SaveCrop(imgR, fRight);
                         imgR.Dispose();
@@ -3402,7 +3402,7 @@ namespace RenteRo
                         fRight = picRight.FileName;
                         Bitmap bmRight = cRight.Apply(picRight.ImageBitmap);
                         picRight.ShowCropMark = false;
-                        picRight.LoadImage((Bitmap)bmRight);
+                        picRight.LoadImage(bmRight);
                         fRight = cr2jpg(fRight);
                         SaveCrop(bmRight, fRight);
                         bmRight.Dispose();

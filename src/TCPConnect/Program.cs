@@ -15,7 +15,7 @@ namespace TCPConnect
       Application.EnableVisualStyles();
       Application.SetCompatibleTextRenderingDefault(false);
       // The start form is FormMain, not frmMaster.
-      Application.Run((Form) new FormMain());
+      Application.Run(new FormMain());
     }
   }
 }

@@ -102,7 +102,7 @@ namespace TCPConnect
         /// </summary>
         private void frmMaster_FormClosing(object sender, FormClosingEventArgs e)
         {
-            this.btnDisconnect_Click((object)this, (EventArgs)null);
+            this.btnDisconnect_Click(this, null);
         }
         private void btnConnect_Click(object sender, EventArgs e)
         {

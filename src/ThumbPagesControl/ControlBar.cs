@@ -110,7 +110,7 @@ namespace ThumbPagesControl
         private void ExpandChange()
         {
             SetExpand();
-            ExpandView((object)this, new EventArgs());
+            ExpandView(this, new EventArgs());
         }
         #region Method
         private void picPM_Click(object sender, EventArgs e)
@@ -132,7 +132,7 @@ namespace ThumbPagesControl
             txtEdit.SelectAll();
             renaming = true;
             // Rename is raised both when editing starts and when it ends, in txtEdit_KeyUp.
-            CommandMenu((object)this, command.Rename);
+            CommandMenu(this, command.Rename);
         }
         private void txtEdit_KeyUp(object sender, KeyEventArgs e)
         {
@@ -145,7 +145,7 @@ namespace ThumbPagesControl
                 txtEdit.ReadOnly = true;
                 picPM.Focus();
                 click = 0;
-                CommandMenu((object)this, command.Rename);
+                CommandMenu(this, command.Rename);
             }
         }
         private void txtEdit_Click(object sender, EventArgs e)
@@ -166,7 +166,7 @@ namespace ThumbPagesControl
             {
                 // Leaving the box counts as Return, keeping the typed title; renaming is cleared
                 // afterwards.
-                txtEdit_KeyUp((object)this, new KeyEventArgs(Keys.Return));
+                txtEdit_KeyUp(this, new KeyEventArgs(Keys.Return));
                 renaming = false;
             }
         }
@@ -197,26 +197,26 @@ namespace ThumbPagesControl
         }
         private void picClose_Click(object sender, EventArgs e)
         {
-            CommandMenu((object)this, command.Close);
+            CommandMenu(this, command.Close);
         }
         private void pL_Click(object sender, EventArgs e)
         {
-            CommandMenu((object)this, command.LoadLeft);
+            CommandMenu(this, command.LoadLeft);
         }
 
         private void pLR_Click(object sender, EventArgs e)
         {
-            CommandMenu((object)this, command.LoadBoth);
+            CommandMenu(this, command.LoadBoth);
         }
 
         private void pR_Click(object sender, EventArgs e)
         {
-            CommandMenu((object)this, command.LoadRight);
+            CommandMenu(this, command.LoadRight);
         }
 
         private void pSet_Click(object sender, EventArgs e)
         {
-            CommandMenu((object)this, command.Setting);
+            CommandMenu(this, command.Setting);
         }
 
         private void pL_MouseHover(object sender, EventArgs e)

@@ -104,8 +104,8 @@ namespace ThumbPagesControl
 
             Bitmap newBmp = new Bitmap(newWidth, newHeight, PixelFormat.Format32bppArgb);
             // Centres the image. 100x100 with a 98x48 image gives left 1 and top 26.
-            int left = (int)(deltaWidth >> 1);
-            int top = (int)(deltaHeight >> 1);
+            int left = deltaWidth >> 1;
+            int top = deltaHeight >> 1;
 
             Graphics g = Graphics.FromImage(newBmp);
 

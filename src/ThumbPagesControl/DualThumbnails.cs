@@ -564,7 +564,7 @@ namespace ThumbPagesControl
     /// </summary>
     private void SetThumbList(object sender)
     {
-        LoadStart(this, null, (int)0);
+        LoadStart(this, null, 0);
         string[] fileList = (string[])sender;
         List<cThumb> rows = thumbLoading;
         // This must match the row count built in AddThumbList, or Thumb[i] would index past the
@@ -605,7 +605,7 @@ namespace ThumbPagesControl
     /// </summary>
     private void SetThumbListLeft(object sender)
     {
-        LoadStart(this, null, (int)0);
+        LoadStart(this, null, 0);
         string[] fileList = (string[])sender;
         List<cThumb> rows = thumbLoading;
         int new_list_cnt = fileList.Length;
@@ -631,7 +631,7 @@ namespace ThumbPagesControl
     /// </summary>
     private void SetThumbListRight(object sender)
     {
-        LoadStart(this, null, (int)0);
+        LoadStart(this, null, 0);
         string[] fileList = (string[])sender;
         List<cThumb> rows = thumbLoading;
         int new_list_cnt = fileList.Length;

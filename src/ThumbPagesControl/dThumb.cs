@@ -529,7 +529,7 @@ namespace ThumbPagesControl
 				// This centres the label in a 100-px column starting at x=5. For a label 60 px
 				// wide: (100-60)/2+5 = 25.
 				float posX=(100-SizeLeft.Width)/2+5;
-				g.DrawString(labelLeft,font,B2,new PointF((float)posX,(float)106));
+				g.DrawString(labelLeft,font,B2,new PointF(posX,106));
 			}
 
 			if(pageRight.ThumbBitmap!=null && labelRight!=null && labelRight!="")
@@ -544,7 +544,7 @@ namespace ThumbPagesControl
 				// The right label uses the same centring, shifted by half the control width. At a
 				// width of 200 that adds 100.
 				float posX=(100-SizeRight.Width)/2+5+(this.Width>>1);
-				g.DrawString(labelRight,font,B2,new PointF((float)posX,(float)106));
+				g.DrawString(labelRight,font,B2,new PointF(posX,106));
 			}
 			
 			B.Dispose();
@@ -626,7 +626,7 @@ namespace ThumbPagesControl
                     Graphics g = Graphics.FromImage(Image);
                     Brush B = new SolidBrush(Color.Red);
                     Font font = new Font(FontFamily.GenericSansSerif, 12, FontStyle.Regular);
-                    g.DrawString(index.ToString() + "(" + PageLeftName + "," + PageRightName, font, B, (float)2, (float)2);
+                    g.DrawString(index.ToString() + "(" + PageLeftName + "," + PageRightName, font, B, 2, 2);
                     B.Dispose();
                     g.Dispose();
 
@@ -651,7 +651,7 @@ namespace ThumbPagesControl
                     Brush B = new SolidBrush(Color.Gray);
                     Font font = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Regular);
                     g.DrawRectangle(new System.Drawing.Pen(Color.Gray), new Rectangle(4, 4,this.Width-12,this.Height-12));
-                    g.DrawString("Waiting........", font, B, (float)5, (float)5);
+                    g.DrawString("Waiting........", font, B, 5, 5);
                     B.Dispose();
                     g.Dispose();
                 }

@@ -492,7 +492,7 @@ namespace BravoLio.SliderMaxMin
             lbMin.Text = minimum.ToString();
             // Midpoint label: (max + min) >> 1 plus one, so 0 and 256 give 129. The shift halves
             // by rounding toward negative infinity, which only matters for negative sums.
-            lbdiv2.Text = Convert.ToString((int)(((maximum + minimum) >> 1) + 1));
+            lbdiv2.Text = Convert.ToString(((maximum + minimum) >> 1) + 1);
         }
 
         //控件大小改变事件

@@ -85,35 +85,35 @@ namespace CanonSDK.Command
             {
                 if (err == EDSDK.EDS_ERR_OK)
                 {
-                    err = getPropertyDesc((uint)EDSDK.PropID_AEMode);
+                    err = getPropertyDesc(EDSDK.PropID_AEMode);
                 }
                 if (err == EDSDK.EDS_ERR_OK)
                 {
-                    err = getPropertyDesc((uint)EDSDK.PropID_Tv);
+                    err = getPropertyDesc(EDSDK.PropID_Tv);
                 }
                 if (err == EDSDK.EDS_ERR_OK)
                 {
-                    err = getPropertyDesc((uint)EDSDK.PropID_Av);
+                    err = getPropertyDesc(EDSDK.PropID_Av);
                 }
                 if (err == EDSDK.EDS_ERR_OK)
                 {
-                    err = getPropertyDesc((uint)EDSDK.PropID_ISOSpeed);
+                    err = getPropertyDesc(EDSDK.PropID_ISOSpeed);
                 }
                 if (err == EDSDK.EDS_ERR_OK)
                 {
-                    err = getPropertyDesc((uint)EDSDK.PropID_ExposureCompensation);
+                    err = getPropertyDesc(EDSDK.PropID_ExposureCompensation);
                 }
                 if (err == EDSDK.EDS_ERR_OK)
                 {
-                    err = getPropertyDesc((uint)EDSDK.PropID_WhiteBalance);
+                    err = getPropertyDesc(EDSDK.PropID_WhiteBalance);
                 }
                 if (err == EDSDK.EDS_ERR_OK)
                 {
-                    err = getPropertyDesc((uint)EDSDK.PropID_MeteringMode);
+                    err = getPropertyDesc(EDSDK.PropID_MeteringMode);
                 }
                 if (err == EDSDK.EDS_ERR_OK)
                 {
-                    err = getPropertyDesc((uint)EDSDK.PropID_ImageQuality);
+                    err = getPropertyDesc(EDSDK.PropID_ImageQuality);
                 }
                 
                 return err;

@@ -90,8 +90,8 @@ namespace Process.Imaging.Filters
 				srcImg = grayscale.Apply( Image.Clone( srcImg ) );
 			}
 
-			int width = (int) srcImg.Width;
-			int height = (int) srcImg.Height;
+			int width = srcImg.Width;
+			int height = srcImg.Height;
 
 			// lock source bitmap data
 			BitmapData srcData = srcImg.LockBits(

@@ -302,7 +302,7 @@ namespace Process.Imaging.Filters
 										if (xIndex < 0) xIndex = 0;
 										if (xIndex > dstWidth) xIndex = dstWidth;
 
-										value += wx * src[(int) ((yIndex * srcStride ) + xIndex)];
+										value += wx * src[yIndex * srcStride + xIndex];
 									}
 								}
 								*dst0++ = (byte) value;

@@ -578,7 +578,7 @@ namespace Process.Imaging.Filters
                 }
                 if (i == area.Width - 1)
                 {
-                    if (numWhite < (int)(area.Width / 20))
+                    if (numWhite < area.Width / 20)
                     {
                         i = 0;
                         numWhite = 0;
@@ -614,7 +614,7 @@ namespace Process.Imaging.Filters
                 }
                 if (i == area.Width - 1)
                 {
-                    if (numWhite < (int)(area.Width / 20))
+                    if (numWhite < area.Width / 20)
                     {
                         i = 0;
                         numWhite = 0;

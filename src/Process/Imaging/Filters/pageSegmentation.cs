@@ -93,10 +93,10 @@ namespace Process.Imaging.Filters
                 foreach (Point point in points)
                 {
 
-                    obj.X = System.Math.Min(obj.X, (int)point.X);
-                    obj.Y = System.Math.Min(obj.Y, (int)point.Y);
-                    obj.Width = System.Math.Max(obj.Width, (int)point.X);
-                    obj.Height = System.Math.Max(obj.Height, (int)point.Y);
+                    obj.X = System.Math.Min(obj.X, point.X);
+                    obj.Y = System.Math.Min(obj.Y, point.Y);
+                    obj.Width = System.Math.Max(obj.Width, point.X);
+                    obj.Height = System.Math.Max(obj.Height, point.Y);
 
                     for (int i = 0; i < 8; i++)
                     {
