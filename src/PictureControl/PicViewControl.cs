@@ -2009,9 +2009,7 @@ namespace PictureControl
 
 			Rectangle r = new Rectangle( x, y, magSize.Width, magSize.Height );
 			Crop c = new Crop(r);
-			Bitmap img = c.Apply( image );
-
-			return img;
+			return c.Apply( image );
 		}
 
 		/// <param name="rotate"></param>

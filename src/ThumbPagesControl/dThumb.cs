@@ -579,8 +579,7 @@ namespace ThumbPagesControl
 			int tailLength=maxLabel-5;
 			if(tailLength<0 || inString.Length<2+tailLength)
 				return inString;
-			string CutString=inString.Substring(0,2)+"..."+inString.Substring(inString.Length-maxLabel+5,maxLabel-5);
-			return CutString;
+			return inString.Substring(0,2)+"..."+inString.Substring(inString.Length-maxLabel+5,maxLabel-5);
 		}
 		/// <summary>
 		/// Counts how many "S" characters fit before the text reaches the given width. Returns 0 if

@@ -199,8 +199,7 @@ namespace CanonSDK.RAW
         {
             int width = 848;
             int height = 560;
-            Bitmap bitmap = Apply(image,  width, height);
-            return bitmap;
+            return Apply(image, width, height);
         }
         public unsafe Bitmap Apply(System.IntPtr image, int width, int height)
         {

@@ -39,8 +39,7 @@ namespace TCPConnect.Master
 			{
 				return null;
 			}
-			Object obj= List[npos];
-			return obj;
+			return List[npos];
 		}
 
 		public System.Collections.ArrayList SearchFiles(string pat)

@@ -290,9 +290,7 @@ namespace Process.Imaging.Filters {
         /// <param name="imageData">BitmapData</param>
         /// <returns>null</returns>
         public Bitmap Apply(BitmapData imageData) {
-            Bitmap grayImg = null;
-
-            return grayImg;
+            return null;
         }
 
         #endregion

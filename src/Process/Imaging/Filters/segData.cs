@@ -182,8 +182,7 @@ textPointer=-1;
             int yM = System.Math.Min(a.Y, b.Y);
             int wM = System.Math.Max(a.X + a.Width - 1, b.X + b.Width - 1) + 1 - xM;
             int hM = System.Math.Max(a.Y + a.Height - 1, b.Y + b.Height - 1) + 1 - yM;
-            Rectangle c = new Rectangle(xM, yM, wM, hM);
-            return c;
+            return new Rectangle(xM, yM, wM, hM);
         }
         /// <summary>
         /// This first drops text boxes narrower than 2 pixels or with an aspect ratio of 10:1 or
@@ -600,8 +599,7 @@ textPointer=-1;
         //---------------Information Section---------------------------------
         Rectangle toRectangle()
         {
-            Rectangle a = new Rectangle(x, y, w, h);
-            return a;
+            return new Rectangle(x, y, w, h);
         }
         int count()
         {
