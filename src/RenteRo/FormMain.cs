@@ -165,7 +165,7 @@ namespace RenteRo
         public Activation.Activation objActivation = new Activation.Activation();
         
 
-        private bool lo = false;
+        private bool activatedOnce = false;
         private bool timeout = true;
         private KeyboardSemi kb = new KeyboardSemi();
         private bool liftup = true;
@@ -372,13 +372,13 @@ namespace RenteRo
 
         /// <summary>
         /// Activated fires every time the form regains focus, so the new-book dialog is guarded by
-        /// lo and opens only on the first activation.
+        /// activatedOnce and opens only on the first activation.
         /// </summary>
         private void FormMain_Activated(object sender, EventArgs e)
         {
-            if (lo == false)
+            if (activatedOnce == false)
             {
-                lo = true;
+                activatedOnce = true;
                 newBookToolStripMenuItem_Click(this, null);
             }
             cam1init = false;
