@@ -239,7 +239,6 @@ namespace ThumbPagesControl
                 this.Thumb[this.replaceIndex].EnableCapture = false;
 
             }
-            ;
             var reRename = false;
             if (this.operater != mode)
             {
@@ -249,12 +248,10 @@ namespace ThumbPagesControl
                 {
                     reRename = true;
                 }
-                ;
                 if (this.afterInsert)
                 {
                     this.ReColor();
                 }
-                ;
                 this.operater = mode;
                 // operateChanged fires only when the mode really changes. Calling Operate again
                 // with the same mode still runs the switch, which rebuilds the placeholder row.
@@ -263,7 +260,6 @@ namespace ThumbPagesControl
                     this.operateChangedHandler(this.operater, null);
                 }
             }
-            ;
             switch (this.operater)
             {
                 case OperaterMode.Normal:
@@ -275,7 +271,6 @@ namespace ThumbPagesControl
                     {
                         this.BatchRename(this.startRename, this.Thumb.Count - 1);
                     }
-                    ;
                     break;
                 case OperaterMode.InsertThumb:
                     // Insert mode starts with the placeholder before the last row, because
@@ -288,7 +283,6 @@ namespace ThumbPagesControl
                     {
                         this.BatchRename(this.startRename, this.Thumb.Count);
                     }
-                    ;
                     break;
             }
         }
@@ -334,12 +328,10 @@ namespace ThumbPagesControl
                 {
                     this.leftName = this.Thumb[this.newItemIndex].PageLeftName;
                 }
-                ;
                 if (this.operater == OperaterMode.ReplaceThumb)
                 {
                     this.leftName = this.Thumb[this.replaceIndex].PageLeftName;
                 }
-                ;
 
                 return this.leftName;
             }
@@ -352,12 +344,10 @@ namespace ThumbPagesControl
                 {
                     this.rightName = this.Thumb[this.newItemIndex].PageRightName;
                 }
-                ;
                 if (this.operater == OperaterMode.ReplaceThumb)
                 {
                     this.rightName = this.Thumb[this.replaceIndex].PageRightName;
                 }
-                ;
                 return this.rightName;
             }
         }
@@ -369,12 +359,10 @@ namespace ThumbPagesControl
                 {
                     this.leftNumber = this.Thumb[this.newItemIndex].PageLeftNumber;
                 }
-                ;
                 if (this.operater == OperaterMode.ReplaceThumb)
                 {
                     this.leftNumber = this.Thumb[this.replaceIndex].PageLeftNumber;
                 }
-                ;
 
                 return this.leftNumber;
             }
@@ -387,12 +375,10 @@ namespace ThumbPagesControl
                 {
                     this.rightNumber = this.Thumb[this.newItemIndex].PageRightNumber;
                 }
-                ;
                 if (this.operater == OperaterMode.ReplaceThumb)
                 {
                     this.rightNumber = this.Thumb[this.replaceIndex].PageRightNumber;
                 }
-                ;
 
                 return this.rightNumber;
             }
@@ -429,14 +415,11 @@ namespace ThumbPagesControl
                 {
                     this.Thumb[this.newItemIndex].EnableCapture = value;
                 }
-                ;
                 if (this.operater == OperaterMode.ReplaceThumb)
                 {
                     this.Thumb[this.replaceIndex].EnableCapture = value;
                 }
-                ;
             }
-            ;
         }
         public bool Selected
         {
@@ -557,7 +540,6 @@ namespace ThumbPagesControl
                     this.RemoveNewItem();
                     index--;
                 }
-                ;
                 if (index < this.Thumb.Count && !this.havingNewItem && this.operater == OperaterMode.InsertThumb)
                 {
                     this.havingNewItem = true;
@@ -570,7 +552,6 @@ namespace ThumbPagesControl
                     {
                         this.Thumb[arrange].Index += 1;
                     }
-                    ;
                     //New price to capture AND the price of asking
                     var thmb = new cThumb(index, this.ThumbSize);
                     // A red row stands for a pending insert; ReColor turns it back to black after
@@ -617,7 +598,6 @@ namespace ThumbPagesControl
                     {
                         this.Thumb[arrange].Index += 1;
                     }
-                    ;
                     var thmb = new cThumb(FileLeft, FileRight, this.ThumbSize);
                     thmb.Click += new EventHandler(ThumbItem_Click);
                     thmb.Index = index;
@@ -644,7 +624,6 @@ namespace ThumbPagesControl
                     this.RemoveNewItem();
                     index--;
                 }
-                ;
                 if (Thumb.Count > 0 && !havingNewItem && this.operater == OperaterMode.ReplaceThumb && index < Thumb.Count && this.Thumb.Count > 0)
                 {
                     //replace at last remain image number
@@ -698,7 +677,6 @@ namespace ThumbPagesControl
                 var getInfo = new FileInfo(path);
                 returnVal = getInfo.Name;
             }
-            ;
 
             return returnVal;
         }
@@ -729,13 +707,11 @@ namespace ThumbPagesControl
                     {
                         this.startRename = Thumb.Count;
                     }
-                    ;
                     if (this.newItemIndex < this.startRename && this.operater == OperaterMode.InsertThumb)
                     {
                         startRename = newItemIndex;
                         haveInsert = true;
                     }
-                    ;
                     updateIndex = this.newItemIndex;
                     break;
                 case OperaterMode.ReplaceThumb:
@@ -780,7 +756,6 @@ namespace ThumbPagesControl
                     this.Thumb[index].Selected = false;
                     this.Thumb[index].EnableCapture = false;
                 }
-                ;
                 this.havingNewItem = false;
                 //Change selected item
                 if (this.operater == OperaterMode.ReplaceThumb)
@@ -790,17 +765,14 @@ namespace ThumbPagesControl
                     // fresh placeholder.
                     this.IncrementIndex();
                 }
-                ;
                 if (this.operater == OperaterMode.InsertThumb)
                 {
                     this.InsertItem(newItemIndex + 1);
                 }
-                ;
                 if (this.operater == OperaterMode.NewThumb)
                 {
                     this.Operate(this.operater);
                 }
-                ;
                 this.fileLeft = "";
                 this.fileRight = "";
                 // Once the last row has been filled, the control goes back to append mode.
@@ -828,7 +800,6 @@ namespace ThumbPagesControl
                 Thumb[i].ForColor = Color.Black;
                 Thumb[i].Display();
             }
-            ;
             afterInsert = false;
             startRename = -1;
         }
@@ -916,7 +887,6 @@ namespace ThumbPagesControl
                     returnValue = this.replaceIndex;
                     break;
             }
-            ;
             if (this.itemFocusChangedHandler != null)
             {
                 this.itemFocusChangedHandler(returnValue, null);
@@ -950,7 +920,6 @@ namespace ThumbPagesControl
                     returnValue = this.replaceIndex;
                     break;
             }
-            ;
             if (this.itemFocusChangedHandler != null)
             {
                 this.itemFocusChangedHandler(returnValue, null);
@@ -991,7 +960,6 @@ namespace ThumbPagesControl
                         {
                             File.Delete(leftFile);
                         }
-                        ;
                         // Only files that exist on disk are moved and renumbered; a row whose file
                         // is missing keeps its old number and name.
                         File.Move(Thumb[i].FileLeft, leftFile);
@@ -999,9 +967,7 @@ namespace ThumbPagesControl
                         Thumb[i].PageLeftName = this.Naming(newCounter);
 
                     }
-                    ;
                 }
-                ;
                 destricLeftFile.Add(leftFile);
 
                 if (Thumb[i].FileRight != null)
@@ -1017,18 +983,14 @@ namespace ThumbPagesControl
                         {
                             File.Delete(rightFile);
                         }
-                        ;
                         File.Move(Thumb[i].FileRight, rightFile);
                         Thumb[i].PageRightNumber = (newCounter + 1);
                         Thumb[i].PageRightName = this.Naming((newCounter + 1));
 
                     }
-                    ;
                 }
-                ;
                 destricRightFile.Add(rightFile);
             }
-            ;
             //Files are given a new number
             int j;
             for (j = 0; j < (destricLeftFile.Count); j++)
@@ -1044,9 +1006,7 @@ namespace ThumbPagesControl
                         sTrueLeftFile = this.nameProp.Destination + this.Thumb[j + this.startRename].PageLeftName + getFile.Extension;
                         File.Move(destricLeftFile[j], sTrueLeftFile);
                     }
-                    ;
                 }
-                ;
 
                 if (destricRightFile.Count > j && destricRightFile[j] != "")
                 {
@@ -1056,15 +1016,12 @@ namespace ThumbPagesControl
                         sTrueRightFile = this.nameProp.Destination + this.Thumb[j + this.startRename].PageRightName + getFile.Extension;
                         File.Move(destricRightFile[j], sTrueRightFile);
                     }
-                    ;
                 }
-                ;
 
                 // The thumbnail is pointed at the renamed files even when a side was not moved;
                 // that side then gets an empty string.
                 Thumb[j + this.startRename].RenameThumb(sTrueLeftFile, sTrueRightFile);
             }
-            ;
 
             // Marks the renamed rows so that the next ReColor call turns them from red back to
             // black.
@@ -1082,13 +1039,11 @@ namespace ThumbPagesControl
                 {
                     fileleft = new FileInfo(Thumb[k].FileLeft);
                 }
-                ;
                 fnameleft = fileleft.Name;
                 if ((this.Thumb[k].FileRight != null))
                 {
                     fnameright = this.GetFileName(this.Thumb[k].FileRight);
                 }
-                ;
                 fL.Add(new FileListManage.BothPages(fnameleft, fnameright));
             }
             this.fileList.AddBothList(fL);
