@@ -310,33 +310,11 @@ namespace Tests
 			}
 		}
 
-		// FormMain resumes a book from its pair list: names relative to NameProp.Destination.
+		// FormMain resumes a book from its pair list: names relative to NameProp.Destination. RenteRo's
+		// CaptureModeChanged handler sets its buttons, so the New raised at the end must come on the
+		// UI thread, not on the loading thread.
 		[Fact]
 		public void AddThumbListResumesABookFromPagePairs()
-		{
-			Book(2);
-			List<FileListManage.BothPages> pairs = new List<FileListManage.BothPages>
-			{
-				new FileListManage.BothPages("pg0001.png", "pg0002.png"),
-				new FileListManage.BothPages("pg0003.png", "pg0004.png")
-			};
-			cap.ClearThumb(0);
-
-			cap.AddThumbList(0, pairs);
-			Pump(() => loaded && Thumbs.Count == 3);
-			Settle();
-
-			Assert.Equal(3, Thumbs.Count);
-			Assert.Equal(Path.Combine(dir, "pg0003.png"), Thumbs[1].FileLeft);
-			Same(Colours[2], TileLeft(Thumbs[1]));
-			Same(Colours[3], TileRight(Thumbs[1]));
-			Assert.Equal("pg0005", cap.LeftName);
-		}
-
-		// RenteRo's CaptureModeChanged handler sets its buttons, so the New raised at the end of a
-		// resume must come on the UI thread, not on the loading thread.
-		[Fact]
-		public void AddThumbListRaisesTheModeChangeOnTheUiThread()
 		{
 			Book(2);
 			List<FileListManage.BothPages> pairs = new List<FileListManage.BothPages>
@@ -352,6 +330,11 @@ namespace Tests
 			Pump(() => loaded && Thumbs.Count == 3);
 			Settle();
 
+			Assert.Equal(3, Thumbs.Count);
+			Assert.Equal(Path.Combine(dir, "pg0003.png"), Thumbs[1].FileLeft);
+			Same(Colours[2], TileLeft(Thumbs[1]));
+			Same(Colours[3], TileRight(Thumbs[1]));
+			Assert.Equal("pg0005", cap.LeftName);
 			Assert.Equal(new[] { System.Threading.Thread.CurrentThread.ManagedThreadId }, threads.ToArray());
 			Assert.Equal(CaptureThumb.CaptureMode.New, cap.CapMode);
 		}
