@@ -97,7 +97,6 @@ namespace ThumbPagesControl
     private bool isLoadRaw = false;
 
     cThumb thumbBuf;
-    int bookLoading;
     List<cThumb> thumbLoading;
     public struct BookStruct
     {
@@ -370,11 +369,9 @@ namespace ThumbPagesControl
         Thumb.MouseClick += new MouseEventHandler(ct_MouseClick);
         books[book_index].Thumb.Add(Thumb);
 
-        // thumbBuf holds the last added row. The posted add uses this call's own row, so several
-        // AddThumb calls before it runs each add their own thumb.
-        thumbBuf = books[book_index].Thumb[books[book_index].Thumb.Count - 1];
-
-        this.BeginInvoke(new InvokeDelegate(delegate { Controls.Add(Thumb); }));
+        // thumbBuf hands the new row to AddChildThumb, which runs later through BeginInvoke; each
+        // posted call sets the buffer to its own row first.
+        this.BeginInvoke(new InvokeDelegate(delegate { thumbBuf = Thumb; AddChildThumb(); }));
     }
 
     void AddChildThumb()
@@ -453,7 +450,6 @@ namespace ThumbPagesControl
 
         this.ReLocation();
 
-        bookLoading = book_index;
         thumbLoading = books[book_index].Thumb;
 
         this.BeginInvoke(new InvokeDelegate(AddChildThumbList));
@@ -497,7 +493,6 @@ namespace ThumbPagesControl
 
         this.ReLocation();
 
-        bookLoading = book_index;
         thumbLoading = books[book_index].Thumb;
 
         this.BeginInvoke(new InvokeDelegate(AddChildThumbList));
@@ -541,7 +536,6 @@ namespace ThumbPagesControl
 
         this.ReLocation();
 
-        bookLoading = book_index;
         thumbLoading = books[book_index].Thumb;
 
         this.BeginInvoke(new InvokeDelegate(AddChildThumbList));
