@@ -244,6 +244,20 @@ public class ProcessTests
 	}
 
 	[Fact]
+	public void CropSegmentCropsEachPageOfABookWithTheSamePadding()
+	{
+		// The page of the test above; the reference is 4 pixels wider than the page and reaches
+		// below it, so the content crop is padded (2 left and right, 8 below).
+		Func<int, int, bool> text = (x, y) => x >= 15 && x < 85 && y >= 25 && y < 50 && (y % 4) < 2;
+		Func<Bitmap> photo = () => Rgb(100, 80, (x, y) => text(x, y) ? Color.FromArgb(30, 30, 30) :
+			x >= 10 && x < 90 && y >= 10 && y < 72 ? Color.White : Color.Black);
+		CropSegment crop = new CropSegment(CropSegment.CropOptional.LocalContent, new Crop.Padding(), new Rectangle(8, 10, 84, 70), ContentAlignment.TopLeft);
+		Size first = crop.Apply(photo()).Size;
+		Assert.True(crop.InnerPad.Bottom > 0);
+		Assert.Equal(first, crop.Apply(photo()).Size);
+	}
+
+	[Fact]
 	public void HistogramStatisticsCountTheLevelsOfEachChannel()
 	{
 		Bitmap src = Rgb(10, 4, (x, y) => x < 5 ? Color.FromArgb(10, 20, 30) : x < 9 ? Color.FromArgb(200, 100, 50) : Color.White);

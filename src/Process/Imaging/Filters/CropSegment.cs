@@ -152,14 +152,15 @@ namespace Process.Imaging.Filters {
             else
                 cropArea = FindCrop();
 
-            // Pad itself is increased by innerPad, so the sum remains in Pad after this call.
-            // innerPad is only recomputed for LocalContent.
-            Pad.Left += innerPad.Left;
-            Pad.Right += innerPad.Right;
-            Pad.Top += innerPad.Top;
-            Pad.Bottom += innerPad.Bottom;
+            // The crop is padded by Pad plus innerPad; Pad itself is left as it is for the next
+            // page. innerPad is only recomputed for LocalContent.
+            Crop.Padding padding = Pad;
+            padding.Left += innerPad.Left;
+            padding.Right += innerPad.Right;
+            padding.Top += innerPad.Top;
+            padding.Bottom += innerPad.Bottom;
 
-            crop = new Crop(cropArea, Pad);
+            crop = new Crop(cropArea, padding);
 
             Bitmap result = crop.Apply(srcImg);
             // The source bitmap is disposed here. Callers receive only the cropped result.
