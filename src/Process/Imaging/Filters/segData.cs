@@ -509,9 +509,8 @@ textPointer=-1;
             }
         }
         /// <summary>
-        /// Despite the parameters, this uses only the region's own bounds. The unsorted pieces keep
-        /// only those not touching an edge. In text, children and pictures, the items not touching
-        /// an edge are the ones removed.
+        /// Despite the parameters, this uses only the region's own bounds. The unsorted pieces, text,
+        /// children and pictures keep only those not touching an edge.
         /// </summary>
         public void removeBorder(int x,int y,int w,int h)
         {
@@ -528,21 +527,21 @@ textPointer=-1;
             undefineObj = temp;
             foreach (Rectangle re in text.ToArray())
             {
-                if (notIsEdge(re))
+                if (!notIsEdge(re))
                 {
                     text.Remove(re);
                 }
             }
             foreach (segData re in subLayer.ToArray())
             {
-                if (notIsEdge(re.toRectangle()))
+                if (!notIsEdge(re.toRectangle()))
                 {
                     subLayer.Remove(re);
                 }
             }
             foreach (Rectangle re in picture.ToArray())
             {
-                if (notIsEdge(re))
+                if (!notIsEdge(re))
                 {
                     picture.Remove(re);
                 }
