@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -43,6 +44,29 @@ namespace Tests
                 lcd.SetEnable(false);      // the camera was unplugged
                 lcd.CircleSelect();        // Tab
                 Assert.True(lcd.IsSelected);
+            }
+        }
+
+        [Fact]
+        public void CaptureButtonShowsTheDisabledPictureAfterAClickAndTheEnabledOneAgain()
+        {
+            using (RenteRo.Parts.CaptureButton button = new RenteRo.Parts.CaptureButton())
+            {
+                // The art is blank: colour the enabled and the disabled picture apart.
+                ImageList pictures = Field<ImageList>(button, "imgCap");
+                pictures.Images.Clear();
+                foreach (Color colour in new[] { Color.Lime, Color.Blue })
+                {
+                    Bitmap picture = new Bitmap(pictures.ImageSize.Width, pictures.ImageSize.Height);
+                    using (Graphics g = Graphics.FromImage(picture)) g.Clear(colour);
+                    pictures.Images.Add(picture);
+                }
+                PictureBox shown = Field<PictureBox>(button, "bPicCapture");
+                RenteRoNet.Raise(shown, "OnClick", EventArgs.Empty);
+                Assert.False(button.Enabled);
+                Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)shown.Image).GetPixel(1, 1).ToArgb());
+                button.Enabled = true;
+                Assert.Equal(Color.Lime.ToArgb(), ((Bitmap)shown.Image).GetPixel(1, 1).ToArgb());
             }
         }
 

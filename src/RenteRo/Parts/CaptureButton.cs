@@ -23,11 +23,11 @@ namespace RenteRo.Parts
 
         private void SetImage()
         {
-            int index = 0;
-            // When enabled the control shows image 1 and when disabled image 0.
+            int index = 1;
+            // When enabled the control shows image 0 (cap_enable) and when disabled image 1 (cap_disable).
             if (this.Enabled == true)
             {
-                index = 1;
+                index = 0;
             }
             bPicCapture.Image = imgCap.Images[index];
         }
