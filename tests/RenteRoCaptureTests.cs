@@ -551,12 +551,16 @@ namespace Tests
             }
             Assert.Equal("REGI-STRA-TION-CODE", code);
 
+            // The latest version comes through a pipe, once the form is shown.
             string latest = Path.Combine(p.Dir, "latest.txt");
-            File.WriteAllText(latest, "9.8.7\n");
+            System.Diagnostics.Process.Start("mkfifo", latest).WaitForExit();
             Environment.SetEnvironmentVariable(RenteRo.CheckUpdate.VersionFileVariable, latest);
             string shown = null;
+            bool onUiThread = false;
             p.Answers["UpdateVersion"] = f =>
             {
+                Field<Label>(f, "lblLatestversion").TextChanged += delegate { onUiThread = !f.InvokeRequired; };
+                System.Threading.Tasks.Task.Run(() => File.WriteAllText(latest, "9.8.7\n"));
                 Until(() => Field<Label>(f, "lblLatestversion").Text != "Loading...");
                 shown = Field<Label>(f, "lblLatestversion").Text;
                 f.Close();
@@ -570,6 +574,7 @@ namespace Tests
                 Environment.SetEnvironmentVariable(RenteRo.CheckUpdate.VersionFileVariable, null);
             }
             Assert.Equal("9.8.7", shown);
+            Assert.True(onUiThread);
 
             // The trial notice again; closing it goes on with the trial, so only Activation is offered.
             p.Menu("activationToolStripMenuItem");

@@ -64,17 +64,29 @@ namespace RenteRo
         private void Checking()
         {
             CheckUpdate check = new CheckUpdate();
-            lblCurrentVersion.Text = check.AssemblyVersion;
-            lblLatestversion.Text = check.CheckVersion();
-            // Any difference between the two strings enables download, including a failed-check
-            // message. Only an exact match disables it.
-            if (lblCurrentVersion.Text != lblLatestversion.Text)
+            try
             {
-                btnDownload.Enabled = true;
+                // The labels and the button are set on the form's own thread.
+                this.Invoke(new MethodInvoker(delegate { lblCurrentVersion.Text = check.AssemblyVersion; }));
+                string latest = check.CheckVersion();
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    lblLatestversion.Text = latest;
+                    // Any difference between the two strings enables download, including a failed-check
+                    // message. Only an exact match disables it.
+                    if (lblCurrentVersion.Text != lblLatestversion.Text)
+                    {
+                        btnDownload.Enabled = true;
+                    }
+                    else
+                    {
+                        btnDownload.Enabled = false;
+                    }
+                }));
             }
-            else
+            catch (InvalidOperationException)
             {
-                btnDownload.Enabled = false;
+                // The form was closed before the check ended.
             }
         }
 
