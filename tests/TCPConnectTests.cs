@@ -179,6 +179,7 @@ namespace Tests
                 using (var master = new TCPConnectMaster())
                 {
                     master.ConnectAll();
+                    master.Control.LocalFolder = "";   // frmMaster's value; frames do not use it
                     master.Control.StartEvf();
                     string frame = master.WaitFor("Evf:").Substring(4);
                     master.Control.EndEvf();

@@ -1809,8 +1809,9 @@ namespace RenteRo
 
         /// <summary>
         /// Right file finished. Outside a test shot, this page's step is added and the thumb pair
-        /// is written from both views. capThumb.EnableCapture is set again after the test branch,
-        /// and the crop markers are restored even if loading throws.
+        /// is written from both views. capThumb.EnableCapture is set again after the test branch.
+        /// If loading throws, the error is logged, the crop markers are restored and capture is
+        /// enabled again.
         /// </summary>
         private void cameraControl2_LoadCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
@@ -1874,10 +1875,12 @@ namespace RenteRo
                     TimeCapture();
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 picRight.ShowCrop = showMarker;
                 picRight.ShowCropMark = showMarker;
+                logger.AddLog(ex.ToString());
+                capThumb.EnableCapture = true;
             }
         }
 
@@ -3342,6 +3345,7 @@ namespace RenteRo
                         rCrLeft.Height = (int)(rCrLeft.Height * pCrLeft);
                         Process.Imaging.Filters.Crop cropL = new Process.Imaging.Filters.Crop(rCrLeft);
                         Bitmap imgL = cropL.Apply(bmpLeft);
+                        bmpLeft.Dispose();
                         picLeft.ShowCropMark = false;
                         picLeft.LoadImage(imgL);
                         fLeft = cr2jpg(fLeft);
@@ -3389,6 +3393,7 @@ namespace RenteRo
                         rCrRgt.Height = (int)(rCrRgt.Height * pCrRgt);
                         Process.Imaging.Filters.Crop cropR = new Process.Imaging.Filters.Crop(rCrRgt);
                         Bitmap imgR = cropR.Apply(bmpRight);
+                        bmpRight.Dispose();
                         picRight.ShowCropMark = false;
                         picRight.LoadImage(imgR);
                         fRight = cr2jpg(fRight);

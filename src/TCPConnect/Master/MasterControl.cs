@@ -641,7 +641,8 @@ namespace TCPConnect.Master
         {
             try
             {
-                if (local_dir.Substring(local_dir.Length - 1, 1) != @"\")
+                // Frames go beside the program, so an empty LocalFolder is left as it is.
+                if (local_dir != "" && local_dir.Substring(local_dir.Length - 1, 1) != @"\")
                 {
                     local_dir = local_dir + "\\";
                 }
